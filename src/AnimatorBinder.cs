@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a reference to the shower animation controller for other components to read.
+/// </summary>
+public class AnimatorBinder : MonoBehaviour {
+	public KontrolaAnimacijaTusiranje kontrolaAnimacijaTusiranje;
+	void Start ()
+	{
+		
+	}
+	
+	void Update ()
+	{
+		
+	}
+}

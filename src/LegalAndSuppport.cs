@@ -1,0 +1,149 @@
+using UnityEngine;
+
+/// <summary>
+/// Legal and support screen; the external actions go through messages to the "Komunikacija" object.
+/// </summary>
+public class LegalAndSuppport : MonoBehaviour {
+
+
+	public Camera HudCamera;
+
+	string rez2dKamera;
+
+	public KontrolaZvuka kojiZvuk;			//script koji kontroliše muziku 
+	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+		if (Input.GetKeyUp(KeyCode.Escape))
+		{
+			// While an ad is showing, Escape only dismisses the ad. Otherwise it goes back to
+			// Settings.
+			if (Komunikacija.Chartboost)
+				{
+					if(GameObject.Find("Komunikacija")!=null)
+					{
+						GameObject.Find("Komunikacija").SendMessage("SkloniChartboost");		//za reklamu
+					}
+					
+				}
+				else
+				{
+					kontrolaProtoka.UpaliSettings();
+				}
+
+		}
+		
+		
+		
+		if(Input.GetMouseButtonDown(0))
+		{
+			rez2dKamera = RaycastFunct2DCamera(Input.mousePosition);
+			AnimacijaDugmeta(rez2dKamera, 0);
+		}
+		else
+		if(Input.GetMouseButtonUp(0))
+		{
+			string tmpKliknutiObj = RaycastFunct2DCamera(Input.mousePosition);
+			// A click counts only when press and release land on the same object.
+			if(rez2dKamera == tmpKliknutiObj)
+			{
+				KlikNa2DObjekat(tmpKliknutiObj);
+			}		
+			AnimacijaDugmeta(rez2dKamera, 1);
+		}
+
+	}
+	
+	void KlikNa2DObjekat(string imeObjekta)
+	{
+		if(imeObjekta == "xDugmeLegalAndSupport")
+		{
+			kojiZvuk.PustiZvuk(0);
+			kontrolaProtoka.UpaliSettings();
+		}
+		else
+			if(imeObjekta == "ContactDugme")
+			{
+				
+				kojiZvuk.PustiZvuk(0);
+				// Without a "Komunikacija" object in the scene, the contact, privacy and FAQ
+				// buttons only play the click sound.
+				if(GameObject.Find("Komunikacija")!=null)
+				{
+					GameObject.Find("Komunikacija").SendMessage("RazneFunkcije","ContactUs");
+				}
+
+			}
+			else
+				if(imeObjekta == "PrivacyDugme")
+				{
+					kojiZvuk.PustiZvuk(0);
+					if(GameObject.Find("Komunikacija")!=null)
+					{
+						GameObject.Find("Komunikacija").SendMessage("RazneFunkcije","PrivacyPolicy");
+					}
+
+				}
+				else
+					if(imeObjekta == "CreditsDugme")
+					{
+						
+						kojiZvuk.PustiZvuk(0);
+						kontrolaProtoka.UpaliCredits();
+					}
+					else
+						if(imeObjekta == "FAQDugme")
+						{
+							kojiZvuk.PustiZvuk(0);
+							if(GameObject.Find("Komunikacija")!=null)
+							{
+								GameObject.Find("Komunikacija").GetComponent<Komunikacija>().PozoviFaq();
+							}
+
+						}
+	}
+	
+	string pom = string.Empty;
+	
+	void AnimacijaDugmeta(string arg, int on)
+	{
+		if(on == 0)
+		{
+			pom = arg;
+			if(GameObject.Find(pom)!=null && GameObject.Find(pom).GetComponent<Animator>()!=null)
+			{
+				GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", true);
+			}
+		}
+		else
+		{
+			if(GameObject.Find(pom)!=null && GameObject.Find(pom).GetComponent<Animator>()!=null)
+			{
+				GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto", false);
+			}
+		}
+	}
+	
+	
+	string RaycastFunct2DCamera(Vector3 tach)
+	{
+		
+		RaycastHit hit;
+		Ray ray = HudCamera.ScreenPointToRay(tach+Vector3.forward*4.71f);
+		if (Physics.Raycast(ray, out hit, 30f))
+		{
+			return hit.transform.name;
+		}
+		return string.Empty;
+	}
+	
+
+}

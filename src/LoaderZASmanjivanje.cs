@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class LoaderZASmanjivanje : MonoBehaviour
+{
+	public Image slika;
+	int sceneForLoad = PozicijePandePoSobama.indeksMedjusceneSmanjivanje; 
+	void OnEnable()
+	{
+		slika.fillAmount = 1;
+		// The load runs without a held handle, so the fill stays full throughout.
+		Application.LoadLevelAsync(sceneForLoad); 
+	}
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class RukaPozicija : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{
+
+			GetComponent<Animator>().SetFloat("Pozicija",transform.position.x);
+
+
+		// Leaving the range −6.2 to 4.65 shifts the hand by 34.1 to the other side.
+		if(transform.position.x > 4.65f)
+		{
+			transform.Translate(-34.1f,0,0);
+	
+		}
+		else if(transform.position.x < -6.2f)
+		{
+			transform.Translate(34.1f,0,0);
+
+		}
+
+	}
+}
