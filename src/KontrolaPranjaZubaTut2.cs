@@ -126,7 +126,7 @@ public class KontrolaPranjaZubaTut2 : MonoBehaviour
 	}
 	
 	
-	void Update()
+	protected virtual void Update()
 	{
 		if(UzeoCetkicu)
 		{
@@ -400,7 +400,7 @@ public class KontrolaPranjaZubaTut2 : MonoBehaviour
 		}
 	}
 	
-	private string RaycastFunct2DCamera(Vector3 tach)
+	protected string RaycastFunct2DCamera(Vector3 tach)
 	{
 		// Adding 4.71 to screen z only moves the ray origin along the camera's view. The ray
 		// reaches at most 30 units, and a miss returns an empty string.

@@ -1,0 +1,2 @@
+// NameYourPat uses this namespace but calls nothing from it.
+namespace ExtensionMethods { }

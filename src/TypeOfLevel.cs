@@ -1,0 +1,1 @@
+public enum TypeOfLevel{ CountElements, TimedLevel}

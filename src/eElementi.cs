@@ -1,0 +1,7 @@
+/// <summary>
+/// Dress-up element categories as DressUpSoba.DaLiSeBojiElement numbers them.
+/// </summary>
+public enum eElementi
+{
+	Skin = 4
+}
