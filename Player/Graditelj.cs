@@ -135,6 +135,13 @@ public static class Graditelj
 			if (nova is MonoBehaviour m) red.Enqueue(m);
 			return nova;
 		}
+		if (t == typeof(UnityEngine.UI.InputField))
+		{
+			UnityEngine.UI.InputField polje = O(ime, mb.gameObject).AddComponent<UnityEngine.UI.InputField>();
+			polje.placeholder = O("Placeholder", polje.gameObject).AddComponent<UnityEngine.UI.Text>();
+			polje.textComponent = O("Text", polje.gameObject).AddComponent<UnityEngine.UI.Text>();
+			return polje;
+		}
 		if (typeof(Component).IsAssignableFrom(t)) return O(ime, mb.gameObject).AddComponent(Konkretan(t));
 		if (t == typeof(Material)) return new Material { name = ime };
 		if (t == typeof(Texture2D) || t == typeof(Texture)) return new Texture2D(2, 2) { name = ime };

@@ -2,9 +2,30 @@ using System;
 using UnityEngine;
 using static Graditelj;
 
+/// <summary>What the main rooms scene is made of, handed to the parts that each area of the game adds.</summary>
+public sealed class GlavnaScena
+{
+	public int indeks;
+	public GameObject hud, sve3D, zajednicko;
+	public GameObject[] sobe2D, sobe3D, ekrani, dijalozi;
+	public KontrolaProtokaKrozEkrane protok;
+	public KontrolaEnergija energija;
+	public LevelKontroler level;
+}
+
 /// <summary>The main rooms scene: 1 with the small pet, 18 with the big one.</summary>
 public static partial class Scene
 {
+	// The parts of the main scene that each area of the game adds (pet care, levels, economy, settings,
+	// photos, mini games, colouring).
+	static partial void GlavnaNega(GlavnaScena g);
+	static partial void GlavnaNivoi(GlavnaScena g);
+	static partial void GlavnaEkonomija(GlavnaScena g);
+	static partial void GlavnaPodesavanja(GlavnaScena g);
+	static partial void GlavnaSlike(GlavnaScena g);
+	static partial void GlavnaMiniIgre(GlavnaScena g);
+	static partial void GlavnaBojanke(GlavnaScena g);
+
 	/// <summary>Rooms by the index KontrolaProtokaKrozEkrane gives them (2-D part, its script).</summary>
 	static readonly (string ime, Type skripta)[] Sobe =
 	{
@@ -105,8 +126,26 @@ public static partial class Scene
 		Duzine["KontrolaBubbles.bubbles"] = 11;
 		Duzine["CoinsKontroler.brojCoinaTextovi"] = 1;
 		Duzine["xmlParserSubscribe.Tekstovi"] = 12;
+		Duzine["KontrolaAnimacija.niz_animacija"] = 78;
+		Duzine["KontrolaZvuka.Zvuci"] = 97;
+		// What the rooms and the pet can show, one object per choice of the decor and dress-up screens.
+		foreach (var (polje, n) in new[] { ("konzoleGamesDnevna", 4), ("konzoleVezbanjeDnevna", 4), ("dodaciZaZidove", 10), ("frizideri", 4), ("prozori", 4),
+			("bojeOgledala", 4), ("Lampe", 4), ("Kreveti", 4), ("naocareObjekti", 14), ("kapeObjekti", 18), ("odelaObjekti", 13) })
+			Duzine["PozicijePandePoSobamaTut." + polje] = n;
+		foreach (var (polje, n) in new[] { ("naocareObjekti", 14), ("kapeObjekti", 18), ("odelaObjekti", 13), ("Outfiti", 22), ("bradeBrkoviObjekti", 15) })
+			Duzine["PodesiAvataraKadRaste." + polje] = n;
 		foreach (string ikonice in new[] { "IkoniceLevelUp1", "IkoniceLevelUp2", "IkoniceLevelUp3", "IkoniceInfo1", "IkoniceInfo2", "IkoniceInfo3", "IkoniceLevelUpRaste1", "IkoniceLevelUpRaste2", "IkoniceLevelUpRaste3" })
 			Duzine["LevelKontroler." + ikonice] = 19;
+
+		GlavnaScena g = new GlavnaScena { indeks = indeks, hud = hud, sve3D = sve3D, zajednicko = zajednicko, sobe2D = ekraniHUD.sobe2D, sobe3D = ekrani3D.sobe3D,
+			ekrani = ekrani.ekraniFullScreen, dijalozi = dijalozi.dijaloziSvi, protok = protok, energija = energija, level = level };
+		GlavnaNega(g);
+		GlavnaNivoi(g);
+		GlavnaEkonomija(g);
+		GlavnaPodesavanja(g);
+		GlavnaSlike(g);
+		GlavnaMiniIgre(g);
+		GlavnaBojanke(g);
 	}
 
 	static GameObject[] Niz(GameObject roditelj, (string ime, Type skripta)[] opis)

@@ -32,7 +32,10 @@ public static partial class Scene
 			case 1: case 18: Glavna(indeks); break;
 			case 12: O("MedjuScenaLoader", typeof(MedjuScenaLoader)); break;
 			case 17: Intro(); break;
-			default: Ostale(indeks); break;
+			case 11: Kamera("Main Camera", true); Tutorijal(); break;
+			case 16: Kamera("Main Camera", true); Bojanke(); break;
+			case 10: case 21: case 13: case 19: case 20: Kamera("Main Camera", true); Nega(indeks); Rast(indeks); break;
+			default: Kamera("Main Camera", true); MiniIgra(indeks); break;
 		}
 		Popuni(indeks);
 		return Imena[indeks];
@@ -60,9 +63,11 @@ public static partial class Scene
 		O("Intro", typeof(global::Intro));
 	}
 
-	/// <summary>The scenes that other issues fill: a camera and their scripts' roots.</summary>
-	static void Ostale(int indeks)
-	{
-		Kamera("Main Camera", true);
-	}
+	// The other scenes, each added by its area of the game: the tutorial (11), the colouring pages (16),
+	// the shower (10, 21) and tooth-brushing (13) scenes, the grow and shrink scenes (19, 20), the mini games.
+	static partial void Tutorijal();
+	static partial void Bojanke();
+	static partial void Nega(int indeks);
+	static partial void Rast(int indeks);
+	static partial void MiniIgra(int indeks);
 }
