@@ -122,7 +122,9 @@ public static class Igra
 		}
 		Input.Meta = go;
 		Input.MetaKamera = d.Length > 2 ? d[2] : null;
-		Camera kamera = Camera.allCameras.FirstOrDefault(c => c.name == (Input.MetaKamera ?? go.kameraZaDodir)) ?? Camera.main;
+		string ime = Input.MetaKamera;
+		for (Transform t = go.transform; ime == null && t != null; t = t.parent) ime = t.gameObject.kameraZaDodir;
+		Camera kamera = Camera.allCameras.FirstOrDefault(c => c.name == ime) ?? Camera.main;
 		Input.Pomeri(kamera == null ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0) : kamera.WorldToScreenPoint(go.transform.position));
 		return true;
 	}
