@@ -24,6 +24,7 @@ public static partial class Scene
 
 		// Rooms by the index KontrolaProtokaKrozEkraneTut gives them.
 		Type[] skripte = { typeof(DnevnaSobaTut), typeof(KuhinjaSobaTut), typeof(KupatiloSobaTut), typeof(SpavacaSobaTut), typeof(PranjeZubaSobaTut) };
+		string[] imenaSoba = { "0.DnevnaSoba", "1.KuhinjaSoba", "2.KupatiloSoba", "3.SpavacaSoba", "4.PranjeZuba" };
 		KontrolaEkrana3D ekrani3D = O("KontrolaEkrana3D", typeof(KontrolaEkrana3D)).GetComponent<KontrolaEkrana3D>();
 		ekrani3D.sve3D = sve3D;
 		ekrani3D.TriDModel = pas;
@@ -32,8 +33,8 @@ public static partial class Scene
 		ekraniHUD.sobe2D = new GameObject[5];
 		for (int i = 0; i < 5; i++)
 		{
-			ekrani3D.sobe3D[i] = O(i + ".Soba3D", sve3D);
-			ekraniHUD.sobe2D[i] = O(i + ".Soba2D", hud, skripte[i]);
+			ekrani3D.sobe3D[i] = O(imenaSoba[i] + "3D", sve3D);
+			ekraniHUD.sobe2D[i] = O(imenaSoba[i] + "2D", hud, skripte[i]);
 			ekrani3D.sobe3D[i].SetActive(false);
 			ekraniHUD.sobe2D[i].SetActive(false);
 		}
@@ -78,7 +79,9 @@ public static partial class Scene
 
 		O("ZubiCol", sobe[2]);
 		O("LampaCol", sobe[3]);
-		sobe[3].GetComponent<SpavacaSobaTut>().bubbles = new[] { protok.SpeechBubbles[5], O("BubbleProbudi", hud) };
+		GameObject probudi = O("BubbleProbudi", hud);
+		probudi.SetActive(false);
+		sobe[3].GetComponent<SpavacaSobaTut>().bubbles = new[] { protok.SpeechBubbles[5], probudi };
 
 		// Tooth brushing: the brush, its tip, the six mouth zones and the close button.
 		KontrolaPranjaZubaTut2 pranje = sobe[4].AddComponent<KontrolaPranjaZubaTut2>();

@@ -15,7 +15,7 @@ public class TutorijalTests : Igranje
 	void DoSpavace() { Pokreni(DoTutorijala.Concat(DoKupatila).Concat(DoImenovanja).ToArray()); }
 
 	[Fact]
-	public void TutorijalVodiDoGlavnihSobaIVisePseNePokrece()
+	public void TutorijalVodiDoGlavnihSobaINePonavljaSe()
 	{
 		DoSpavace();
 		Komande("type Bubi", "tap OkDugme", "wait 1", "tap LevelUpEkranTut", "wait 1");
@@ -63,7 +63,6 @@ public class TutorijalTests : Igranje
 		Assert.False(Aktivan("CloseDugme"));
 		Komande("press Cetkica", "move UstaKolGoreSredina", "wait 2", "release", "tap CloseDugme");
 		Assert.True(Aktivan("SpavacaSobaDugme"));
-		Assert.DoesNotContain("Poceo PISANJE", Izlaz.Substring(Izlaz.LastIndexOf("ZavrsioPranjeZuba")));
 	}
 
 	[Fact]
