@@ -2,10 +2,10 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Sign-in, leaderboards, achievements and the cloud copy of the progress, through the Social API.
-/// Lives on the object "GooglePlay", which is kept across scenes. The cloud copy is the file
-/// CloudSave.txt in persistentDataPath. Answers go to the settings screen ("0SettingsEkran") and to
-/// KontrolaProtokaKrozEkrane, when they are in the scene.
+/// Sign-in, leaderboards, achievements and the cloud save slots, through the Social API.
+/// Lives on the object "GooglePlay", which is kept across scenes. The cloud copy of a slot is a file
+/// in persistentDataPath (CloudSave1.txt for slot 1). Answers go to the settings screen ("0SettingsEkran")
+/// and to KontrolaProtokaKrozEkrane, when they are in the scene.
 /// </summary>
 public class GPlaySkripta : MonoBehaviour
 {
@@ -14,9 +14,12 @@ public class GPlaySkripta : MonoBehaviour
 	/// </summary>
 	private string[] leaderboardi = new string[] { "Smash", "Flappy", "Spikes", "Snake", "WatchOut", "Jump", "Majmuni", "Chicken" };
 
-	private string PutanjaOblaka()
+	/// <summary>
+	/// The cloud copy of save slot `slot`.
+	/// </summary>
+	public static string PutanjaOblaka(int slot)
 	{
-		return Path.Combine(Application.persistentDataPath, "CloudSave.txt");
+		return Path.Combine(Application.persistentDataPath, "CloudSave" + slot + ".txt");
 	}
 
 	public void PublishScore(int type, int score)
@@ -36,76 +39,45 @@ public class GPlaySkripta : MonoBehaviour
 
 	/// <summary>
 	/// Signs the player in. snimiPosle comes from the settings' Save button pressed while not signed
-	/// in: the progress is saved to the cloud right after.
+	/// in: the save slots open right after.
 	/// </summary>
 	public void LogujSe(bool snimiPosle)
 	{
 		Social.localUser.Authenticate(uspeh =>
 		{
-			GameObject podesavanja = GameObject.Find("0SettingsEkran");
-			if (podesavanja != null)
-			{
-				podesavanja.SendMessage("ProverioGoogle", uspeh ? "prijavljen" : "nije prijavljen");
-				if (uspeh && !File.Exists(PutanjaOblaka()))
-					podesavanja.SendMessage("ImaSaveove", false);
-			}
+			if (GameObject.Find("0SettingsEkran") != null)
+				GameObject.Find("0SettingsEkran").SendMessage("ProverioGoogle", uspeh ? "prijavljen" : "nije prijavljen");
 			if (snimiPosle)
-			{
-				if (uspeh)
-					_SaveToCloud();
-				else
-					JaviProtoku("ProveriNetIliClaud");
-			}
+				_SaveToCloud();
 		});
 	}
 
+	/// <summary>
+	/// Opens the save slots (SaveGame writes the chosen one to the cloud).
+	/// </summary>
 	public void _SaveToCloud()
 	{
-		if (!Social.localUser.authenticated)
-		{
-			JaviProtoku("ProveriNetIliClaud");
-			return;
-		}
-		try
-		{
-			File.WriteAllText(PutanjaOblaka(), SaveGame.Zapakuj());
-			JaviProtoku("UspesnoSnimljenoNaClaud");
-		}
-		catch (IOException)
-		{
-			JaviProtoku("GreskaUSnimanjuNaClaud");
-		}
+		JaviProtoku(Social.localUser.authenticated ? "UpaliSaveGameEkran" : "ProveriNetIliClaud");
 	}
 
 	/// <summary>
-	/// Puts the cloud copy back and reloads the rooms. Without a copy the settings hide their Load
-	/// button.
+	/// Opens the saved slots. With none saved the settings hide their Load button.
 	/// </summary>
 	public void _LoadFromCloud()
 	{
-		GameObject podesavanja = GameObject.Find("0SettingsEkran");
 		if (!Social.localUser.authenticated)
-		{
 			JaviProtoku("ProveriNetIliClaud");
-		}
-		else if (!File.Exists(PutanjaOblaka()))
-		{
-			if (podesavanja != null)
-				podesavanja.SendMessage("ImaSaveove", false);
-		}
-		else
-		{
-			SaveGame.Raspakuj(File.ReadAllText(PutanjaOblaka()));
-			if (podesavanja != null)
-				podesavanja.SendMessage("OsveziPosleLoad");
-			SaveGame.UcitajGlavnuScenu();
-		}
+		else if (PlayerPrefs.GetInt("brojSacuvanihProgresa") > 0)
+			JaviProtoku("UpaliLoadGameEkran");
+		else if (GameObject.Find("0SettingsEkran") != null)
+			GameObject.Find("0SettingsEkran").SendMessage("ImaSaveove", false);
 	}
 
 	/// <summary>
-	/// KontrolaProtokaKrozEkrane shows the matching dialog (cloud error, check internet, saved).
+	/// KontrolaProtokaKrozEkrane opens the slots or shows the matching dialog (cloud error, check
+	/// internet, saved).
 	/// </summary>
-	private void JaviProtoku(string poruka)
+	public static void JaviProtoku(string poruka)
 	{
 		if (GameObject.Find("KontrolaProtokaKrozEkrane") != null)
 			GameObject.Find("KontrolaProtokaKrozEkrane").SendMessage(poruka);

@@ -1032,6 +1032,11 @@ public class Komunikacija : MonoBehaviour {
         PozoviEclipse("BrisiSveNotifikacije", "sss");
     }
 
+    public void ObrishiStareNotifikacije(string arg)
+    {
+        OtkaziNotifikacije();
+    }
+
     private float vremeIzlaska;
     private float vremeVracanja;
 

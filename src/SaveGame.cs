@@ -1,17 +1,29 @@
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Save slots of the pet's progress, on the object "SaveGame", which is kept across scenes.
+/// Save slots of the pet's progress, on the object "SaveGame" of the main rooms scene.
 /// SaveGameEkran sends Save(slot) and LoadGameEkran sends Load(slot). A slot holds the packed
-/// progress in "SacuvanProgres" + slot and the labels those screens show. GPlaySkripta keeps its
-/// cloud copy in the same packed form.
+/// progress in its cloud copy (GPlaySkripta.PutanjaOblaka) and the labels those screens show.
 /// </summary>
 public class SaveGame : MonoBehaviour
 {
+	/// <summary>
+	/// Writes the progress to the slot's cloud copy, then the labels; the settings flow shows the
+	/// saved or the error dialog.
+	/// </summary>
 	public void Save(int slot)
 	{
-		PlayerPrefs.SetString("SacuvanProgres" + slot, Zapakuj());
+		try
+		{
+			File.WriteAllText(GPlaySkripta.PutanjaOblaka(slot), Zapakuj());
+		}
+		catch (System.Exception)
+		{
+			GPlaySkripta.JaviProtoku("GreskaUSnimanjuNaClaud");
+			return;
+		}
 		PlayerPrefs.SetString("imeUredjaja" + slot, SystemInfo.deviceName);
 		PlayerPrefs.SetString("VremeCuvanja" + slot, SaveGameEkran.vremeCuvanja);
 		PlayerPrefs.SetString("TrenutniLevelZaLoadSave" + slot, LevelKontroler.level.ToString());
@@ -19,13 +31,14 @@ public class SaveGame : MonoBehaviour
 		PlayerPrefs.Save();
 		if (GameObject.Find("14SaveGameEkran") != null)
 			GameObject.Find("14SaveGameEkran").SendMessage("OsveziEkran");
+		GPlaySkripta.JaviProtoku("UspesnoSnimljenoNaClaud");
 	}
 
 	public void Load(int slot)
 	{
-		if (!PlayerPrefs.HasKey("SacuvanProgres" + slot))
+		if (!File.Exists(GPlaySkripta.PutanjaOblaka(slot)))
 			return;
-		Raspakuj(PlayerPrefs.GetString("SacuvanProgres" + slot));
+		Raspakuj(File.ReadAllText(GPlaySkripta.PutanjaOblaka(slot)));
 		UcitajGlavnuScenu();
 	}
 
@@ -72,7 +85,7 @@ public class SaveGame : MonoBehaviour
 	/// The progress keys that exist, one "key TAB value" a line. The meters are first written from
 	/// KontrolaEnergija, which keeps them in PlayerPrefs only from the last exit.
 	/// </summary>
-	public static string Zapakuj()
+	static string Zapakuj()
 	{
 		GameObject energija = GameObject.Find("KontrolaEnergija");
 		if (energija != null)
@@ -92,7 +105,7 @@ public class SaveGame : MonoBehaviour
 	/// Puts packed progress back. An int key missing from the pack is deleted, so its default comes
 	/// back; the name, potions and purchases are only set, never taken away.
 	/// </summary>
-	public static void Raspakuj(string paket)
+	static void Raspakuj(string paket)
 	{
 		Dictionary<string, string> vrednosti = new Dictionary<string, string>();
 		foreach (string red in paket.Split('\n'))
@@ -117,7 +130,7 @@ public class SaveGame : MonoBehaviour
 	/// progress. mozeDisable stops KontrolaEnergija from writing the old meters over it while the
 	/// scene unloads; KontrolaProtokaKrozEkrane sets it back.
 	/// </summary>
-	public static void UcitajGlavnuScenu()
+	static void UcitajGlavnuScenu()
 	{
 		Komunikacija.mozeDisable = false;
 		MedjuScenaLoader.sceneForLoadMedjuscena = PozicijePandePoSobama.vratiIndeksZaUcitavanjeScene_Glavna();

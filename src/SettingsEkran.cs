@@ -420,5 +420,6 @@ public class SettingsEkran : MonoBehaviour {
 	public void ProverioGoogle(string pom)
 	{
 		Debug.Log ("proverio google: " + pom);
+		prijavljen=pom=="prijavljen";
 	}
 }
