@@ -20,6 +20,7 @@ public static class Igra
 	{
 		Staticki.Vrati();
 		Engine.Resetuj();
+		Social.Odjavi();
 		UnityEngine.Application.Zavrseno = false;
 		UnityEngine.Application.persistentDataPath = Path.GetFullPath(string.IsNullOrEmpty(podaci) ? "PlayerData" : podaci);
 		Directory.CreateDirectory(UnityEngine.Application.persistentDataPath);
