@@ -75,10 +75,17 @@ namespace UnityEngine
 		public static bool anyKeyDown { get { return tasteriDole.Count > 0 || dole; } }
 		public static bool multiTouchEnabled = true;
 
-		public static int touchCount { get { return dole || gore || drzi ? 1 : 0; } }
+		/// <summary>Host: a second finger at this screen point while the pointer is down (null: none), for pinch and twist.</summary>
+		public static Vector3? DrugiPrst;
+		static Vector3? drugiPrethodni;
+
+		public static int touchCount { get { return dole || gore || drzi ? (DrugiPrst.HasValue ? 2 : 1) : 0; } }
 		public static Touch GetTouch(int i)
 		{
-			if (i != 0 || touchCount == 0) throw new ArgumentException("Index out of bounds.");
+			if (i >= touchCount) throw new ArgumentException("Index out of bounds.");
+			if (i == 1)
+				return new Touch { fingerId = 1, position = DrugiPrst.Value, deltaPosition = DrugiPrst.Value - (drugiPrethodni ?? DrugiPrst.Value),
+					phase = drugiPrethodni == null ? TouchPhase.Began : DrugiPrst != drugiPrethodni ? TouchPhase.Moved : TouchPhase.Stationary, tapCount = 1 };
 			return new Touch
 			{
 				fingerId = 0,
@@ -96,8 +103,8 @@ namespace UnityEngine
 		/// <summary>Host: the pointer moves to a screen point.</summary>
 		public static void Pomeri(Vector3 p) { pozicija = p; }
 		public static void Taster(KeyCode k) { tasteriDole.Add(k); }
-		internal static void KrajFrejma() { dole = gore = false; tasteriDole.Clear(); prethodna = pozicija; }
-		internal static void Resetuj() { KrajFrejma(); drzi = false; Meta = null; MetaKamera = null; }
+		internal static void KrajFrejma() { dole = gore = false; tasteriDole.Clear(); prethodna = pozicija; drugiPrethodni = DrugiPrst; }
+		internal static void Resetuj() { DrugiPrst = null; KrajFrejma(); drzi = false; Meta = null; MetaKamera = null; }
 	}
 
 	public struct RaycastHit

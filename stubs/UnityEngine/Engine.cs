@@ -314,7 +314,7 @@ namespace UnityEngine
 					if (c is MonoBehaviour && go.activeInHierarchy) Pozovi(c, "OnLevelWasLoaded", indeks);
 		}
 
-		/// <summary>One frame: device answers, Start, Update, Invoke, coroutines, LateUpdate, end of frame, a requested scene.</summary>
+		/// <summary>One frame: device answers, Start, Update, animator states, Invoke, coroutines, LateUpdate, end of frame, a requested scene.</summary>
 		public static void Frame()
 		{
 			Time.Napreduj(TrajanjeFrejma);
@@ -328,6 +328,9 @@ namespace UnityEngine
 				if (b is MonoBehaviour) Pozovi(b, "Start");
 			}
 			Svima("Update");
+			foreach (GameObject go in objekti.ToArray())
+				for (int i = 0; i < go.komponente.Count; i++)
+					if (go.komponente[i] is Animator a && a.Stanja.Count > 0 && a.isActiveAndEnabled) a.Korak();
 			foreach (var z in zakazano.ToArray())
 			{
 				if (z.vreme > Time.time + 0.0001f || !zakazano.Contains(z)) continue;

@@ -246,10 +246,22 @@ namespace UnityEngine
 		public bool IsName(string ime) { return stanje == ime || (stanje != null && stanje.EndsWith("." + ime)); }
 	}
 
-	/// <summary>Animator: keeps its parameters and the state last played.</summary>
+	/// <summary>A state of the animator's controller that carries state behaviours: it runs while the integer
+	/// parameter has the value (the scene table gives these, as the controller asset does).</summary>
+	public class AnimatorStanje
+	{
+		public string parametar;
+		public int vrednost;
+		public float duzina = 1f;
+		public StateMachineBehaviour[] ponasanja;
+	}
+
+	/// <summary>Animator: keeps its parameters and the state last played; steps the states that carry behaviours.</summary>
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<string, object> parametri = new Dictionary<string, object>();
+		public readonly List<AnimatorStanje> Stanja = new List<AnimatorStanje>();
+		AnimatorStanje tekuce;
 		public string Stanje { get; private set; } = "";
 		public float speed = 1f;
 		public bool applyRootMotion;
@@ -274,6 +286,20 @@ namespace UnityEngine
 		public void StartPlayback() { }
 		public void StopPlayback() { }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { stanje = Stanje, length = 1f, normalizedTime = 1f }; }
+
+		/// <summary>Each frame after Update: leaves and enters states as the parameters say, else updates the one it is in.</summary>
+		internal void Korak()
+		{
+			AnimatorStanje novo = Stanja.Find(s => GetInteger(s.parametar) == s.vrednost);
+			if (novo == tekuce)
+			{
+				if (novo != null) foreach (StateMachineBehaviour b in novo.ponasanja) b.OnStateUpdate(this, new AnimatorStateInfo { length = novo.duzina }, 0);
+				return;
+			}
+			if (tekuce != null) foreach (StateMachineBehaviour b in tekuce.ponasanja) b.OnStateExit(this, new AnimatorStateInfo { length = tekuce.duzina }, 0);
+			tekuce = novo;
+			if (novo != null) foreach (StateMachineBehaviour b in novo.ponasanja) b.OnStateEnter(this, new AnimatorStateInfo { length = novo.duzina }, 0);
+		}
 	}
 
 	public class RuntimeAnimatorController : Object { }
