@@ -82,6 +82,15 @@ public class SlikeTests : Igranje
 		Assert.True(Objekat("7ShareEkran").activeInHierarchy);
 		Komande("tap xDugme", "tap SlikajSeDugme", "wait 1");
 		Assert.False(Objekat("Tutorijal").activeSelf);
+		// Back closes the tutorial first, then leaves the room.
+		Komande("tap HelpDugme");
+		Assert.True(Objekat("Tutorijal").activeSelf);
+		Komande("key escape");
+		Assert.False(Objekat("Tutorijal").activeSelf);
+		Assert.True(Objekat("12.SlikanjeKamerom2D").activeSelf);
+		Komande("key escape", "wait 1");
+		Assert.False(Objekat("12.SlikanjeKamerom2D").activeSelf);
+		Assert.True(Objekat("0.DnevnaSoba2D").activeSelf);
 	}
 
 	[Fact]
