@@ -24,6 +24,30 @@ public static partial class Scene
 		PostaviNivoe(g.level, g.ekrani[3], "trenutniNivoInfoEkran", "trenutniNivoInfoEkranIza", "sledeciNivoInfoEkran", "sledeciNivoInfoEkranIza",
 			"InfoEkranTekst1", "InfoEkranTekst2", "InfoEkranTekst3", "IkoniceInfo1", "IkoniceInfo2", "IkoniceInfo3");
 		Deca(g.ekrani[3], "xDugmeLevelInfo", "IzaberiImeDugme", "ShowAchivementsDugme");
+		// The level map on the info screen: button "Nivo<i>" is level i, a tap on it shows what that level brings.
+		LevelInfoMap mapa = g.ekrani[3].AddComponent<LevelInfoMap>();
+		GameObject dugmici = O("Mapa", g.ekrani[3]);
+		mapa.levels = new Transform[LevelKontroler.maksimalniLevel + 2];
+		for (int i = 0; i < mapa.levels.Length; i++)
+		{
+			GameObject d = O("Nivo" + i, dugmici, typeof(LevelInfoMapButton)), slika = O("Slika", d), broj;
+			O("Pozadina", slika, typeof(SpriteRenderer));
+			Deca(slika, "Predjen", "Senka", "Okvir", "Trenutni");
+			O("Katanac", d);
+			broj = O("Broj", d);
+			O("BrojSivo", broj, typeof(TextMesh));
+			O("Broj", broj, typeof(TextMesh));
+			mapa.levels[i] = d.transform;
+		}
+		mapa.MapButtons = dugmici.transform;
+		mapa.JumpingTooth = O("JumpingTooth", g.ekrani[3]).transform;
+		O("Animacija", mapa.JumpingTooth.gameObject, typeof(Animator));
+		mapa.ElementsHolder = O("ElementsHolder", g.ekrani[3]);
+		O("Panel", mapa.ElementsHolder, typeof(Animator));
+		mapa.LevelKontrolerT = g.level.transform;
+		SliderClickerNoSnap klizac = O("MapaKlizac", g.ekrani[3], typeof(SliderClickerNoSnap)).GetComponent<SliderClickerNoSnap>();
+		klizac.objekat_koji_se_pomera = klizac.parent_od_dugmica = dugmici.transform;
+		klizac.transformSaSkriptom = g.ekrani[3].transform;
 		Deca(g.dijalozi[4], "xDugme", "BuyNowDugme");
 
 		// Dress-up and decor: the elements of each tab, as many as the pet and the rooms have.

@@ -24,6 +24,21 @@ public class NivoiTests : Igranje
 	}
 
 	[Fact]
+	public void NivoIznadTabeleDaje250KoinaINapitak()
+	{
+		Pokreni("wait 4");
+		PlayerPrefs.SetInt("TrenutniLevel", 71);
+		PonovoPokreni("wait 5");
+		int napici = PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4)[2];
+		for (int i = 0; i < 17; i++) Komande("key L");
+		Komande("wait 4");
+		Assert.Equal(72, PlayerPrefs.GetInt("TrenutniLevel"));
+		Assert.True(Objekat("12LevelUpNoviEkran").activeSelf);
+		Assert.Equal(750, CoinsKontroler.brojKoina);
+		Assert.Equal(napici + 1, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4)[2]);
+	}
+
+	[Fact]
 	public void PetiNivoDizeVelicinuAVelikiPasIdeUScenu18()
 	{
 		Pokreni("wait 4");
@@ -38,7 +53,7 @@ public class NivoiTests : Igranje
 	}
 
 	[Fact]
-	public void InfoPokazujeNivoeIMenjaIme()
+	public void InfoPokazujeNivoeMapuIMenjaIme()
 	{
 		UDnevnuSobu("tap LevelDugme", "wait 1", "tap IzaberiImeDugme", "type Bobi", "wait 1");
 		string prikaz = Igra.Prikaz();
@@ -48,6 +63,11 @@ public class NivoiTests : Igranje
 		Komande("tap xDugmeLevelInfo", "wait 1");
 		Assert.Equal("Bobi", PlayerPrefs.GetString("imePande"));
 		Assert.True(Objekat("0.DnevnaSoba2D").activeSelf);
+		// On the map, level 5 shows what it brings, and its skin icon opens the dress-up room.
+		Komande("tap LevelDugme", "wait 1", "tap Nivo5", "wait 2");
+		Assert.Contains("InfoEkranTekst1: New skin", Igra.Prikaz());
+		Komande("tap 12.Skinovi", "wait 1");
+		Assert.True(Objekat("8.DressUp2D").activeSelf);
 	}
 
 	[Fact]
@@ -70,6 +90,16 @@ public class NivoiTests : Igranje
 		Assert.True(Skripta<PozicijePandePoSobama>().dodaciZaZidove[3].activeSelf);
 		Assert.True(Skripta<PozicijePandePoSobama>().frizideri[2].activeSelf);
 		Assert.False(Skripta<PozicijePandePoSobama>().frizideri[0].activeSelf);
+	}
+
+	[Fact]
+	public void DrugiDodirSkidaKapuAKapaPunaIgreNudiKupovinu()
+	{
+		UDnevnuSobu("tap DressUpDugme", "wait 1", "tap Kape1", "tap Kape1", "wait 1");
+		Assert.Equal(-1, PlayerPrefs.GetInt("kojeKape"));
+		Komande("tap Kape2", "wait 1");
+		Assert.True(Objekat("15BuyFullGameEkran").activeSelf);
+		Assert.Equal(-1, PlayerPrefs.GetInt("kojeKape"));
 	}
 
 	[Fact]
