@@ -85,11 +85,13 @@ public class NivoiTests : Igranje
 	public void DekorSobaOstajeZaSledeciPut()
 	{
 		UDnevnuSobu("tap DecorDugme", "wait 1", "tap ZidDnevna3", "tap xDugmeSoba", "wait 1",
-			"tap KuhinjaSobaDugme", "wait 2", "tap DecorDugme", "wait 1", "tap FriziderKuhinjaTab", "tap FriziderKuhinja2", "wait 1");
+			"tap KuhinjaSobaDugme", "wait 2", "tap DecorDugme", "wait 1", "tap FriziderKuhinjaTab", "tap FriziderKuhinja2", "tap xDugmeSoba", "wait 1",
+			"tap SpavacaSobaDugme", "wait 2", "tap DecorDugme", "wait 1", "tap LampaTab", "tap Lampa3", "wait 1");
 		PonovoPokreni("wait 5");
 		Assert.True(Skripta<PozicijePandePoSobama>().dodaciZaZidove[3].activeSelf);
 		Assert.True(Skripta<PozicijePandePoSobama>().frizideri[2].activeSelf);
 		Assert.False(Skripta<PozicijePandePoSobama>().frizideri[0].activeSelf);
+		Assert.True(Skripta<PozicijePandePoSobama>().Lampe[3].activeSelf);
 	}
 
 	[Fact]
