@@ -115,7 +115,6 @@ public class CoinsKontroler : MonoBehaviour
             {
                 --trenutnoPrikazanBroj;
             }
-            trenutnoPrikazanBroj--;
             for (int i = 0; i < brojCoinaTextovi.Length; i++)
             {
                 brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();

@@ -750,6 +750,11 @@ public class Komunikacija : MonoBehaviour {
 
     }
 
+    public void ProveriCene(string arg)
+    {
+        PozoviEclipse("ProveriCene", arg);
+    }
+
     public void CenaPileOFCoinsText(string cena)
     {
         if (!string.IsNullOrEmpty(cena))

@@ -522,6 +522,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("LikeCompany", "ss");
             int novaKolicinaMoneyLike = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyLike + 200));
+			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item3LikeGame")
         {
@@ -533,6 +534,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("LikeGame", "ss");
             int novaKolicinaMoneyLikeGame = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyLikeGame + 200));
+			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item5FollowTwitter")
         {
@@ -544,6 +546,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("FollowOnTwitter", "ss");
             int novaKolicinaMoneyFollowOnTwitter = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyFollowOnTwitter + 150));
+			CoinsKontroler.brojKoina += 150;
         }
         else if (imeObjekta == "item4Tweet")
         {
@@ -555,6 +558,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("Tweet", "ss");
             int novaKolicinaMoneyTweet = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyTweet + 200));
+			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item6Share")
         {
@@ -566,6 +570,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("Share", "ss");
             int novaKolicinaMoneyShare = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyShare + 200));
+			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item7FollowVK")
         {
@@ -577,6 +582,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("vk", "ss");
             int novaKolicinaMoneyVK = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyVK + 150));
+			CoinsKontroler.brojKoina += 150;
         }
         else if (imeObjekta == "item8YouTube")
         {
@@ -588,6 +594,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("youtube", "ss");
             int novaKolicinaMoneyYoutube = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyYoutube + 150));
+			CoinsKontroler.brojKoina += 150;
         }
         else if (imeObjekta == "item9PlayGames")
         {

@@ -21,11 +21,13 @@ public abstract class Igranje : IDisposable
 	}
 
 	protected string Izlaz { get { return izlaz.ToString(); } }
+	/// <summary>The stand-in server's address that the starts point the scripts' hosts at (none: offline).</summary>
+	protected string server;
 
 	/// <summary>A start of the game from the start command, then the typed commands.</summary>
 	protected void Pokreni(params string[] komande)
 	{
-		Igra.Pokreni(podaci);
+		Igra.Pokreni(podaci, server);
 		Komande(komande);
 	}
 
