@@ -22,7 +22,7 @@ public class EkonomijaTests : Igranje
 	static int Koini { get { return PlayerPrefs.GetInt("brojKoina"); } }
 
 	[Fact]
-	public void SpendingCountsTheShownBalanceDownToTheTargetWithoutDippingBelowIt()
+	public void TrosenjeSpustaPrikazanBrojDoCiljaBezPadaIspodNjega()
 	{
 		UDnevnoj("tap KuhinjaSobaDugme", "wait 1", "tap PotionsDugme", "wait 1", "tap Hrana1", "tap Hrana0");
 		Assert.Equal(200, CoinsKontroler.brojKoina);
@@ -37,7 +37,7 @@ public class EkonomijaTests : Igranje
 	}
 
 	[Fact]
-	public void FridgeSellsAPotionForItsPriceAndSendsToTheShopWhenCoinsAreShort()
+	public void FriziderProdajeNapitakZaCenuINaManjakKoinaVodiUShop()
 	{
 		UDnevnoj("tap KuhinjaSobaDugme", "wait 1", "tap PotionsDugme", "wait 1");
 		Assert.Contains("ceneProizvoda3: 3000", Igra.Prikaz());
@@ -53,7 +53,7 @@ public class EkonomijaTests : Igranje
 	}
 
 	[Fact]
-	public void SocialRewardsPayOnceAndTheShopButtonsReachTheirScreens()
+	public void DrustveneNagradePlacajuJednomIDugmiciShopaOtvarajuEkrane()
 	{
 		UDnevnoj("tap CoinsHolderDugme", "wait 1");
 		Assert.False(Aktivan("item8YouTube"));
@@ -76,7 +76,7 @@ public class EkonomijaTests : Igranje
 	}
 
 	[Fact]
-	public void TheChestPlaysAVideoForHundredCoinsAtMostTwiceASession()
+	public void KovcegDajeVideoZaStoKoinaNajviseDvaputPoSesijiIVideoIzShopa()
 	{
 		UDnevnoj("tap MiniGamesDugme", "wait 1", "key escape", "wait 3");
 		for (int i = 1; i <= 2; i++)
@@ -88,10 +88,13 @@ public class EkonomijaTests : Igranje
 		}
 		Assert.False(Aktivan("KovcegCeoDugme"));
 		Assert.Equal(700, Koini);
+		Komande("tap CoinsHolderDugme", "wait 2", "tap item0Video", "wait 1");
+		Assert.True(Aktivan("6RewardDialog"));
+		Assert.Equal(800, CoinsKontroler.brojKoina);
 	}
 
 	[Fact]
-	public void TheStoreIsAskedAndGrantsNothingUntilItConfirms()
+	public void ProdavnicaSePitaINistaNeDajeBezPotvrde()
 	{
 		UDnevnoj("tap CoinsHolderDugme", "wait 1", "tap pile_of_coins_dog2", "tap chest_of_coins_dog2", "tap double_coins_dog2",
 			"tap item11InApp", "wait 1", "tap BuyFullGameDugme", "wait 1");
@@ -108,7 +111,7 @@ public class EkonomijaTests : Igranje
 	}
 
 	[Fact]
-	public void TheSpecialOfferComesAtLevelFiveCountsThirtyMinutesAndGoesWhenTimeRunsOut()
+	public void SpecijalnaPonudaStizeNaPetomNivouTraje30MinutaINestajeKadIstekne()
 	{
 		Pokreni("wait 4");
 		PlayerPrefs.SetInt("TrenutniLevel", 4);
@@ -130,7 +133,7 @@ public class EkonomijaTests : Igranje
 	}
 
 	[Fact]
-	public void SubscribingRefusesBadFormsAndPaysOnlyWhenTheFormArrives()
+	public void PretplataOdbijaLosuFormuIPlacaSamoKadFormaStigne()
 	{
 		int port;
 		using (TcpListener l = new TcpListener(IPAddress.Loopback, 0)) { l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; }
@@ -156,7 +159,7 @@ public class EkonomijaTests : Igranje
 	}
 
 	[Fact]
-	public void InvitingAsksTheDeviceAndPaysOnlyOnItsAnswer()
+	public void PozivanjePitaUredjajIPlacaSamoNaNjegovOdgovor()
 	{
 		UDnevnoj("tap CoinsHolderDugme", "wait 1", "tap item1InviteFriends", "wait 1");
 		Assert.Contains("RazneFunkcije(CallGoogleInvite, Engleski)", AndroidJavaObject.Pozivi);
