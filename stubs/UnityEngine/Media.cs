@@ -86,6 +86,7 @@ namespace UnityEngine
 		public void ReadPixels(Rect izvor, int x0, int y0)
 		{
 			RenderTexture rt = RenderTexture.active;
+			if (rt != null) rt.Iscrtaj();
 			for (int j = 0; j < (int)izvor.height; j++)
 				for (int i = 0; i < (int)izvor.width; i++)
 					SetPixel(x0 + i, y0 + j, rt == null ? Color.black : rt.slika.GetPixel((int)izvor.x + i, (int)izvor.y + j));
@@ -138,6 +139,50 @@ namespace UnityEngine
 		public override int width { get { return sirina; } set { sirina = value; slika.Resize(sirina, visina); } }
 		public override int height { get { return visina; } set { visina = value; slika.Resize(sirina, visina); } }
 		public bool Create() { return true; }
+
+		/// <summary>
+		/// What a camera that targets it sees, drawn when its pixels are read: over the background colour, the active
+		/// sprites (100 pixels a unit, tinted) and meshes (a unit quad with the main texture) of the layers it culls in,
+		/// farthest first, unrotated, alpha-blended.
+		/// </summary>
+		internal void Iscrtaj()
+		{
+			foreach (Camera k in Camera.allCameras)
+			{
+				if (k.targetTexture != this) continue;
+				Color32[] cilj = slika.pikseli;
+				for (int i = 0; i < cilj.Length; i++) cilj[i] = k.backgroundColor;
+				List<Renderer> vidljivi = new List<Renderer>();
+				foreach (GameObject go in Engine.SviObjekti())
+					if (go.activeInHierarchy && (k.cullingMask & (1 << go.layer)) != 0)
+						foreach (Renderer r in go.GetComponents<Renderer>()) if (r.enabled) vidljivi.Add(r);
+				vidljivi.Sort((a, b) => a.transform.position.z != b.transform.position.z ? b.transform.position.z.CompareTo(a.transform.position.z) : a.sortingOrder.CompareTo(b.sortingOrder));
+				float vis = 2 * k.orthographicSize, sir = vis * sirina / visina;
+				Vector3 c = k.transform.position;
+				foreach (Renderer r in vidljivi)
+				{
+					SpriteRenderer sr = r as SpriteRenderer;
+					Texture2D t = sr != null ? (sr.sprite == null ? null : sr.sprite.texture) : r.material.mainTexture as Texture2D;
+					if (t == null) continue;
+					Color32 boja = sr != null ? sr.color : Color.white;
+					Vector3 s = r.transform.lossyScale, p = r.transform.position;
+					float w = Math.Abs(sr != null ? t.width / 100f * s.x : s.x), h = Math.Abs(sr != null ? t.height / 100f * s.y : s.y);
+					float x0 = (p.x - w / 2 - c.x + sir / 2) / sir * sirina, y0 = (p.y - h / 2 - c.y + vis / 2) / vis * visina;
+					float pw = w / sir * sirina, ph = h / vis * visina;
+					for (int y = Math.Max(0, (int)y0); y < Math.Min(visina, (int)Math.Ceiling(y0 + ph)); y++)
+						for (int x = Math.Max(0, (int)x0); x < Math.Min(sirina, (int)Math.Ceiling(x0 + pw)); x++)
+						{
+							int tx = Math.Min(t.width - 1, Math.Max(0, (int)((x + 0.5f - x0) / pw * t.width)));
+							int ty = Math.Min(t.height - 1, Math.Max(0, (int)((y + 0.5f - y0) / ph * t.height)));
+							Color32 z = t.pikseli[ty * t.width + tx], d = cilj[y * sirina + x];
+							int a = z.a * boja.a / 255;
+							if (a == 0) continue;
+							cilj[y * sirina + x] = new Color32((byte)((z.r * boja.r / 255 * a + d.r * (255 - a)) / 255), (byte)((z.g * boja.g / 255 * a + d.g * (255 - a)) / 255),
+								(byte)((z.b * boja.b / 255 * a + d.b * (255 - a)) / 255), (byte)(a + d.a * (255 - a) / 255));
+						}
+				}
+			}
+		}
 		public void Release() { }
 		public bool IsCreated() { return true; }
 	}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using static Graditelj;
+
+/// <summary>The colouring pages in the main rooms: the living-room canvas and the loader that opens scene 16.</summary>
+public static partial class Scene
+{
+	static partial void GlavnaBojanke(GlavnaScena g)
+	{
+		O("Platno", g.sobe3D[0]);
+		g.protok.loaderZaBojanke = O("LoaderZaBojanke", g.protok.gameObject, typeof(LoaderGlavna));
+		g.protok.loaderZaBojanke.GetComponent<LoaderGlavna>().sceneForLoad = 16;
+		g.protok.loaderZaBojanke.SetActive(false);
+	}
+}
