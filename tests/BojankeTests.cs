@@ -116,6 +116,23 @@ public class BojankeTests : Igranje
 	}
 
 	[Fact]
+	public void PunaIgraOtvaraPremiumStraniceIBojeBezKoinaANivoSamoSvojeStranice()
+	{
+		Bojanke();
+		Skripta<Komunikacija>().KupioInApp("FullGame");
+		int koini = PlayerPrefs.GetInt("brojKoina");
+		Komande("tap PaintsBoxes16", "wait 1", "tap RightArrowButton", "tap RightArrowButton", "tap RightArrowButton", "tap RightArrowButton", "tap Pen45");
+		Assert.True(PlayerPrefs.HasKey("unlocked16"));
+		Assert.Equal(Pen(45), Skripta<PaintControlLogic>().fill_color);
+		Assert.False(PlayerPrefs.HasKey("PalletBPS4"));
+		Assert.Equal(koini, PlayerPrefs.GetInt("brojKoina"));
+		PlayerPrefs.SetInt("TrenutniLevel", 4);
+		Komande("tap BackButton", "wait 1", "tap PaintsBoxes13", "tap PaintsBoxes12", "wait 1");
+		Assert.False(PlayerPrefs.HasKey("unlocked13"));
+		Assert.True(PlayerPrefs.HasKey("unlocked12"));
+	}
+
+	[Fact]
 	public void NazadIzBibliotekeVracaUSobe()
 	{
 		Bojanke("tap BackButton", "wait 3");
