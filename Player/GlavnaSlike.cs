@@ -33,11 +33,6 @@ public static partial class Scene
 		// The pet's animations last a few seconds; the selfie (9) stays until the selfie is taken, and its state
 		// tells when to hold the pose.
 		KontrolaAnimacija ka = g.sve3D.transform.Find("KontrolaAnimacija").GetComponent<KontrolaAnimacija>();
-		if (ka.niz_animacija == null || ka.niz_animacija.Length == 0)
-		{
-			ka.niz_animacija = new KontrolaAnimacija.Animacija[78];
-			for (int i = 0; i < 78; i++) ka.niz_animacija[i] = new KontrolaAnimacija.Animacija { duzina_animacije = 3f };
-		}
 		ka.niz_animacija[9].brojka_animacije = 9;
 		ka.niz_animacija[9].vraca_se_u_idle = false;
 		if (ka.avatarAnimatorKuce == null) ka.avatarAnimatorKuce = O("avatarAnimatorKuce", ka.gameObject).AddComponent<Animator>();

@@ -76,6 +76,12 @@ public static partial class Scene
 		KontrolaEkrana3D ekrani3D = O("KontrolaEkrana3D", typeof(KontrolaEkrana3D)).GetComponent<KontrolaEkrana3D>();
 		ekrani3D.sve3D = sve3D;
 		ekrani3D.TriDModel = O("KontrolaAnimacija", sve3D, typeof(KontrolaAnimacija), typeof(PodesiAvataraKadRaste));
+		// The pet's animations by the number the animator plays, each clip 3 s long; the idles leave taps free.
+		KontrolaAnimacija ljubimac = ekrani3D.TriDModel.GetComponent<KontrolaAnimacija>();
+		ljubimac.niz_animacija = new KontrolaAnimacija.Animacija[78];
+		for (int i = 0; i < 78; i++)
+			ljubimac.niz_animacija[i] = new KontrolaAnimacija.Animacija { ime_animacije = "Animacija" + i, brojka_animacije = i, duzina_animacije = 3,
+				blokirajKlik = i != 0 && i != 34 && i != 48 && (i < 18 || i > 28) };
 		ekrani3D.sobe3D = new GameObject[Sobe.Length];
 		KontrolaEkranaHUD ekraniHUD = O("KontrolaEkranaHUD", typeof(KontrolaEkranaHUD)).GetComponent<KontrolaEkranaHUD>();
 		ekraniHUD.sobe2D = new GameObject[Sobe.Length];
@@ -126,7 +132,6 @@ public static partial class Scene
 		Duzine["KontrolaBubbles.bubbles"] = 11;
 		Duzine["CoinsKontroler.brojCoinaTextovi"] = 1;
 		Duzine["xmlParserSubscribe.Tekstovi"] = 12;
-		Duzine["KontrolaAnimacija.niz_animacija"] = 78;
 		Duzine["KontrolaZvuka.Zvuci"] = 97;
 		// What the rooms and the pet can show, one object per choice of the decor and dress-up screens.
 		foreach (var (polje, n) in new[] { ("konzoleGamesDnevna", 4), ("konzoleVezbanjeDnevna", 4), ("dodaciZaZidove", 10), ("frizideri", 4), ("prozori", 4),
