@@ -49,6 +49,13 @@ public class xmlParserCatchTheChicken : MonoBehaviour {
 		PromeniJezik ();
 	}
 
+	/// <summary>
+	/// Sent by GeneralPreferences when it loads the stored language.
+	/// </summary>
+	public void ChangeLanguage(){
+		PromeniJezik ();
+	}
+
 	public void PromeniJezik(){
 		string arg = PlayerPrefs.GetString ("jezik", "Engleski");
 		Debug.Log ("Jezik je " + arg);

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
@@ -13,6 +14,22 @@ public class MiniIgreTests : Igranje
 		Igra.Zavrsi();
 		Igra.Pokreni(podaci, server);
 		Komande("wait 5");
+	}
+
+	/// <summary>Catch the Puppy played as a player does: when the falling puppy is over a tile of the other colour, a tap flips the floor.</summary>
+	void Hvataj(float sekunde)
+	{
+		for (int i = 0; i < sekunde * 5; i++)
+		{
+			Transform drzac = Objekat("ActiveObjectsHolder").transform;
+			if (drzac.childCount > 0)
+			{
+				Transform kuce = drzac.GetChild(0);
+				ColorFieldPainting polje = Engine.SviObjekti().Select(o => o.GetComponent<ColorFieldPainting>()).Where(p => p != null).OrderBy(p => Mathf.Abs(p.transform.position.x - kuce.position.x)).First();
+				if (polje.color != kuce.GetComponent<SpriteRenderer>().color) Komande("tap backMaterial");
+			}
+			Komande("wait 0.2");
+		}
 	}
 
 	[Fact]
@@ -53,5 +70,62 @@ public class MiniIgreTests : Igranje
 		}
 		Assert.False(Objekat("sliderHolderOrig").activeInHierarchy);
 		Assert.Contains("Ime: Catch the Puppy", Igra.Prikaz());
+	}
+
+	[Fact]
+	public void SvakaIgraSeUcitavaIzlazKrozPauzuKrajIsplacujeDupleKoine()
+	{
+		UGlavnuSobu();
+		Skripta<Komunikacija>().KupioInApp("DoubleCoins");
+		Komande("tap MiniGamesDugme", "wait 1");
+		int[] igre = { 1, 2, 3, 4, 5, 6, 7, 8, 10, 11 };
+		int[] sceneIgara = { 4, 2, 9, 8, 5, 3, 7, 6, 14, 15 };
+		for (int i = 0; i < igre.Length; i++)
+		{
+			Komande("tap Igra" + igre[i], "wait 2");
+			Assert.Equal(sceneIgara[i], Engine.Scena);
+			// The pause button is in each game's own controller (not in the project): the pause screen is opened as it would.
+			Objekat("PauzaEkran").SetActive(true);
+			Komande(igre[i] == 8 ? "tap QuitDugme" : "tap ExitDugme", "wait 3");
+			Assert.Equal(1, Engine.Scena);
+			Assert.True(Objekat("4MiniGamesEkran").activeInHierarchy);
+		}
+		int koini = PlayerPrefs.GetInt("brojKoina");
+		Komande("tap Igra11", "wait 3");
+		Hvataj(15);
+		Komande("wait 25", "tap NoDugme", "wait 5");
+		int poeni = PlayerPrefs.GetInt("ScoreChicken");
+		Assert.True(poeni > 0);
+		Assert.Equal(koini + 2 * poeni, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Contains("CoinsScoreTXT: " + 2 * poeni, Igra.Prikaz());
+		Komande("tap RestartDugme", "wait 1");
+		Assert.Equal(15, Engine.Scena);
+		Assert.False(Objekat("KrajEkran").activeInHierarchy);
+	}
+
+	[Fact]
+	public void CatchThePuppyPauzaOziljavanjeVideomIKoini()
+	{
+		UGlavnuSobu();
+		int koini = PlayerPrefs.GetInt("brojKoina");
+		Komande("tap MiniGamesDugme", "wait 1", "tap Igra11", "wait 3");
+		Assert.Equal(Color.blue, Skripta<MainController>().color2DownObjects[0].GetComponent<ColorFieldPainting>().color);
+		Assert.Equal(new[] { 6, 6 }, Skripta<FallingControll>().levelSetup);
+		Komande("tap PauseButton", "wait 1");
+		Assert.True(Objekat("PauzaEkran").activeInHierarchy);
+		Assert.False(Objekat("FallingControll").activeSelf);
+		Komande("tap ResumeDugme1", "wait 4");
+		Assert.True(Objekat("FallingControll").activeSelf);
+		Hvataj(10);
+		Komande("wait 25", "tap YesDugme", "wait 3");
+		Assert.Contains("PustiVideoReklame(minigames)", AndroidJavaObject.Pozivi);
+		Assert.False(Objekat("3ReviveDialogChickenLevel").activeSelf);
+		Assert.Equal(StateOfTheGame.Active, Skripta<MainController>().currentStateofGame);
+		Komande("wait 30");
+		int poeni = MainController.s_numberOfCaughtElements;
+		Assert.True(Objekat("KrajEkran").activeInHierarchy);
+		Assert.True(poeni > 0);
+		Assert.Equal(poeni, PlayerPrefs.GetInt("ScoreChicken"));
+		Assert.Equal(koini + poeni, PlayerPrefs.GetInt("brojKoina"));
 	}
 }
