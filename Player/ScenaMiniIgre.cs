@@ -74,6 +74,7 @@ public static partial class Scene
 		KontrolaEkranaZmija ekrani = O("KontrolaEkranaZmija", typeof(KontrolaEkranaZmija)).GetComponent<KontrolaEkranaZmija>();
 		GameObject revive = O("ReviveEkran", ekrani.gameObject, typeof(ReviveEkran));
 		Deca(revive, "YesDugme", "NoDugme");
+		revive.GetComponent<ReviveEkran>().ceoHUD = protok.ceoHUD;
 		GameObject kraj = O("KrajEkran", ekrani.gameObject, typeof(KrajIgrice));
 		Deca(kraj, "LeaderboardDugme", "RestartDugme", "QuitDugme", "DoubleCoinsDugme");
 		kraj.GetComponent<KrajIgrice>().loader = loader;
@@ -85,6 +86,7 @@ public static partial class Scene
 		GameObject pauza = O("PauzaEkran", dijalozi.gameObject, typeof(PauzaEkran));
 		Deca(pauza, "ResumeDugme1", "QuitDugme", "RestartDugme");
 		pauza.GetComponent<PauzaEkran>().loader = loader;
+		pauza.GetComponent<PauzaEkran>().ceoHUD = protok.ceoHUD;
 		dijalozi.dijaloziSvi = new[] { pauza };
 		foreach (GameObject go in new[] { revive, kraj, pauza }) go.SetActive(false);
 		O("KontrolaMatriceExpert", typeof(KontrolaMatriceExpert));

@@ -128,4 +128,61 @@ public class MiniIgreTests : Igranje
 		Assert.Equal(poeni, PlayerPrefs.GetInt("ScoreChicken"));
 		Assert.Equal(koini + poeni, PlayerPrefs.GetInt("brojKoina"));
 	}
+
+	[Fact]
+	public void ZmijaPauzaOziljavanjeIKrajSaRekordom()
+	{
+		UGlavnuSobu();
+		int koini = PlayerPrefs.GetInt("brojKoina");
+		Komande("tap MiniGamesDugme", "wait 1", "tap Igra8", "wait 2");
+		// The snake game itself is not in the project: its calls to the screens are made as it would.
+		KontrolaProtokaKrozEkraneZmija protok = Skripta<KontrolaProtokaKrozEkraneZmija>();
+		protok.UpaliPauzaDijalog();
+		Komande("wait 1");
+		Assert.False(Objekat("ceoHUD").activeSelf);
+		Komande("tap ResumeDugme1", "wait 1");
+		Assert.False(Objekat("PauzaEkran").activeSelf);
+		Assert.False(KontrolaDijalogaZmija.DijalogPrikazan);
+		KomunikacijaZmija.trenutanSkor = 40;
+		KomunikacijaZmija.brojKoina = 12;
+		protok.UpaliReviveEkran();
+		Komande("wait 1", "tap YesDugme", "wait 1");
+		Assert.False(Objekat("ReviveEkran").activeSelf);
+		Assert.True(Objekat("ceoHUD").activeSelf);
+		protok.UpaliReviveEkran();
+		Komande("wait 1", "tap NoDugme", "wait 1");
+		Assert.Contains("brojOsvojenihCoina: 12", Igra.Prikaz());
+		Assert.Contains("highscorePoena: 40", Igra.Prikaz());
+		Assert.Equal(40, PlayerPrefs.GetInt("highscoreZmija"));
+		Assert.Equal(koini + 12, PlayerPrefs.GetInt("brojKoina"));
+	}
+
+	[Fact]
+	public void RedHandsIMajmuniPocetakPauzaIKraj()
+	{
+		UGlavnuSobu();
+		int koini = PlayerPrefs.GetInt("brojKoina");
+		Komande("tap MiniGamesDugme", "wait 1", "tap Igra10", "wait 2");
+		Assert.True(Objekat("PocetniEkran").activeSelf);
+		Komande("tap PlayDugme", "wait 1", "tap PauzaDugme", "wait 1");
+		Assert.True(Objekat("PauzaEkran").activeSelf);
+		Assert.False(Skripta<kontrolaZvukaRedHands>().sfxSounds[2].isPlaying);
+		Komande("tap ResumeDugme1", "wait 1");
+		Assert.True(Objekat("GameplayEkran").activeSelf);
+		Assert.True(Skripta<kontrolaZvukaRedHands>().sfxSounds[2].isPlaying);
+		// The hands game itself is not in the project: at its end it shows screen 4, as it would.
+		Skripta<kontrolerEkrana>().UpaliEkran(4);
+		Komande("wait 1");
+		Assert.Contains("CoinsScoreTXT: 50", Igra.Prikaz());
+		Assert.Equal(koini + 50, PlayerPrefs.GetInt("brojKoina"));
+		Komande("tap QuitDugme", "wait 3", "tap Igra3", "wait 2");
+		Assert.Equal(9, Engine.Scena);
+		Objekat("PauzaEkran").SetActive(true);
+		Komande("tap ResumeDugme", "wait 1");
+		Assert.False(Objekat("PauzaEkran").activeSelf);
+		Objekat("KrajEkran").SetActive(true);
+		Komande("wait 1", "tap DoubleCoinsDugme", "wait 1");
+		Assert.Contains("BuyDoubleCoins", string.Join(" ", AndroidJavaObject.Pozivi));
+		Assert.Equal(koini + 50, PlayerPrefs.GetInt("brojKoina"));
+	}
 }
