@@ -127,7 +127,7 @@ public static partial class Scene
 		Duzine["SoundControlChicken.sfxSounds"] = 12;
 		GameObject hud = O("HUD");
 		O("PauseButton", hud, typeof(AlingmentScript));
-		O("backMaterial", typeof(SpriteRenderer));
+		SpriteRenderer pozadina = O("backMaterial", typeof(SpriteRenderer)).GetComponent<SpriteRenderer>();
 		MainController m = O("MainController", typeof(MainController)).GetComponent<MainController>();
 		m.hud = hud;
 		m.testRevive = false;
@@ -148,6 +148,7 @@ public static partial class Scene
 		m.size1Color1Pool = bazeni[0]; m.size2Color1Pool = bazeni[1]; m.size3Color1Pool = bazeni[2];
 		m.size1Color2Pool = bazeni[3]; m.size2Color2Pool = bazeni[4]; m.size3Color2Pool = bazeni[5];
 		PreviewDesign p = O("PreviewDesign", typeof(PreviewDesign)).GetComponent<PreviewDesign>();
+		p.backMaterial = pozadina;
 		p.color1DownObjects = m.color1DownObjects; p.color2DownObjects = m.color2DownObjects;
 		p.size1Color1Pool = bazeni[0]; p.size2Color1Pool = bazeni[1]; p.size3Color1Pool = bazeni[2];
 		p.size1Color2Pool = bazeni[3]; p.size2Color2Pool = bazeni[4]; p.size3Color2Pool = bazeni[5];
@@ -179,6 +180,8 @@ public static partial class Scene
 		Deca(d.dialogs[9], "LeaderboardDugme", "RestartDugme", "QuitDugme", "DoubleCoinsDugme");
 		d.dialogs[9].GetComponent<KrajIgrice>().loader = loader;
 		d.dialogs[9].GetComponent<KrajIgrice>().brojKoina = m.CoinsScoreTXT = O("CoinsScoreTXT", d.dialogs[9]).AddComponent<TextMesh>();
+		m.lastScoreTXT = O("lastScoreTXT", d.dialogs[9]).AddComponent<TextMesh>();
+		m.highScoreTXT = O("highScoreTXT", d.dialogs[9]).AddComponent<TextMesh>();
 		d.dialogs[10] = O("PauzaEkran", d.gameObject, typeof(PauseDialog));
 		Deca(d.dialogs[10], "ResumeDugme1", "RestartDugme", "ExitDugme");
 		d.dialogs[10].GetComponent<PauseDialog>().loaderZaGameplay = loader;
