@@ -118,7 +118,7 @@ public class MiniIgreTests : Igranje
 		Assert.True(Objekat("FallingControll").activeSelf);
 		Hvataj(10);
 		Komande("wait 25", "tap YesDugme", "wait 3");
-		Assert.Contains("PustiVideoReklame(minigames)", AndroidJavaObject.Pozivi);
+		Assert.Contains("[device] PustiVideoReklame(minigames)", Izlaz);
 		Assert.False(Objekat("3ReviveDialogChickenLevel").activeSelf);
 		Assert.Equal(StateOfTheGame.Active, Skripta<MainController>().currentStateofGame);
 		Komande("wait 30");
@@ -127,6 +127,16 @@ public class MiniIgreTests : Igranje
 		Assert.True(poeni > 0);
 		Assert.Equal(poeni, PlayerPrefs.GetInt("ScoreChicken"));
 		Assert.Equal(koini + poeni, PlayerPrefs.GetInt("brojKoina"));
+	}
+
+	[Fact]
+	public void CatchThePuppyBezOziljavanjaKadJeIgraKupljena()
+	{
+		Pokreni("wait 4");
+		Skripta<Komunikacija>().KupioInApp("InAppFullGame");
+		PonovoPokreni("wait 5", "tap MiniGamesDugme", "wait 1", "tap Igra11", "wait 30");
+		Assert.True(Objekat("KrajEkran").activeInHierarchy);
+		Assert.DoesNotContain("[device] PustiVideoReklame", Izlaz);
 	}
 
 	[Fact]
@@ -182,7 +192,7 @@ public class MiniIgreTests : Igranje
 		Assert.False(Objekat("PauzaEkran").activeSelf);
 		Objekat("KrajEkran").SetActive(true);
 		Komande("wait 1", "tap DoubleCoinsDugme", "wait 1");
-		Assert.Contains("BuyDoubleCoins", string.Join(" ", AndroidJavaObject.Pozivi));
+		Assert.Contains("[device] BuyDoubleCoins", Izlaz);
 		Assert.Equal(koini + 50, PlayerPrefs.GetInt("brojKoina"));
 	}
 }
