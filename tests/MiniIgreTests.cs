@@ -7,7 +7,7 @@ using Xunit;
 /// <summary>Mini games: the music room, the list (built-in and downloaded), the mini-game scenes with their pause and end screens.</summary>
 public class MiniIgreTests : Igranje
 {
-	/// <summary>A first start, then a start into the main rooms (with the stand-in server when one is given).</summary>
+	/// <summary>A start (the first of a data folder goes to the intro), then one into the main rooms, with the stand-in server when one is given.</summary>
 	void UGlavnuSobu(string server = null)
 	{
 		Pokreni("wait 4");
