@@ -35,13 +35,17 @@ namespace UnityEngine
 		public static void Destroy(Object o, float t)
 		{
 			if (Nema(o)) return;
-			if (t > 0f) { Engine.Later(t, () => Destroy(o)); return; }
+			Engine.Later(t, () => DestroyImmediate(o));
+		}
+		/// <summary>Destroy acts after the frame's Update, as in Unity; this one at once.</summary>
+		public static void DestroyImmediate(Object o)
+		{
+			if (Nema(o)) return;
 			if (o is GameObject go) go.Unisti();
 			else if (o is Transform tr) tr.gameObject.Unisti();
 			else if (o is Component c) c.Unisti();
 			else o.destroyed = true;
 		}
-		public static void DestroyImmediate(Object o) { Destroy(o); }
 
 		public static void DontDestroyOnLoad(Object o)
 		{
