@@ -24,4 +24,21 @@ public class NegaTests : Igranje
 		Komande("tap DnevnaSobaDugme", "wait 1");
 		Assert.True(Objekat("0.DnevnaSoba2D").activeInHierarchy);
 	}
+
+	[Fact]
+	public void MazenjePodizeIgruIPoene()
+	{
+		UDnevnuSobu("press StomakKol", "wait 0.5");
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		int igra = e.VratiEnergijuDnevna(), poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		Assert.True(DnevnaSoba.mazisGa);
+		Komande("wait 20", "release");
+		Assert.Equal(igra + 3, e.VratiEnergijuDnevna());
+		Assert.Equal(poeni + 3, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.False(DnevnaSoba.mazisGa);
+		Komande("tap GolickanjePercetomDugme");
+		Assert.True(Objekat("PerceZaGolickanje").activeSelf);
+		Komande("press MedaNaPodu", "wait 0.5");
+		Assert.False(Objekat("MedaNaPodu").activeSelf);
+	}
 }
