@@ -8,9 +8,28 @@ public static partial class Scene
 	{
 		DnevnaSoba dnevna = g.sobe2D[0].GetComponent<DnevnaSoba>();
 		dnevna.tutorijalDnevnaSoba = O("tutorijalDnevnaSoba", g.sobe2D[0], typeof(TutorijalDnevnaSoba));
+		// The pet's animations by the number the animator plays, each clip 3 s long; the idles leave taps free.
+		KontrolaAnimacija ljubimac = g.sve3D.transform.Find("KontrolaAnimacija").GetComponent<KontrolaAnimacija>();
+		ljubimac.niz_animacija = new KontrolaAnimacija.Animacija[78];
+		for (int i = 0; i < 78; i++)
+			ljubimac.niz_animacija[i] = new KontrolaAnimacija.Animacija { ime_animacije = "Animacija" + i, brojka_animacije = i, duzina_animacije = 3,
+				blokirajKlik = i != 0 && i != 34 && i != 48 && (i < 18 || i > 28) };
 		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
-		Deca(g.sobe3D[0].transform.parent.Find("KontrolaAnimacija").gameObject, "StomakKol", "GlavaKol");
+		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
 		Deca(g.sobe2D[0], "GolickanjePercetomDugme");
 		dnevna.perceZaGolickanje = O("PerceZaGolickanje", g.sobe2D[0]);
+
+		// The kitchen's food carousel: one group per category, its foods named as KuhinjaSoba reads them,
+		// the potions last; the arrows page the groups.
+		KuhinjaSoba kuhinja = g.sobe2D[1].GetComponent<KuhinjaSoba>();
+		kuhinja.kontrolaHrane = O("kontrolaHrane", g.sobe2D[1], typeof(KontrolaHraneNova)).GetComponent<KontrolaHraneNova>();
+		var hrana = new[] { ("Drinks", 7), ("Fast", 4), ("Fruits", 2), ("Meals", 5), ("Sweet", 1), ("Veggies", 2), ("Potions", 4) };
+		kuhinja.kontrolaHrane.kategorije = new GameObject[hrana.Length];
+		for (int i = 0; i < hrana.Length; i++)
+		{
+			GameObject k = kuhinja.kontrolaHrane.kategorije[i] = O(hrana[i].Item1, kuhinja.kontrolaHrane.gameObject);
+			for (int j = 0; j < hrana[i].Item2; j++) O("Hrana" + hrana[i].Item1 + j, k).transform.localPosition = new Vector3(j - 2, -3, 0);
+		}
+		Deca(g.sobe2D[1], "StrelicaLevoDugme", "StrelicaDesnoDugme");
 	}
 }

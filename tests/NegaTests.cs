@@ -11,6 +11,17 @@ public class NegaTests : Igranje
 		Komande(komande);
 	}
 
+	/// <summary>A later start with the given stored values, as a previous session left them.</summary>
+	void SaVrednostima(string kljucevi, params int[] vrednosti)
+	{
+		Pokreni("wait 4");
+		Igra.Zavrsi();
+		string[] k = kljucevi.Split(' ');
+		for (int i = 0; i < k.Length; i++) PlayerPrefs.SetInt(k[i], vrednosti[i]);
+		PlayerPrefs.Save();
+		Pokreni("wait 5");
+	}
+
 	[Fact]
 	public void DugmiciSobaMenjajuSobe()
 	{
@@ -40,5 +51,33 @@ public class NegaTests : Igranje
 		Assert.True(Objekat("PerceZaGolickanje").activeSelf);
 		Komande("press MedaNaPodu", "wait 0.5");
 		Assert.False(Objekat("MedaNaPodu").activeSelf);
+	}
+
+	[Fact]
+	public void HranjenjeUKuhinji()
+	{
+		UDnevnuSobu("tap KuhinjaSobaDugme", "wait 1");
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		int glad = e.VratiEnergijuKuhinja(), wc = e.VratiEnergijuKupatilo(), zubi = e.VratiEnergijuCistoceZuba(), cisto = e.VratiEnergijuCistoce(), poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		Komande("press HranaDrinks1", "move pozicijaUsta", "release", "wait 0.5");
+		Assert.Equal(glad + 10, e.VratiEnergijuKuhinja());
+		Assert.Equal((wc - 2, zubi - 3, cisto - 1), (e.VratiEnergijuKupatilo(), e.VratiEnergijuCistoceZuba(), e.VratiEnergijuCistoce()));
+		Assert.Equal(poeni + 10, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Komande("wait 1");
+		Assert.True(Objekat("HranaDrinks1").activeSelf);
+	}
+
+	[Fact]
+	public void NeceDaJedeSitPunaBesikaIliBolestan()
+	{
+		foreach (string kljuc in new[] { "EnergijaKuhinja", "EnergijaKupatilo", "trenutnaVrednostZdravlja" })
+		{
+			SaVrednostima("EnergijaKuhinja EnergijaKupatilo trenutnaVrednostZdravlja " + kljuc, 50, 50, 24, kljuc == "EnergijaKuhinja" ? 100 : kljuc == "EnergijaKupatilo" ? 5 : 2);
+			Komande("tap KuhinjaSobaDugme", "wait 1");
+			int glad = Skripta<KontrolaEnergija>().VratiEnergijuKuhinja();
+			Komande("press HranaDrinks1", "move pozicijaUsta", "release");
+			Assert.Equal(glad, Skripta<KontrolaEnergija>().VratiEnergijuKuhinja());
+			Assert.True(Objekat("HranaDrinks1").activeSelf);
+		}
 	}
 }
