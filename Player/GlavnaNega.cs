@@ -31,5 +31,11 @@ public static partial class Scene
 			for (int j = 0; j < hrana[i].Item2; j++) O("Hrana" + hrana[i].Item1 + j, k).transform.localPosition = new Vector3(j - 2, -3, 0);
 		}
 		Deca(g.sobe2D[1], "StrelicaLevoDugme", "StrelicaDesnoDugme");
+
+		// The potion buttons of the bedroom and the tired and sick dialogs; the living room's canvas.
+		Deca(g.sobe2D[3], "PotionsDugme");
+		Deca(g.dijalozi[2], "PotionDugme", "xDugmeToTired");
+		Deca(g.dijalozi[18], "HealthDugme", "xDugmeHealth");
+		Deca(g.sobe3D[0], "Platno");
 	}
 }

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -11,15 +12,15 @@ public class NegaTests : Igranje
 		Komande(komande);
 	}
 
-	/// <summary>A later start with the given stored values, as a previous session left them.</summary>
-	void SaVrednostima(string kljucevi, params int[] vrednosti)
+	/// <summary>A later start with the stored values a previous session left.</summary>
+	void KasnijiStart(Action podesi, params string[] komande)
 	{
 		Pokreni("wait 4");
 		Igra.Zavrsi();
-		string[] k = kljucevi.Split(' ');
-		for (int i = 0; i < k.Length; i++) PlayerPrefs.SetInt(k[i], vrednosti[i]);
+		podesi();
 		PlayerPrefs.Save();
 		Pokreni("wait 5");
+		Komande(komande);
 	}
 
 	[Fact]
@@ -72,12 +73,38 @@ public class NegaTests : Igranje
 	{
 		foreach (string kljuc in new[] { "EnergijaKuhinja", "EnergijaKupatilo", "trenutnaVrednostZdravlja" })
 		{
-			SaVrednostima("EnergijaKuhinja EnergijaKupatilo trenutnaVrednostZdravlja " + kljuc, 50, 50, 24, kljuc == "EnergijaKuhinja" ? 100 : kljuc == "EnergijaKupatilo" ? 5 : 2);
-			Komande("tap KuhinjaSobaDugme", "wait 1");
+			KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKuhinja", 50); PlayerPrefs.SetInt(kljuc, kljuc == "EnergijaKuhinja" ? 100 : kljuc == "EnergijaKupatilo" ? 5 : 2); },
+				"tap KuhinjaSobaDugme", "wait 1");
 			int glad = Skripta<KontrolaEnergija>().VratiEnergijuKuhinja();
 			Komande("press HranaDrinks1", "move pozicijaUsta", "release");
 			Assert.Equal(glad, Skripta<KontrolaEnergija>().VratiEnergijuKuhinja());
 			Assert.True(Objekat("HranaDrinks1").activeSelf);
 		}
+	}
+
+	[Fact]
+	public void NapiciIzKuhinjeSpavaceIDijalogaSeBroje()
+	{
+		KasnijiStart(() =>
+		{
+			PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", new[] { 2, 1, 3, 1 });
+			PlayerPrefs.SetInt("trenutnaVrednostZdravlja", 2);
+			PlayerPrefs.SetInt("EnergijaSpavacaSoba", 5);
+			PlayerPrefs.SetInt("VelicinaPande", 2);
+			PlayerPrefs.SetInt("TrenutniLevel", 9);
+		}, "tap GolickanjePercetomDugme", "tap HealthDugme", "wait 1");
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		Assert.False(KontrolaEnergija.bolestanJe);
+		Komande("tap Platno", "tap PotionDugme", "wait 1");
+		Assert.Equal(100, e.VratiEnergijuSpavaca());
+		Komande("tap SpavacaSobaDugme", "wait 1", "tap PotionsDugme", "tap KuhinjaSobaDugme", "wait 1", "tap StrelicaDesnoDugme");
+		foreach (string napitak in new[] { "HranaPotions1", "HranaPotions0", "HranaPotions3" })
+			Komande("press " + napitak, "move pozicijaUsta", "release", "wait 0.5");
+		Assert.Equal(0, e.VratiEnergijuKuhinja());
+		// The first sickness gave one health potion more.
+		Assert.Equal(new[] { 1, 0, 1, 0 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4));
+		Komande("wait 3");
+		Assert.Equal(1, PlayerPrefs.GetInt("VelicinaPande"));
+		Assert.Equal(1, Engine.Scena);
 	}
 }
