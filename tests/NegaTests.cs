@@ -107,4 +107,16 @@ public class NegaTests : Igranje
 		Assert.Equal(1, PlayerPrefs.GetInt("VelicinaPande"));
 		Assert.Equal(1, Engine.Scena);
 	}
+
+	[Fact]
+	public void UKupatiluPiskiKadaJeBesikaPuna()
+	{
+		KasnijiStart(() => PlayerPrefs.SetInt("EnergijaKupatilo", 20), "tap KupatiloSobaDugme", "wait 1");
+		Assert.True(KontrolaEnergija.mozeDaPiski);
+		int poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		Komande("wait 5");
+		Assert.Equal(50, Skripta<KontrolaEnergija>().VratiEnergijuKupatilo());
+		Assert.Equal(poeni + 30, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.False(KontrolaEnergija.mozeDaPiski);
+	}
 }
