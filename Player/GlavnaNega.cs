@@ -37,5 +37,6 @@ public static partial class Scene
 		Deca(g.dijalozi[2], "PotionDugme", "xDugmeToTired");
 		Deca(g.dijalozi[18], "HealthDugme", "xDugmeHealth");
 		Deca(g.sobe3D[0], "Platno");
+		Deca(g.sobe3D[3], "LampaCol");
 	}
 }

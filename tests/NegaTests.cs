@@ -119,4 +119,19 @@ public class NegaTests : Igranje
 		Assert.Equal(poeni + 30, PlayerPrefs.GetInt("TrenutniPoeni"));
 		Assert.False(KontrolaEnergija.mozeDaPiski);
 	}
+
+	[Fact]
+	public void SpavanjeSaLampomIPosleRestarta()
+	{
+		KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50); PlayerPrefs.SetInt("EnergijaKupatilo", 50); PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", 25); },
+			"tap SpavacaSobaDugme", "wait 1", "tap LampaCol", "wait 20");
+		Assert.True(SpavacaSoba.spavaAvatar);
+		Assert.Equal(51, Skripta<KontrolaEnergija>().VratiEnergijuSpavaca());
+		PonovoPokreni("wait 5");
+		Assert.True(Objekat("3SobaSpavaca2d").activeInHierarchy);
+		Assert.True(SpavacaSoba.spavaAvatar);
+		Komande("wait 5", "tap LampaCol");
+		Assert.False(SpavacaSoba.spavaAvatar);
+		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+	}
 }
