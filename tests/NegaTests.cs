@@ -15,7 +15,7 @@ public class NegaTests : Igranje
 	/// <summary>A later start with the stored values a previous session left.</summary>
 	void KasnijiStart(Action podesi, params string[] komande)
 	{
-		Pokreni("wait 4");
+		UDnevnuSobu();
 		Igra.Zavrsi();
 		podesi();
 		PlayerPrefs.Save();
@@ -133,5 +133,22 @@ public class NegaTests : Igranje
 		Komande("wait 5", "tap LampaCol");
 		Assert.False(SpavacaSoba.spavaAvatar);
 		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+	}
+
+	[Fact]
+	public void PotrebeOpadajuSaVremenomIDokJeIgracOdsutan()
+	{
+		KasnijiStart(() =>
+		{
+			PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddMinutes(-10).ToBinary().ToString());
+			foreach (string kljuc in new[] { "EnergijaSobaIgra", "EnergijaKuhinja", "EnergijaKupatilo", "EnergijaSpavacaSoba" }) PlayerPrefs.SetInt(kljuc, 100);
+			PlayerPrefs.SetInt("trenutnaVrednostCistoce", 19);
+			PlayerPrefs.SetInt("trenutnaVrednostZdravlja", 2);
+		});
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		Assert.Equal((70, 70, 70, 70), (e.VratiEnergijuDnevna(), e.VratiEnergijuKuhinja(), e.VratiEnergijuKupatilo(), e.VratiEnergijuSpavaca()));
+		Assert.True(KontrolaEnergija.prljavJe && KontrolaEnergija.bolestanJe);
+		Komande("wait 20");
+		Assert.Equal((69, 69, 69, 69), (e.VratiEnergijuDnevna(), e.VratiEnergijuKuhinja(), e.VratiEnergijuKupatilo(), e.VratiEnergijuSpavaca()));
 	}
 }
