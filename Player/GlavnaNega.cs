@@ -38,5 +38,13 @@ public static partial class Scene
 		Deca(g.dijalozi[18], "HealthDugme", "xDugmeHealth");
 		Deca(g.sobe3D[0], "Platno");
 		Deca(g.sobe3D[3], "LampaCol");
+
+		// The buttons of the quit, rate, reward, volume and update dialogs.
+		Deca(g.dijalozi[23], "YesDugme", "NoDugme", "xDugme");
+		Deca(g.dijalozi[0], "xDugme", "SadDugme", "NormalDugme", "HappyDugme");
+		Deca(g.dijalozi[1], "YesDugme", "NoDugme", "xDugme");
+		Deca(g.dijalozi[6], "OKDugme", "xDugmeRewardDijalog");
+		Deca(g.dijalozi[8], "OkDugme");
+		Deca(g.dijalozi[24], "DugmeUpdateGame", "xDugmeUpdate");
 	}
 }

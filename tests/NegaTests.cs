@@ -151,4 +151,15 @@ public class NegaTests : Igranje
 		Komande("wait 20");
 		Assert.Equal((69, 69, 69, 69), (e.VratiEnergijuDnevna(), e.VratiEnergijuKuhinja(), e.VratiEnergijuKupatilo(), e.VratiEnergijuSpavaca()));
 	}
+
+	[Fact]
+	public void IzlazPamtiVremeIZakazujePodsetnike()
+	{
+		UDnevnuSobu("key escape", "wait 0.5");
+		Assert.True(Objekat("23QuitDialog").activeSelf);
+		Komande("tap YesDugme");
+		Assert.True(Igra.Zavrseno);
+		Assert.Contains("[device] NotifikacijaStandardna(", Izlaz);
+		Assert.True((DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("StaroVremeIzlaz")))).TotalSeconds < 5);
+	}
 }
