@@ -44,6 +44,7 @@ public static partial class Scene
 		Deca(g.dijalozi[0], "xDugme", "SadDugme", "NormalDugme", "HappyDugme");
 		Deca(g.dijalozi[1], "YesDugme", "NoDugme", "xDugme");
 		Deca(g.dijalozi[6], "OKDugme", "xDugmeRewardDijalog");
+		Duzine["KontrolaProtokaKrozEkrane.rewardObjekti"] = 2;
 		Deca(g.dijalozi[8], "OkDugme");
 		Deca(g.dijalozi[24], "DugmeUpdateGame", "xDugmeUpdate");
 	}

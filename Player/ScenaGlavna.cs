@@ -95,6 +95,7 @@ public static partial class Scene
 
 		// The HUD that every room shares: the room buttons with their need meters, and the common buttons.
 		GameObject zajednicko = O("ZajednickoZaSobe", hud);
+		O("CoinsKontroler", zajednicko, typeof(CoinsKontroler));
 		DugmeSoba[] sobeDugmad = new DugmeSoba[4];
 		string[] imenaDugmica = { "DnevnaSobaDugme", "KuhinjaSobaDugme", "KupatiloSobaDugme", "SpavacaSobaDugme" };
 		for (int i = 0; i < 4; i++) sobeDugmad[i] = O(imenaDugmica[i], zajednicko, typeof(DugmeSoba)).GetComponent<DugmeSoba>();
@@ -115,7 +116,6 @@ public static partial class Scene
 		for (int i = 0; i < level.nizItema.Length; i++)
 			level.nizItema[i] = new LevelKontroler.LevelItem { level = i + 1, brNovcica = 100, rbTekst1 = 3 * i, rbTekst2 = 3 * i + 1, rbTekst3 = 3 * i + 2,
 				icon1 = (LevelKontroler.Ikonica)(3 * i % 19), icon2 = (LevelKontroler.Ikonica)((3 * i + 1) % 19), icon3 = (LevelKontroler.Ikonica)((3 * i + 2) % 19) };
-		O("CoinsKontroler", zajednicko, typeof(CoinsKontroler));
 		GameObject xml = O("xmlParser", hud, typeof(xmlParser), typeof(xmlParserSubscribe));
 		GameObject tekstovi = O("Tekstovi", xml);
 		tekstovi.SetActive(false);

@@ -162,4 +162,26 @@ public class NegaTests : Igranje
 		Assert.Contains("[device] NotifikacijaStandardna(", Izlaz);
 		Assert.True((DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("StaroVremeIzlaz")))).TotalSeconds < 5);
 	}
+
+	[Fact]
+	public void OcenaNaCetvrtomPokretanju()
+	{
+		UDnevnuSobu();
+		PonovoPokreni("wait 5");
+		PonovoPokreni("wait 5", "tap HappyDugme", "tap YesDugme");
+		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);
+		Assert.Equal(5, PlayerPrefs.GetInt("Sesija"));
+		PonovoPokreni("wait 5");
+		Assert.False(Objekat("0Rate1Dialog").activeSelf);
+	}
+
+	[Fact]
+	public void NagradaPosleDesetDanaOdsustva()
+	{
+		KasnijiStart(() => PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddDays(-10).ToBinary().ToString()), "wait 2");
+		Assert.True(Objekat("6RewardDialog").activeSelf);
+		Assert.Equal(1000, CoinsKontroler.brojKoina);
+		Komande("tap OKDugme");
+		Assert.False(Objekat("6RewardDialog").activeSelf);
+	}
 }
