@@ -39,6 +39,11 @@ public static partial class Scene
 		Deca(g.sobe3D[0], "Platno");
 		Deca(g.sobe3D[3], "LampaCol");
 
+		// The bathroom's shower and sink lead to the shower and tooth-brushing scenes.
+		Deca(g.sobe3D[2], "TusKabinaKolider", "UmivaoniciKolider");
+		g.protok.loaderZaKupanje = Loader("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
+		g.protok.loaderZaPranjeZuba = Loader("loaderZaPranjeZuba", g.protok.gameObject, 13);
+
 		// The buttons of the quit, rate, reward, volume and update dialogs.
 		Deca(g.dijalozi[23], "YesDugme", "NoDugme", "xDugme");
 		Deca(g.dijalozi[0], "xDugme", "SadDugme", "NormalDugme", "HappyDugme");
@@ -47,5 +52,43 @@ public static partial class Scene
 		Duzine["KontrolaProtokaKrozEkrane.rewardObjekti"] = 2;
 		Deca(g.dijalozi[8], "OkDugme");
 		Deca(g.dijalozi[24], "DugmeUpdateGame", "xDugmeUpdate");
+	}
+
+	/// <summary>An inactive loader of scene `scena`, through the loader scene 12.</summary>
+	static GameObject Loader(string ime, GameObject roditelj, int scena)
+	{
+		GameObject l = O(ime, roditelj, typeof(LoaderGlavna));
+		l.GetComponent<LoaderGlavna>().sceneForLoad = scena;
+		l.SetActive(false);
+		return l;
+	}
+
+	/// <summary>The shower scenes (10, 21) and the tooth-brushing scene (13); both lead back to the bathroom.</summary>
+	static partial void Nega(int indeks)
+	{
+		GameObject hud = O("HUD");
+		Duzine["KontrolaZvuka.Zvuci"] = 97;
+		if (indeks == 13)
+		{
+			KontrolaPranjaZuba zubi = O("KontrolaPranjaZuba", typeof(KontrolaPranjaZuba)).GetComponent<KontrolaPranjaZuba>();
+			zubi.LoaderZaSobuKupatilo = Loader("LoaderZaSobuKupatilo", zubi.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
+			zubi.closeDugme = O("CloseDugme", hud);
+			// The tutorial's meters that the brushing reports to, without the tutorial's flow.
+			GameObject tut = O("Tutorijal");
+			tut.SetActive(false);
+			zubi.energije = O("KontrolaEnergijaTut", typeof(KontrolaEnergijaTut)).GetComponent<KontrolaEnergijaTut>();
+			zubi.energije.kontrolaProtoka = O("KontrolaProtokaKrozEkraneTut", tut, typeof(KontrolaProtokaKrozEkraneTut)).GetComponent<KontrolaProtokaKrozEkraneTut>();
+			Deca(hud, "Cetkica");
+			Deca(O("Usta"), "UstaKolDoleDesno", "UstaKolDoleLevo", "UstaKolDoleSredina", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina");
+		}
+		else if (indeks == 10 || indeks == 21)
+		{
+			TusiranjeSoba tus = O("TusiranjeSoba", typeof(TusiranjeSoba)).GetComponent<TusiranjeSoba>();
+			tus.velikoKuceTusiranje = indeks == 21;
+			tus.LoaderZaSobuKupatilo = Loader("LoaderZaSobuKupatilo", tus.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
+			Deca(hud, "CloseDuggme");
+			Deca(O("Kupatilo"), "Sapunce", "TUSSS");
+			Duzine["TusiranjeSoba.penaPrefab"] = 4;
+		}
 	}
 }

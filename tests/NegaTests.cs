@@ -184,4 +184,18 @@ public class NegaTests : Igranje
 		Komande("tap OKDugme");
 		Assert.False(Objekat("6RewardDialog").activeSelf);
 	}
+
+	[Fact]
+	public void TusIPranjeZubaVodeNazadUKupatilo()
+	{
+		KasnijiStart(() => PlayerPrefs.SetInt("EnergijaKupatilo", 50), "tap KupatiloSobaDugme", "wait 1", "tap TusKabinaKolider", "wait 1");
+		Assert.Equal(10, Engine.Scena);
+		Komande("tap CloseDuggme", "wait 1");
+		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
+		Komande("tap UmivaoniciKolider", "wait 1");
+		Assert.Equal(13, Engine.Scena);
+		Komande("key escape", "wait 1");
+		Assert.Equal(1, Engine.Scena);
+		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
+	}
 }
