@@ -198,4 +198,20 @@ public class NegaTests : Igranje
 		Assert.Equal(1, Engine.Scena);
 		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
 	}
+
+	[Fact]
+	public void PranjeZubaDajeCisteZubeIPoene()
+	{
+		KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKupatilo", 50); PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", 5); PlayerPrefs.SetInt("TrenutniLevel", 9); },
+			"tap KupatiloSobaDugme", "wait 1", "tap UmivaoniciKolider", "wait 1", "press Cetkica");
+		int poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		foreach (string zona in new[] { "UstaKolDoleLevo", "UstaKolDoleDesno", "UstaKolDoleSredina", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina" })
+			Komande("move " + zona, "wait 0.5");
+		Komande("release");
+		Assert.True(Objekat("CloseDugme").activeSelf);
+		Komande("tap CloseDugme", "wait 1");
+		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
+		Assert.Equal(25, Skripta<KontrolaEnergija>().VratiEnergijuCistoceZuba());
+		Assert.Equal(poeni + 25, PlayerPrefs.GetInt("TrenutniPoeni"));
+	}
 }
