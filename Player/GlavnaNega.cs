@@ -66,7 +66,9 @@ public static partial class Scene
 	/// <summary>The shower scenes (10, 21) and the tooth-brushing scene (13); both lead back to the bathroom.</summary>
 	static partial void Nega(int indeks)
 	{
+		Kamera("HudKamera", false);
 		GameObject hud = O("HUD");
+		hud.kameraZaDodir = "HudKamera";
 		Duzine["KontrolaZvuka.Zvuci"] = 97;
 		if (indeks == 13)
 		{
@@ -87,8 +89,24 @@ public static partial class Scene
 			tus.velikoKuceTusiranje = indeks == 21;
 			tus.LoaderZaSobuKupatilo = Loader("LoaderZaSobuKupatilo", tus.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
 			Deca(hud, "CloseDuggme");
-			Deca(O("Kupatilo"), "Sapunce", "TUSSS");
-			Duzine["TusiranjeSoba.penaPrefab"] = 4;
+			GameObject kupatilo = O("Kupatilo");
+			kupatilo.kameraZaDodir = "Main Camera";
+			Deca(kupatilo, "Sapunce");
+			// The shower head, shown once the pet is soaped; its water's particles rinse the foam.
+			tus.TusCeoTransform = O("TusCeo", kupatilo).transform;
+			Deca(tus.TusCeoTransform.gameObject, "TUSSS");
+			tus.vodaTus = O("vodaTus", tus.TusCeoTransform.gameObject, typeof(ParticleSystem));
+			// The foam prefabs and the three coins, each with the child the shower moves.
+			GameObject prefabi = O("Prefabi", tus.gameObject);
+			prefabi.SetActive(false);
+			tus.penaPrefab = new GameObject[4];
+			for (int i = 0; i < 4; i++) Deca(tus.penaPrefab[i] = O("Pena", prefabi, typeof(proveraKolizijePena)), "Model");
+			Deca(tus.novcic = O("novcic", hud), "Novcic");
+			Deca(tus.novcic2 = O("novcic2", hud), "Novcic");
+			Deca(tus.novcic3 = O("novcic3", hud), "Novcic");
+			// The coin counter, which stores the coins the shower gives.
+			O("CoinsKontroler", hud, typeof(CoinsKontroler));
+			Duzine["CoinsKontroler.brojCoinaTextovi"] = 1;
 		}
 	}
 }

@@ -214,4 +214,22 @@ public class NegaTests : Igranje
 		Assert.Equal(25, Skripta<KontrolaEnergija>().VratiEnergijuCistoceZuba());
 		Assert.Equal(poeni + 25, PlayerPrefs.GetInt("TrenutniPoeni"));
 	}
+
+	[Fact]
+	public void TusSapunPaIspiranjeDajuCistocuPoeneIKoine()
+	{
+		KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKupatilo", 50); PlayerPrefs.SetInt("trenutnaVrednostCistoce", 3); PlayerPrefs.SetInt("TrenutniLevel", 9); },
+			"tap KupatiloSobaDugme", "wait 1", "tap TusKabinaKolider", "wait 1", "press Sapunce");
+		int poeni = PlayerPrefs.GetInt("TrenutniPoeni"), koini = PlayerPrefs.GetInt("brojKoina");
+		for (int i = 0; i < 220; i++) Komande(i % 2 == 0 ? "move 100 100" : "move 300 120");
+		Komande("release", "wait 2", "press TUSSS");
+		while (Objekat("Pena(Clone)") != null) Komande("move Pena(Clone)", "wait 0.2");
+		Komande("wait 2", "release", "wait 1");
+		Assert.Equal(25, PlayerPrefs.GetInt("trenutnaVrednostCistoce"));
+		Assert.Equal(poeni + 25, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.Equal(koini + 20, PlayerPrefs.GetInt("brojKoina"));
+		Komande("tap CloseDuggme", "wait 1");
+		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
+		Assert.Equal(25, Skripta<KontrolaEnergija>().VratiEnergijuCistoce());
+	}
 }

@@ -328,6 +328,7 @@ namespace UnityEngine
 				if (b is MonoBehaviour) Pozovi(b, "Start");
 			}
 			Svima("Update");
+			Cestice();
 			foreach (var z in zakazano.ToArray())
 			{
 				if (z.vreme > Time.time + 0.0001f || !zakazano.Contains(z)) continue;
@@ -350,6 +351,16 @@ namespace UnityEngine
 				foreach (AsyncOperation a in gotove) { a.progress = 1f; a.isDone = true; }
 			}
 			Input.KrajFrejma();
+		}
+
+		/// <summary>The particles of every active particle system hit the object the pointer is on, as Raycast hits it.</summary>
+		static void Cestice()
+		{
+			GameObject meta = Input.Meta;
+			if (meta == null || !meta.activeInHierarchy) return;
+			foreach (GameObject go in objekti.ToArray())
+				if (go != meta && go.activeInHierarchy && go.komponente.Exists(c => c is ParticleSystem) && meta.activeInHierarchy)
+					meta.SendMessage("OnParticleCollision", go, SendMessageOptions.DontRequireReceiver);
 		}
 
 		static void Svima(string metoda)
