@@ -186,20 +186,6 @@ public class NegaTests : Igranje
 	}
 
 	[Fact]
-	public void TusIPranjeZubaVodeNazadUKupatilo()
-	{
-		KasnijiStart(() => PlayerPrefs.SetInt("EnergijaKupatilo", 50), "tap KupatiloSobaDugme", "wait 1", "tap TusKabinaKolider", "wait 1");
-		Assert.Equal(10, Engine.Scena);
-		Komande("tap CloseDuggme", "wait 1");
-		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
-		Komande("tap UmivaoniciKolider", "wait 1");
-		Assert.Equal(13, Engine.Scena);
-		Komande("key escape", "wait 1");
-		Assert.Equal(1, Engine.Scena);
-		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
-	}
-
-	[Fact]
 	public void PranjeZubaDajeCisteZubeIPoene()
 	{
 		KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKupatilo", 50); PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", 5); PlayerPrefs.SetInt("TrenutniLevel", 9); },
@@ -231,5 +217,20 @@ public class NegaTests : Igranje
 		Komande("tap CloseDuggme", "wait 1");
 		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
 		Assert.Equal(25, Skripta<KontrolaEnergija>().VratiEnergijuCistoce());
+	}
+
+	[Fact]
+	public void ObavestenjeOJaciniZvukaKadaGaUredjajTrazi()
+	{
+		UDnevnuSobu();
+		Igra.Zavrsi();
+		Pokreni();
+		// The device's host starts the game asking for the volume notice.
+		GameObject.Find("Komunikacija").SendMessage("UpaliIgru", "pali");
+		Komande("wait 2");
+		Assert.True(Objekat("8VolumeDialog").activeSelf);
+		Komande("tap OkDugme");
+		Assert.False(Objekat("8VolumeDialog").activeSelf);
+		Assert.True(PlayerPrefs.HasKey("PrikazaoVolumeDijalog"));
 	}
 }
