@@ -66,6 +66,7 @@ public static partial class Scene
 	/// <summary>The shower scenes (10, 21) and the tooth-brushing scene (13); both lead back to the bathroom.</summary>
 	static partial void Nega(int indeks)
 	{
+		if (indeks != 13 && indeks != 10 && indeks != 21) return;
 		Kamera("HudKamera", false);
 		GameObject hud = O("HUD");
 		hud.kameraZaDodir = "HudKamera";

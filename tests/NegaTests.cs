@@ -233,4 +233,37 @@ public class NegaTests : Igranje
 		Assert.False(Objekat("8VolumeDialog").activeSelf);
 		Assert.True(PlayerPrefs.HasKey("PrikazaoVolumeDijalog"));
 	}
+
+	[Fact]
+	public void ObavestenjeONovojVerziji()
+	{
+		// The game list on the stand-in server names a newer version of this game.
+		System.Net.Sockets.TcpListener slobodan = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		slobodan.Start();
+		string adresa = "http://127.0.0.1:" + ((System.Net.IPEndPoint)slobodan.LocalEndpoint).Port + "/";
+		slobodan.Stop();
+		using System.Net.HttpListener server = new System.Net.HttpListener();
+		server.Prefixes.Add(adresa);
+		server.Start();
+		System.Threading.Tasks.Task.Run(() =>
+		{
+			while (server.IsListening)
+				try
+				{
+					System.Net.HttpListenerContext k = server.GetContext();
+					byte[] json = System.Text.Encoding.UTF8.GetBytes("[{\"gamename\":\"\",\"versionAndroid\":\"3\",\"iconlink\":\"\",\"type\":\"\",\"key\":\"\",\"link\":\"\"}]");
+					k.Response.OutputStream.Write(json, 0, json.Length);
+					k.Response.Close();
+				}
+				catch (System.Net.HttpListenerException) { }
+		});
+		UDnevnuSobu();
+		Igra.Zavrsi();
+		Igra.Pokreni(podaci, adresa);
+		Komande("wait 5");
+		Assert.True(Objekat("24UpdateDialog").activeSelf);
+		Komande("tap DugmeUpdateGame", "wait 1.5");
+		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);
+		Assert.False(Objekat("24UpdateDialog").activeSelf);
+	}
 }
