@@ -255,7 +255,7 @@ public class NegaTests : Igranje
 					k.Response.OutputStream.Write(json, 0, json.Length);
 					k.Response.Close();
 				}
-				catch (System.Net.HttpListenerException) { }
+				catch (Exception) { return; }
 		});
 		UDnevnuSobu();
 		Igra.Zavrsi();
