@@ -328,7 +328,6 @@ namespace UnityEngine
 				if (b is MonoBehaviour) Pozovi(b, "Start");
 			}
 			Svima("Update");
-			Cestice();
 			foreach (var z in zakazano.ToArray())
 			{
 				if (z.vreme > Time.time + 0.0001f || !zakazano.Contains(z)) continue;
@@ -339,6 +338,7 @@ namespace UnityEngine
 				if (!Pozovi(z.mb, z.metoda)) Debug.LogError("Trying to Invoke method: " + z.mb.GetType().Name + "." + z.metoda + " couldn't be called.");
 			}
 			KoraciKorutina(false);
+			Cestice();
 			Svima("LateUpdate");
 			KoraciKorutina(true);
 			if (sledecaScena >= 0)
