@@ -341,6 +341,7 @@ namespace UnityEngine
 				if (!Pozovi(z.mb, z.metoda)) Debug.LogError("Trying to Invoke method: " + z.mb.GetType().Name + "." + z.metoda + " couldn't be called.");
 			}
 			KoraciKorutina(false);
+			Cestice();
 			Svima("LateUpdate");
 			KoraciKorutina(true);
 			if (sledecaScena >= 0)
@@ -353,6 +354,16 @@ namespace UnityEngine
 				foreach (AsyncOperation a in gotove) { a.progress = 1f; a.isDone = true; }
 			}
 			Input.KrajFrejma();
+		}
+
+		/// <summary>The particles of every active particle system hit the object the pointer is on, as Raycast hits it.</summary>
+		static void Cestice()
+		{
+			GameObject meta = Input.Meta;
+			if (meta == null || !meta.activeInHierarchy) return;
+			foreach (GameObject go in objekti.ToArray())
+				if (go != meta && go.activeInHierarchy && go.komponente.Exists(c => c is ParticleSystem) && meta.activeInHierarchy)
+					meta.SendMessage("OnParticleCollision", go, SendMessageOptions.DontRequireReceiver);
 		}
 
 		static void Svima(string metoda)

@@ -1,0 +1,113 @@
+using UnityEngine;
+using static Graditelj;
+
+/// <summary>Pet care in the main rooms: the living room, kitchen, bathroom and bedroom, the pet and its needs.</summary>
+public static partial class Scene
+{
+	static partial void GlavnaNega(GlavnaScena g)
+	{
+		DnevnaSoba dnevna = g.sobe2D[0].GetComponent<DnevnaSoba>();
+		dnevna.tutorijalDnevnaSoba = O("tutorijalDnevnaSoba", g.sobe2D[0], typeof(TutorijalDnevnaSoba));
+		// The pet's animations by the number the animator plays, each clip 3 s long; the idles leave taps free.
+		KontrolaAnimacija ljubimac = g.sve3D.transform.Find("KontrolaAnimacija").GetComponent<KontrolaAnimacija>();
+		ljubimac.niz_animacija = new KontrolaAnimacija.Animacija[78];
+		for (int i = 0; i < 78; i++)
+			ljubimac.niz_animacija[i] = new KontrolaAnimacija.Animacija { ime_animacije = "Animacija" + i, brojka_animacije = i, duzina_animacije = 3,
+				blokirajKlik = i != 0 && i != 34 && i != 48 && (i < 18 || i > 28) };
+		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
+		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
+		Deca(g.sobe2D[0], "GolickanjePercetomDugme");
+		dnevna.perceZaGolickanje = O("PerceZaGolickanje", g.sobe2D[0]);
+
+		// The kitchen's food carousel: one group per category, its foods named as KuhinjaSoba reads them,
+		// the potions last; the arrows page the groups.
+		KuhinjaSoba kuhinja = g.sobe2D[1].GetComponent<KuhinjaSoba>();
+		kuhinja.kontrolaHrane = O("kontrolaHrane", g.sobe2D[1], typeof(KontrolaHraneNova)).GetComponent<KontrolaHraneNova>();
+		var hrana = new[] { ("Drinks", 7), ("Fast", 4), ("Fruits", 2), ("Meals", 5), ("Sweet", 1), ("Veggies", 2), ("Potions", 4) };
+		kuhinja.kontrolaHrane.kategorije = new GameObject[hrana.Length];
+		for (int i = 0; i < hrana.Length; i++)
+		{
+			GameObject k = kuhinja.kontrolaHrane.kategorije[i] = O(hrana[i].Item1, kuhinja.kontrolaHrane.gameObject);
+			for (int j = 0; j < hrana[i].Item2; j++) O("Hrana" + hrana[i].Item1 + j, k).transform.localPosition = new Vector3(j - 2, -3, 0);
+		}
+		Deca(g.sobe2D[1], "StrelicaLevoDugme", "StrelicaDesnoDugme");
+
+		// The potion buttons of the bedroom and the tired and sick dialogs; the living room's canvas.
+		Deca(g.sobe2D[3], "PotionsDugme");
+		Deca(g.dijalozi[2], "PotionDugme", "xDugmeToTired");
+		Deca(g.dijalozi[18], "HealthDugme", "xDugmeHealth");
+		Deca(g.sobe3D[0], "Platno");
+		Deca(g.sobe3D[3], "LampaCol");
+
+		// The bathroom's shower and sink lead to the shower and tooth-brushing scenes.
+		Deca(g.sobe3D[2], "TusKabinaKolider", "UmivaoniciKolider");
+		g.protok.loaderZaKupanje = Loader("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
+		g.protok.loaderZaPranjeZuba = Loader("loaderZaPranjeZuba", g.protok.gameObject, 13);
+
+		// The buttons of the quit, rate, reward, volume and update dialogs.
+		Deca(g.dijalozi[23], "YesDugme", "NoDugme", "xDugme");
+		Deca(g.dijalozi[0], "xDugme", "SadDugme", "NormalDugme", "HappyDugme");
+		Deca(g.dijalozi[1], "YesDugme", "NoDugme", "xDugme");
+		Deca(g.dijalozi[6], "OKDugme", "xDugmeRewardDijalog");
+		Duzine["KontrolaProtokaKrozEkrane.rewardObjekti"] = 2;
+		Deca(g.dijalozi[8], "OkDugme");
+		Deca(g.dijalozi[24], "DugmeUpdateGame", "xDugmeUpdate");
+	}
+
+	/// <summary>An inactive loader of scene `scena`, through the loader scene 12.</summary>
+	static GameObject Loader(string ime, GameObject roditelj, int scena)
+	{
+		GameObject l = O(ime, roditelj, typeof(LoaderGlavna));
+		l.GetComponent<LoaderGlavna>().sceneForLoad = scena;
+		l.SetActive(false);
+		return l;
+	}
+
+	/// <summary>The shower scenes (10, 21) and the tooth-brushing scene (13); both lead back to the bathroom.</summary>
+	static partial void Nega(int indeks)
+	{
+		if (indeks != 13 && indeks != 10 && indeks != 21) return;
+		Kamera("HudKamera", false);
+		GameObject hud = O("HUD");
+		hud.kameraZaDodir = "HudKamera";
+		Duzine["KontrolaZvuka.Zvuci"] = 97;
+		if (indeks == 13)
+		{
+			KontrolaPranjaZuba zubi = O("KontrolaPranjaZuba", typeof(KontrolaPranjaZuba)).GetComponent<KontrolaPranjaZuba>();
+			zubi.LoaderZaSobuKupatilo = Loader("LoaderZaSobuKupatilo", zubi.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
+			zubi.closeDugme = O("CloseDugme", hud);
+			// The tutorial's meters that the brushing reports to, without the tutorial's flow.
+			GameObject tut = O("Tutorijal");
+			tut.SetActive(false);
+			zubi.energije = O("KontrolaEnergijaTut", typeof(KontrolaEnergijaTut)).GetComponent<KontrolaEnergijaTut>();
+			zubi.energije.kontrolaProtoka = O("KontrolaProtokaKrozEkraneTut", tut, typeof(KontrolaProtokaKrozEkraneTut)).GetComponent<KontrolaProtokaKrozEkraneTut>();
+			Deca(hud, "Cetkica");
+			Deca(O("Usta"), "UstaKolDoleDesno", "UstaKolDoleLevo", "UstaKolDoleSredina", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina");
+		}
+		else if (indeks == 10 || indeks == 21)
+		{
+			TusiranjeSoba tus = O("TusiranjeSoba", typeof(TusiranjeSoba)).GetComponent<TusiranjeSoba>();
+			tus.velikoKuceTusiranje = indeks == 21;
+			tus.LoaderZaSobuKupatilo = Loader("LoaderZaSobuKupatilo", tus.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
+			Deca(hud, "CloseDuggme");
+			GameObject kupatilo = O("Kupatilo");
+			kupatilo.kameraZaDodir = "Main Camera";
+			Deca(kupatilo, "Sapunce");
+			// The shower head, shown once the pet is soaped; its water's particles rinse the foam.
+			tus.TusCeoTransform = O("TusCeo", kupatilo).transform;
+			Deca(tus.TusCeoTransform.gameObject, "TUSSS");
+			tus.vodaTus = O("vodaTus", tus.TusCeoTransform.gameObject, typeof(ParticleSystem));
+			// The foam prefabs and the three coins, each with the child the shower moves.
+			GameObject prefabi = O("Prefabi", tus.gameObject);
+			prefabi.SetActive(false);
+			tus.penaPrefab = new GameObject[4];
+			for (int i = 0; i < 4; i++) Deca(tus.penaPrefab[i] = O("Pena", prefabi, typeof(proveraKolizijePena)), "Model");
+			Deca(tus.novcic = O("novcic", hud), "Novcic");
+			Deca(tus.novcic2 = O("novcic2", hud), "Novcic");
+			Deca(tus.novcic3 = O("novcic3", hud), "Novcic");
+			// The coin counter, which stores the coins the shower gives.
+			O("CoinsKontroler", hud, typeof(CoinsKontroler));
+			Duzine["CoinsKontroler.brojCoinaTextovi"] = 1;
+		}
+	}
+}

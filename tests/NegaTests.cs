@@ -1,0 +1,269 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Pet care in the main rooms, driven as a user does from a later start.</summary>
+public class NegaTests : Igranje
+{
+	void UDnevnuSobu(params string[] komande)
+	{
+		Pokreni("wait 4");
+		PonovoPokreni("wait 5");
+		Komande(komande);
+	}
+
+	/// <summary>A later start with the stored values a previous session left.</summary>
+	void KasnijiStart(Action podesi, params string[] komande)
+	{
+		UDnevnuSobu();
+		Igra.Zavrsi();
+		podesi();
+		PlayerPrefs.Save();
+		Pokreni("wait 5");
+		Komande(komande);
+	}
+
+	[Fact]
+	public void DugmiciSobaMenjajuSobe()
+	{
+		UDnevnuSobu("tap KuhinjaSobaDugme", "wait 1");
+		Assert.True(Objekat("1.KuhinjaSoba2D").activeInHierarchy);
+		Assert.False(Objekat("0.DnevnaSoba2D").activeInHierarchy);
+		Komande("tap SpavacaSobaDugme", "wait 1");
+		Assert.True(Objekat("3SobaSpavaca3d").activeInHierarchy);
+		Komande("tap KupatiloSobaDugme", "wait 6");
+		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
+		Komande("tap DnevnaSobaDugme", "wait 1");
+		Assert.True(Objekat("0.DnevnaSoba2D").activeInHierarchy);
+	}
+
+	[Fact]
+	public void MazenjePodizeIgruIPoene()
+	{
+		UDnevnuSobu("press StomakKol", "wait 0.5");
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		int igra = e.VratiEnergijuDnevna(), poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		Assert.True(DnevnaSoba.mazisGa);
+		Komande("wait 20", "release");
+		Assert.Equal(igra + 3, e.VratiEnergijuDnevna());
+		Assert.Equal(poeni + 3, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.False(DnevnaSoba.mazisGa);
+		Komande("tap GolickanjePercetomDugme");
+		Assert.True(Objekat("PerceZaGolickanje").activeSelf);
+		Komande("press MedaNaPodu", "wait 0.5");
+		Assert.False(Objekat("MedaNaPodu").activeSelf);
+	}
+
+	[Fact]
+	public void HranjenjeUKuhinji()
+	{
+		UDnevnuSobu("tap KuhinjaSobaDugme", "wait 1");
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		int glad = e.VratiEnergijuKuhinja(), wc = e.VratiEnergijuKupatilo(), zubi = e.VratiEnergijuCistoceZuba(), cisto = e.VratiEnergijuCistoce(), poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		Komande("press HranaDrinks1", "move pozicijaUsta", "release", "wait 0.5");
+		Assert.Equal(glad + 10, e.VratiEnergijuKuhinja());
+		Assert.Equal((wc - 2, zubi - 3, cisto - 1), (e.VratiEnergijuKupatilo(), e.VratiEnergijuCistoceZuba(), e.VratiEnergijuCistoce()));
+		Assert.Equal(poeni + 10, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Komande("wait 1");
+		Assert.True(Objekat("HranaDrinks1").activeSelf);
+	}
+
+	[Fact]
+	public void NeceDaJedeSitPunaBesikaIliBolestan()
+	{
+		foreach (string kljuc in new[] { "EnergijaKuhinja", "EnergijaKupatilo", "trenutnaVrednostZdravlja" })
+		{
+			KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKuhinja", 50); PlayerPrefs.SetInt(kljuc, kljuc == "EnergijaKuhinja" ? 100 : kljuc == "EnergijaKupatilo" ? 5 : 2); },
+				"tap KuhinjaSobaDugme", "wait 1");
+			int glad = Skripta<KontrolaEnergija>().VratiEnergijuKuhinja();
+			Komande("press HranaDrinks1", "move pozicijaUsta", "release");
+			Assert.Equal(glad, Skripta<KontrolaEnergija>().VratiEnergijuKuhinja());
+			Assert.True(Objekat("HranaDrinks1").activeSelf);
+		}
+	}
+
+	[Fact]
+	public void NapiciIzKuhinjeSpavaceIDijalogaSeBroje()
+	{
+		KasnijiStart(() =>
+		{
+			PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", new[] { 2, 1, 3, 1 });
+			PlayerPrefs.SetInt("trenutnaVrednostZdravlja", 2);
+			PlayerPrefs.SetInt("EnergijaSpavacaSoba", 5);
+			PlayerPrefs.SetInt("VelicinaPande", 2);
+			PlayerPrefs.SetInt("TrenutniLevel", 9);
+		}, "tap GolickanjePercetomDugme", "tap HealthDugme", "wait 1");
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		Assert.False(KontrolaEnergija.bolestanJe);
+		Komande("tap Platno", "tap PotionDugme", "wait 1");
+		Assert.Equal(100, e.VratiEnergijuSpavaca());
+		Komande("tap SpavacaSobaDugme", "wait 1", "tap PotionsDugme", "tap KuhinjaSobaDugme", "wait 1", "tap StrelicaDesnoDugme");
+		foreach (string napitak in new[] { "HranaPotions1", "HranaPotions0", "HranaPotions3" })
+			Komande("press " + napitak, "move pozicijaUsta", "release", "wait 0.5");
+		Assert.Equal(0, e.VratiEnergijuKuhinja());
+		// The first sickness gave one health potion more.
+		Assert.Equal(new[] { 1, 0, 1, 0 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4));
+		Komande("wait 3");
+		Assert.Equal(1, PlayerPrefs.GetInt("VelicinaPande"));
+		Assert.Equal(1, Engine.Scena);
+	}
+
+	[Fact]
+	public void UKupatiluPiskiKadaJeBesikaPuna()
+	{
+		KasnijiStart(() => PlayerPrefs.SetInt("EnergijaKupatilo", 20), "tap KupatiloSobaDugme", "wait 1");
+		Assert.True(KontrolaEnergija.mozeDaPiski);
+		int poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		Komande("wait 5");
+		Assert.Equal(50, Skripta<KontrolaEnergija>().VratiEnergijuKupatilo());
+		Assert.Equal(poeni + 30, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.False(KontrolaEnergija.mozeDaPiski);
+	}
+
+	[Fact]
+	public void SpavanjeSaLampomIPosleRestarta()
+	{
+		KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaSpavacaSoba", 50); PlayerPrefs.SetInt("EnergijaKupatilo", 50); PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", 25); },
+			"tap SpavacaSobaDugme", "wait 1", "tap LampaCol", "wait 20");
+		Assert.True(SpavacaSoba.spavaAvatar);
+		Assert.Equal(51, Skripta<KontrolaEnergija>().VratiEnergijuSpavaca());
+		PonovoPokreni("wait 5");
+		Assert.True(Objekat("3SobaSpavaca2d").activeInHierarchy);
+		Assert.True(SpavacaSoba.spavaAvatar);
+		Komande("wait 5", "tap LampaCol");
+		Assert.False(SpavacaSoba.spavaAvatar);
+		Assert.Equal("ne", PlayerPrefs.GetString("OstavljenDaSpava"));
+	}
+
+	[Fact]
+	public void PotrebeOpadajuSaVremenomIDokJeIgracOdsutan()
+	{
+		KasnijiStart(() =>
+		{
+			PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddMinutes(-10).ToBinary().ToString());
+			foreach (string kljuc in new[] { "EnergijaSobaIgra", "EnergijaKuhinja", "EnergijaKupatilo", "EnergijaSpavacaSoba" }) PlayerPrefs.SetInt(kljuc, 100);
+			PlayerPrefs.SetInt("trenutnaVrednostCistoce", 19);
+			PlayerPrefs.SetInt("trenutnaVrednostZdravlja", 2);
+		});
+		KontrolaEnergija e = Skripta<KontrolaEnergija>();
+		Assert.Equal((70, 70, 70, 70), (e.VratiEnergijuDnevna(), e.VratiEnergijuKuhinja(), e.VratiEnergijuKupatilo(), e.VratiEnergijuSpavaca()));
+		Assert.True(KontrolaEnergija.prljavJe && KontrolaEnergija.bolestanJe);
+		Komande("wait 20");
+		Assert.Equal((69, 69, 69, 69), (e.VratiEnergijuDnevna(), e.VratiEnergijuKuhinja(), e.VratiEnergijuKupatilo(), e.VratiEnergijuSpavaca()));
+	}
+
+	[Fact]
+	public void IzlazPamtiVremeIZakazujePodsetnike()
+	{
+		UDnevnuSobu("key escape", "wait 0.5");
+		Assert.True(Objekat("23QuitDialog").activeSelf);
+		Komande("tap YesDugme");
+		Assert.True(Igra.Zavrseno);
+		Assert.Contains("[device] NotifikacijaStandardna(", Izlaz);
+		Assert.True((DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("StaroVremeIzlaz")))).TotalSeconds < 5);
+	}
+
+	[Fact]
+	public void OcenaNaCetvrtomPokretanju()
+	{
+		UDnevnuSobu();
+		PonovoPokreni("wait 5");
+		PonovoPokreni("wait 5", "tap HappyDugme", "tap YesDugme");
+		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);
+		Assert.Equal(5, PlayerPrefs.GetInt("Sesija"));
+		PonovoPokreni("wait 5");
+		Assert.False(Objekat("0Rate1Dialog").activeSelf);
+	}
+
+	[Fact]
+	public void NagradaPosleDesetDanaOdsustva()
+	{
+		KasnijiStart(() => PlayerPrefs.SetString("StaroVremeIzlaz", DateTime.Now.AddDays(-10).ToBinary().ToString()), "wait 2");
+		Assert.True(Objekat("6RewardDialog").activeSelf);
+		Assert.Equal(1000, CoinsKontroler.brojKoina);
+		Komande("tap OKDugme");
+		Assert.False(Objekat("6RewardDialog").activeSelf);
+	}
+
+	[Fact]
+	public void PranjeZubaDajeCisteZubeIPoene()
+	{
+		KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKupatilo", 50); PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", 5); PlayerPrefs.SetInt("TrenutniLevel", 9); },
+			"tap KupatiloSobaDugme", "wait 1", "tap UmivaoniciKolider", "wait 1", "press Cetkica");
+		int poeni = PlayerPrefs.GetInt("TrenutniPoeni");
+		foreach (string zona in new[] { "UstaKolDoleLevo", "UstaKolDoleDesno", "UstaKolDoleSredina", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina" })
+			Komande("move " + zona, "wait 0.5");
+		Komande("release");
+		Assert.True(Objekat("CloseDugme").activeSelf);
+		Komande("tap CloseDugme", "wait 1");
+		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
+		Assert.Equal(25, Skripta<KontrolaEnergija>().VratiEnergijuCistoceZuba());
+		Assert.Equal(poeni + 25, PlayerPrefs.GetInt("TrenutniPoeni"));
+	}
+
+	[Fact]
+	public void TusSapunPaIspiranjeDajuCistocuPoeneIKoine()
+	{
+		KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKupatilo", 50); PlayerPrefs.SetInt("trenutnaVrednostCistoce", 3); PlayerPrefs.SetInt("TrenutniLevel", 9); },
+			"tap KupatiloSobaDugme", "wait 1", "tap TusKabinaKolider", "wait 1", "press Sapunce");
+		int poeni = PlayerPrefs.GetInt("TrenutniPoeni"), koini = PlayerPrefs.GetInt("brojKoina");
+		for (int i = 0; i < 220; i++) Komande(i % 2 == 0 ? "move 100 100" : "move 300 120");
+		Komande("release", "wait 2", "press TUSSS");
+		while (Objekat("Pena(Clone)") != null) Komande("move Pena(Clone)", "wait 0.2");
+		Komande("wait 2", "release", "wait 1");
+		Assert.Equal(25, PlayerPrefs.GetInt("trenutnaVrednostCistoce"));
+		Assert.Equal(poeni + 25, PlayerPrefs.GetInt("TrenutniPoeni"));
+		Assert.Equal(koini + 20, PlayerPrefs.GetInt("brojKoina"));
+		Komande("tap CloseDuggme", "wait 1");
+		Assert.Equal(2, KontrolaProtokaKrozEkrane.kojaSoba);
+		Assert.Equal(25, Skripta<KontrolaEnergija>().VratiEnergijuCistoce());
+	}
+
+	[Fact]
+	public void ObavestenjeOJaciniZvukaKadaGaUredjajTrazi()
+	{
+		UDnevnuSobu();
+		Igra.Zavrsi();
+		Pokreni();
+		// The device's host starts the game asking for the volume notice.
+		GameObject.Find("Komunikacija").SendMessage("UpaliIgru", "pali");
+		Komande("wait 2");
+		Assert.True(Objekat("8VolumeDialog").activeSelf);
+		Komande("tap OkDugme");
+		Assert.False(Objekat("8VolumeDialog").activeSelf);
+		Assert.True(PlayerPrefs.HasKey("PrikazaoVolumeDijalog"));
+	}
+
+	[Fact]
+	public void ObavestenjeONovojVerziji()
+	{
+		// The game list on the stand-in server names a newer version of this game.
+		System.Net.Sockets.TcpListener slobodan = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		slobodan.Start();
+		string adresa = "http://127.0.0.1:" + ((System.Net.IPEndPoint)slobodan.LocalEndpoint).Port + "/";
+		slobodan.Stop();
+		using System.Net.HttpListener server = new System.Net.HttpListener();
+		server.Prefixes.Add(adresa);
+		server.Start();
+		System.Threading.Tasks.Task.Run(() =>
+		{
+			while (server.IsListening)
+				try
+				{
+					System.Net.HttpListenerContext k = server.GetContext();
+					byte[] json = System.Text.Encoding.UTF8.GetBytes("[{\"gamename\":\"\",\"versionAndroid\":\"3\",\"iconlink\":\"\",\"type\":\"\",\"key\":\"\",\"link\":\"\"}]");
+					k.Response.OutputStream.Write(json, 0, json.Length);
+					k.Response.Close();
+				}
+				catch (Exception) { return; }
+		});
+		UDnevnuSobu();
+		Igra.Zavrsi();
+		Igra.Pokreni(podaci, adresa);
+		Komande("wait 5");
+		Assert.True(Objekat("24UpdateDialog").activeSelf);
+		Komande("tap DugmeUpdateGame", "wait 1.5");
+		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);
+		Assert.False(Objekat("24UpdateDialog").activeSelf);
+	}
+}
