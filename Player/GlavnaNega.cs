@@ -8,12 +8,7 @@ public static partial class Scene
 	{
 		DnevnaSoba dnevna = g.sobe2D[0].GetComponent<DnevnaSoba>();
 		dnevna.tutorijalDnevnaSoba = O("tutorijalDnevnaSoba", g.sobe2D[0], typeof(TutorijalDnevnaSoba));
-		// The pet's animations by the number the animator plays, each clip 3 s long; the idles leave taps free.
 		KontrolaAnimacija ljubimac = g.sve3D.transform.Find("KontrolaAnimacija").GetComponent<KontrolaAnimacija>();
-		ljubimac.niz_animacija = new KontrolaAnimacija.Animacija[78];
-		for (int i = 0; i < 78; i++)
-			ljubimac.niz_animacija[i] = new KontrolaAnimacija.Animacija { ime_animacije = "Animacija" + i, brojka_animacije = i, duzina_animacije = 3,
-				blokirajKlik = i != 0 && i != 34 && i != 48 && (i < 18 || i > 28) };
 		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
 		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
 		Deca(g.sobe2D[0], "GolickanjePercetomDugme");
@@ -32,11 +27,9 @@ public static partial class Scene
 		}
 		Deca(g.sobe2D[1], "StrelicaLevoDugme", "StrelicaDesnoDugme");
 
-		// The potion buttons of the bedroom and the tired and sick dialogs; the living room's canvas.
+		// The potion buttons of the bedroom and the sick dialog (the tired dialog's are the mini games' part).
 		Deca(g.sobe2D[3], "PotionsDugme");
-		Deca(g.dijalozi[2], "PotionDugme", "xDugmeToTired");
 		Deca(g.dijalozi[18], "HealthDugme", "xDugmeHealth");
-		Deca(g.sobe3D[0], "Platno");
 		Deca(g.sobe3D[3], "LampaCol");
 
 		// The bathroom's shower and sink lead to the shower and tooth-brushing scenes.
@@ -44,12 +37,10 @@ public static partial class Scene
 		g.protok.loaderZaKupanje = Loader("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
 		g.protok.loaderZaPranjeZuba = Loader("loaderZaPranjeZuba", g.protok.gameObject, 13);
 
-		// The buttons of the quit, rate, reward, volume and update dialogs.
+		// The buttons of the quit, rate, volume and update dialogs (the reward dialog's are the economy's part).
 		Deca(g.dijalozi[23], "YesDugme", "NoDugme", "xDugme");
 		Deca(g.dijalozi[0], "xDugme", "SadDugme", "NormalDugme", "HappyDugme");
 		Deca(g.dijalozi[1], "YesDugme", "NoDugme", "xDugme");
-		Deca(g.dijalozi[6], "OKDugme", "xDugmeRewardDijalog");
-		Duzine["KontrolaProtokaKrozEkrane.rewardObjekti"] = 2;
 		Deca(g.dijalozi[8], "OkDugme");
 		Deca(g.dijalozi[24], "DugmeUpdateGame", "xDugmeUpdate");
 	}

@@ -109,7 +109,7 @@ public class SlikeTests : Igranje
 		// Deleting steps to the photo left; with one photo left the arrows go, with none the screen closes.
 		Komande("tap DeleteDugme");
 		Assert.False(File.Exists(Slika(2)));
-		Assert.False(Objekat("StrelicaLevoDugme").activeSelf);
+		Assert.False(Objekat("7ShareEkran").transform.Find("StrelicaLevoDugme").gameObject.activeSelf);
 		Komande("tap DeleteDugme");
 		Assert.False(File.Exists(Slika(1)));
 		Assert.False(Objekat("7ShareEkran").activeInHierarchy);
