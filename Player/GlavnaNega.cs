@@ -8,7 +8,7 @@ public static partial class Scene
 	{
 		DnevnaSoba dnevna = g.sobe2D[0].GetComponent<DnevnaSoba>();
 		dnevna.tutorijalDnevnaSoba = O("tutorijalDnevnaSoba", g.sobe2D[0], typeof(TutorijalDnevnaSoba));
-		KontrolaAnimacija ljubimac = g.sve3D.transform.Find("KontrolaAnimacija").GetComponent<KontrolaAnimacija>();
+		KontrolaAnimacija ljubimac = g.ljubimac;
 		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
 		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
 		Deca(g.sobe2D[0], "GolickanjePercetomDugme");

@@ -32,7 +32,7 @@ public static partial class Scene
 
 		// The pet's animations last a few seconds; the selfie (9) stays until the selfie is taken, and its state
 		// tells when to hold the pose.
-		KontrolaAnimacija ka = g.sve3D.transform.Find("KontrolaAnimacija").GetComponent<KontrolaAnimacija>();
+		KontrolaAnimacija ka = g.ljubimac;
 		ka.niz_animacija[9].brojka_animacije = 9;
 		ka.niz_animacija[9].vraca_se_u_idle = false;
 		if (ka.avatarAnimatorKuce == null) ka.avatarAnimatorKuce = O("avatarAnimatorKuce", ka.gameObject).AddComponent<Animator>();

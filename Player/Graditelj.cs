@@ -48,6 +48,15 @@ public static class Graditelj
 		return c;
 	}
 
+	/// <summary>A text field as Unity makes one: with its placeholder and text children.</summary>
+	public static UnityEngine.UI.InputField Polje(string ime, GameObject roditelj)
+	{
+		UnityEngine.UI.InputField polje = O(ime, roditelj).AddComponent<UnityEngine.UI.InputField>();
+		polje.placeholder = O("Placeholder", polje.gameObject).AddComponent<UnityEngine.UI.Text>();
+		polje.textComponent = O("Text", polje.gameObject).AddComponent<UnityEngine.UI.Text>();
+		return polje;
+	}
+
 	/// <summary>The built-in component a scene object carries when a script asks for it (renderers, texts, animators, audio...).</summary>
 	public static Component UgradjenaKomponenta(GameObject go, Type t)
 	{
@@ -135,13 +144,7 @@ public static class Graditelj
 			if (nova is MonoBehaviour m) red.Enqueue(m);
 			return nova;
 		}
-		if (t == typeof(UnityEngine.UI.InputField))
-		{
-			UnityEngine.UI.InputField polje = O(ime, mb.gameObject).AddComponent<UnityEngine.UI.InputField>();
-			polje.placeholder = O("Placeholder", polje.gameObject).AddComponent<UnityEngine.UI.Text>();
-			polje.textComponent = O("Text", polje.gameObject).AddComponent<UnityEngine.UI.Text>();
-			return polje;
-		}
+		if (t == typeof(UnityEngine.UI.InputField)) return Polje(ime, mb.gameObject);
 		if (typeof(Component).IsAssignableFrom(t)) return O(ime, mb.gameObject).AddComponent(Konkretan(t));
 		if (t == typeof(Material)) return new Material { name = ime };
 		if (t == typeof(Texture2D) || t == typeof(Texture)) return new Texture2D(2, 2) { name = ime };

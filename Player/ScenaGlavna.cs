@@ -11,6 +11,7 @@ public sealed class GlavnaScena
 	public KontrolaProtokaKrozEkrane protok;
 	public KontrolaEnergija energija;
 	public LevelKontroler level;
+	public KontrolaAnimacija ljubimac;
 }
 
 /// <summary>The main rooms scene: 1 with the small pet, 18 with the big one.</summary>
@@ -75,7 +76,9 @@ public static partial class Scene
 
 		KontrolaEkrana3D ekrani3D = O("KontrolaEkrana3D", typeof(KontrolaEkrana3D)).GetComponent<KontrolaEkrana3D>();
 		ekrani3D.sve3D = sve3D;
-		ekrani3D.TriDModel = O("KontrolaAnimacija", sve3D, typeof(KontrolaAnimacija), typeof(PodesiAvataraKadRaste));
+		// The pet stays on when a screen or the bathroom scenes hide the rooms' 3-D part.
+		ekrani3D.TriDModel = O("KontrolaAnimacija", typeof(KontrolaAnimacija), typeof(PodesiAvataraKadRaste));
+		ekrani3D.TriDModel.kameraZaDodir = "Main Camera";
 		// The pet's animations by the number the animator plays, each clip 3 s long; the idles leave taps free.
 		KontrolaAnimacija ljubimac = ekrani3D.TriDModel.GetComponent<KontrolaAnimacija>();
 		ljubimac.niz_animacija = new KontrolaAnimacija.Animacija[78];
@@ -123,6 +126,13 @@ public static partial class Scene
 			level.nizItema[i] = new LevelKontroler.LevelItem { level = i + 1, brNovcica = 100, rbTekst1 = 3 * i, rbTekst2 = 3 * i + 1, rbTekst3 = 3 * i + 2,
 				icon1 = (LevelKontroler.Ikonica)(3 * i % 19), icon2 = (LevelKontroler.Ikonica)((3 * i + 1) % 19), icon3 = (LevelKontroler.Ikonica)((3 * i + 2) % 19) };
 		GameObject xml = O("xmlParser", hud, typeof(xmlParser), typeof(xmlParserSubscribe));
+		// The subscribe screen's texts and fields, which xmlParserSubscribe (beside xmlParser) translates.
+		xmlParserSubscribe prevodPrijave = xml.GetComponent<xmlParserSubscribe>();
+		EmailSubscription prijava = ekrani.ekraniFullScreen[19].GetComponent<EmailSubscription>();
+		prevodPrijave.nameTXT = prijava.nameField = Polje("nameField", ekrani.ekraniFullScreen[19]);
+		prevodPrijave.emailTXT = prijava.emailField = Polje("emailField", ekrani.ekraniFullScreen[19]);
+		prevodPrijave.Tekstovi = new TextMesh[12];
+		for (int i = 0; i < 12; i++) prevodPrijave.Tekstovi[i] = O("Tekst" + i, ekrani.ekraniFullScreen[19]).AddComponent<TextMesh>();
 		GameObject tekstovi = O("Tekstovi", xml);
 		tekstovi.SetActive(false);
 		xml.GetComponent<xmlParser>().Tekstovi = new TextMesh[245];
@@ -131,7 +141,6 @@ public static partial class Scene
 		O("SaveGame", typeof(SaveGame));
 		Duzine["KontrolaBubbles.bubbles"] = 11;
 		Duzine["CoinsKontroler.brojCoinaTextovi"] = 1;
-		Duzine["xmlParserSubscribe.Tekstovi"] = 12;
 		Duzine["KontrolaZvuka.Zvuci"] = 97;
 		// What the rooms and the pet can show, one object per choice of the decor and dress-up screens.
 		foreach (var (polje, n) in new[] { ("konzoleGamesDnevna", 4), ("konzoleVezbanjeDnevna", 4), ("dodaciZaZidove", 10), ("frizideri", 4), ("prozori", 4),
@@ -143,7 +152,7 @@ public static partial class Scene
 			Duzine["LevelKontroler." + ikonice] = 19;
 
 		GlavnaScena g = new GlavnaScena { indeks = indeks, hud = hud, sve3D = sve3D, zajednicko = zajednicko, sobe2D = ekraniHUD.sobe2D, sobe3D = ekrani3D.sobe3D,
-			ekrani = ekrani.ekraniFullScreen, dijalozi = dijalozi.dijaloziSvi, protok = protok, energija = energija, level = level };
+			ekrani = ekrani.ekraniFullScreen, dijalozi = dijalozi.dijaloziSvi, protok = protok, energija = energija, level = level, ljubimac = ljubimac };
 		GlavnaNega(g);
 		GlavnaNivoi(g);
 		GlavnaEkonomija(g);
