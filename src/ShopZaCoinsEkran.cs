@@ -522,7 +522,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("LikeCompany", "ss");
             int novaKolicinaMoneyLike = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyLike + 200));
-			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item3LikeGame")
         {
@@ -534,7 +533,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("LikeGame", "ss");
             int novaKolicinaMoneyLikeGame = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyLikeGame + 200));
-			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item5FollowTwitter")
         {
@@ -546,7 +544,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("FollowOnTwitter", "ss");
             int novaKolicinaMoneyFollowOnTwitter = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyFollowOnTwitter + 150));
-			CoinsKontroler.brojKoina += 150;
         }
         else if (imeObjekta == "item4Tweet")
         {
@@ -558,7 +555,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("Tweet", "ss");
             int novaKolicinaMoneyTweet = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyTweet + 200));
-			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item6Share")
         {
@@ -570,7 +566,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("Share", "ss");
             int novaKolicinaMoneyShare = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyShare + 200));
-			CoinsKontroler.brojKoina += 200;
         }
         else if (imeObjekta == "item7FollowVK")
         {
@@ -582,7 +577,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("vk", "ss");
             int novaKolicinaMoneyVK = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyVK + 150));
-			CoinsKontroler.brojKoina += 150;
         }
         else if (imeObjekta == "item8YouTube")
         {
@@ -594,7 +588,6 @@ public class ShopZaCoinsEkran : MonoBehaviour
             PlayerPrefs.SetString("youtube", "ss");
             int novaKolicinaMoneyYoutube = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyYoutube + 150));
-			CoinsKontroler.brojKoina += 150;
         }
         else if (imeObjekta == "item9PlayGames")
         {

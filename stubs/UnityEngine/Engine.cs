@@ -287,6 +287,12 @@ namespace UnityEngine
 			});
 		}
 
+		/// <summary>The device opened another app: the game pauses and, at the user's return, resumes (next frame).</summary>
+		public static void IzlazakIPovratak()
+		{
+			poruke.Enqueue(() => { Aplikaciji("OnApplicationPause", true); Aplikaciji("OnApplicationPause", false); });
+		}
+
 		// ---- scenes ----
 		internal static AsyncOperation ZatraziScenu(int indeks)
 		{
