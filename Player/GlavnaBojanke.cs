@@ -7,8 +7,6 @@ public static partial class Scene
 	static partial void GlavnaBojanke(GlavnaScena g)
 	{
 		O("Platno", g.sobe3D[0]);
-		g.protok.loaderZaBojanke = O("LoaderZaBojanke", g.protok.gameObject, typeof(LoaderGlavna));
-		g.protok.loaderZaBojanke.GetComponent<LoaderGlavna>().sceneForLoad = 16;
-		g.protok.loaderZaBojanke.SetActive(false);
+		g.protok.loaderZaBojanke = LoaderScene("LoaderZaBojanke", g.protok.gameObject, 16);
 	}
 }

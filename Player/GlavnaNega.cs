@@ -34,8 +34,8 @@ public static partial class Scene
 
 		// The bathroom's shower and sink lead to the shower and tooth-brushing scenes.
 		Deca(g.sobe3D[2], "TusKabinaKolider", "UmivaoniciKolider");
-		g.protok.loaderZaKupanje = Loader("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
-		g.protok.loaderZaPranjeZuba = Loader("loaderZaPranjeZuba", g.protok.gameObject, 13);
+		g.protok.loaderZaKupanje = LoaderScene("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
+		g.protok.loaderZaPranjeZuba = LoaderScene("loaderZaPranjeZuba", g.protok.gameObject, 13);
 
 		// The buttons of the quit, rate, volume and update dialogs (the reward dialog's are the economy's part).
 		Deca(g.dijalozi[23], "YesDugme", "NoDugme", "xDugme");
@@ -43,15 +43,6 @@ public static partial class Scene
 		Deca(g.dijalozi[1], "YesDugme", "NoDugme", "xDugme");
 		Deca(g.dijalozi[8], "OkDugme");
 		Deca(g.dijalozi[24], "DugmeUpdateGame", "xDugmeUpdate");
-	}
-
-	/// <summary>An inactive loader of scene `scena`, through the loader scene 12.</summary>
-	static GameObject Loader(string ime, GameObject roditelj, int scena)
-	{
-		GameObject l = O(ime, roditelj, typeof(LoaderGlavna));
-		l.GetComponent<LoaderGlavna>().sceneForLoad = scena;
-		l.SetActive(false);
-		return l;
 	}
 
 	/// <summary>The shower scenes (10, 21) and the tooth-brushing scene (13); both lead back to the bathroom.</summary>
@@ -65,7 +56,7 @@ public static partial class Scene
 		if (indeks == 13)
 		{
 			KontrolaPranjaZuba zubi = O("KontrolaPranjaZuba", typeof(KontrolaPranjaZuba)).GetComponent<KontrolaPranjaZuba>();
-			zubi.LoaderZaSobuKupatilo = Loader("LoaderZaSobuKupatilo", zubi.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
+			zubi.LoaderZaSobuKupatilo = LoaderScene("LoaderZaSobuKupatilo", zubi.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
 			zubi.closeDugme = O("CloseDugme", hud);
 			// The tutorial's meters that the brushing reports to, without the tutorial's flow.
 			GameObject tut = O("Tutorijal");
@@ -79,7 +70,7 @@ public static partial class Scene
 		{
 			TusiranjeSoba tus = O("TusiranjeSoba", typeof(TusiranjeSoba)).GetComponent<TusiranjeSoba>();
 			tus.velikoKuceTusiranje = indeks == 21;
-			tus.LoaderZaSobuKupatilo = Loader("LoaderZaSobuKupatilo", tus.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
+			tus.LoaderZaSobuKupatilo = LoaderScene("LoaderZaSobuKupatilo", tus.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
 			Deca(hud, "CloseDuggme");
 			GameObject kupatilo = O("Kupatilo");
 			kupatilo.kameraZaDodir = "Main Camera";

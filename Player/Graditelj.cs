@@ -37,6 +37,15 @@ public static class Graditelj
 		foreach (string ime in imena) O(ime, roditelj);
 	}
 
+	/// <summary>An inactive loader of scene `scena`, through the loader scene 12.</summary>
+	public static GameObject LoaderScene(string ime, GameObject roditelj, int scena)
+	{
+		GameObject l = O(ime, roditelj, typeof(LoaderGlavna));
+		l.GetComponent<LoaderGlavna>().sceneForLoad = scena;
+		l.SetActive(false);
+		return l;
+	}
+
 	/// <summary>A camera object; the main one is tagged MainCamera.</summary>
 	public static Camera Kamera(string ime, bool glavna)
 	{

@@ -19,10 +19,7 @@ public static partial class Scene
 		Sabloni();
 
 		GameObject com = O("CommunicationColoringPages", typeof(CommunicationColoringPages));
-		GameObject loader = O("Loader", com, typeof(LoaderGlavna));
-		loader.GetComponent<LoaderGlavna>().sceneForLoad = PozicijePandePoSobama.indeksGlavneSceneMali;
-		loader.SetActive(false);
-		com.GetComponent<CommunicationColoringPages>().loader = loader;
+		com.GetComponent<CommunicationColoringPages>().loader = LoaderScene("Loader", com, PozicijePandePoSobama.indeksGlavneSceneMali);
 		O("Sounds", typeof(SoundControl));
 		Duzine["SoundControlChicken.sfxSounds"] = 12;
 

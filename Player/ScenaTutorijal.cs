@@ -50,9 +50,7 @@ public static partial class Scene
 		KontrolaEnergijaTut energija = O("KontrolaEnergija", hud, typeof(KontrolaEnergijaTut)).GetComponent<KontrolaEnergijaTut>();
 		energija.dnevnaDugme = dugmad[0]; energija.kuhinjaDugme = dugmad[1]; energija.kupatiloDugme = dugmad[2]; energija.spavacaDugme = dugmad[3];
 
-		GameObject loader = O("loader", typeof(LoaderGlavna));
-		loader.GetComponent<LoaderGlavna>().sceneForLoad = PozicijePandePoSobama.indeksGlavneSceneMali;
-		loader.SetActive(false);
+		GameObject loader = LoaderScene("loader", null, PozicijePandePoSobama.indeksGlavneSceneMali);
 
 		KontrolaProtokaKrozEkraneTut protok = O("KontrolaProtokaKrozEkraneTut", hud, typeof(KontrolaProtokaKrozEkraneTut)).GetComponent<KontrolaProtokaKrozEkraneTut>();
 		protok.ZajednickoZaSobe = Array.ConvertAll(dugmad, d => d.gameObject);

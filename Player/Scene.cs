@@ -49,9 +49,7 @@ public static partial class Scene
 		Komunikacija k = kom.GetComponent<Komunikacija>();
 		k.xmlObjekat = O("xmlObjekat", typeof(xmlParserPrvaScena));
 		k.xmlObjekat.SetActive(false);
-		k.loader = O("loader", typeof(LoaderGlavna));
-		k.loader.GetComponent<LoaderGlavna>().sceneForLoad = PozicijePandePoSobama.indeksGlavneSceneMali;
-		k.loader.SetActive(false);
+		k.loader = LoaderScene("loader", null, PozicijePandePoSobama.indeksGlavneSceneMali);
 		Duzine["xmlParserPrvaScena.Tekstovi"] = 6;
 		O("brojacAchivement", kom, typeof(AchCounter));
 		k.saljiSkor = O("GooglePlay", kom, typeof(GPlaySkripta)).GetComponent<GPlaySkripta>();
