@@ -1,7 +1,5 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -11,8 +9,7 @@ public class EkonomijaTests : Igranje
 	/// <summary>A later start in the living room with the 500 coins of the first start.</summary>
 	void UDnevnoj(params string[] komande)
 	{
-		Pokreni("wait 4");
-		PonovoPokreni("wait 5");
+		UDnevnuSobu();
 		AndroidJavaObject.Pozivi.Clear();
 		Komande(komande);
 	}
@@ -135,9 +132,7 @@ public class EkonomijaTests : Igranje
 	[Fact]
 	public void PretplataOdbijaLosuFormuIPlacaSamoKadFormaStigne()
 	{
-		int port;
-		using (TcpListener l = new TcpListener(IPAddress.Loopback, 0)) { l.Start(); port = ((IPEndPoint)l.LocalEndpoint).Port; }
-		using StandinServer s = new StandinServer(port);
+		using StandinServer s = new StandinServer(SlobodanPort());
 		server = s.Adresa;
 		UDnevnoj("tap CoinsHolderDugme", "wait 1", "tap item14Subscribe", "wait 1", "tap SendDugme");
 		Assert.True(Aktivan("errorName") && Aktivan("errorEmail"));

@@ -31,6 +31,14 @@ public abstract class Igranje : IDisposable
 		Komande(komande);
 	}
 
+	/// <summary>A first start (it goes to the intro), then a later one into the main living room, then the commands.</summary>
+	protected void UDnevnuSobu(params string[] komande)
+	{
+		Pokreni("wait 4");
+		PonovoPokreni("wait 5");
+		Komande(komande);
+	}
+
 	protected void Komande(params string[] komande)
 	{
 		foreach (string k in komande) Igra.Komanda(k);
@@ -41,6 +49,16 @@ public abstract class Igranje : IDisposable
 	{
 		Igra.Zavrsi();
 		Pokreni(komande);
+	}
+
+	/// <summary>A free port on this machine's loopback address, for a stand-in server of a test.</summary>
+	protected static int SlobodanPort()
+	{
+		System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
 	}
 
 	protected static GameObject Objekat(string ime) { return Engine.SviObjekti().FirstOrDefault(o => o.name == ime); }

@@ -7,8 +7,7 @@ public class KoiniTests : Igranje
 	[Fact]
 	public void ZaradjeniKoiniSeBrojeNaHUDuIPamte()
 	{
-		Pokreni("wait 4");
-		PonovoPokreni("wait 5");
+		UDnevnuSobu();
 		Skripta<CoinsKontroler>().PovecajBrojKoina(150);
 		Komande("wait 2");
 		Assert.Equal(650, PlayerPrefs.GetInt("brojKoina"));

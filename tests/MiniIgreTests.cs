@@ -1,6 +1,4 @@
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -59,11 +57,7 @@ public class MiniIgreTests : Igranje
 		Komande("tap Igra8", "wait 1");
 		Assert.True(Objekat("2ToTiredDialog").activeInHierarchy);
 		Assert.Equal(1, Engine.Scena);
-		TcpListener slobodan = new TcpListener(IPAddress.Loopback, 0);
-		slobodan.Start();
-		int port = ((IPEndPoint)slobodan.LocalEndpoint).Port;
-		slobodan.Stop();
-		using (StandinServer server = new StandinServer(port))
+		using (StandinServer server = new StandinServer(SlobodanPort()))
 		{
 			UGlavnuSobu(server.Adresa);
 			Komande("tap MiniGamesDugme", "wait 1");

@@ -5,13 +5,6 @@ using Xunit;
 /// <summary>Pet care in the main rooms, driven as a user does from a later start.</summary>
 public class NegaTests : Igranje
 {
-	void UDnevnuSobu(params string[] komande)
-	{
-		Pokreni("wait 4");
-		PonovoPokreni("wait 5");
-		Komande(komande);
-	}
-
 	/// <summary>A later start with the stored values a previous session left.</summary>
 	void KasnijiStart(Action podesi, params string[] komande)
 	{
@@ -238,10 +231,7 @@ public class NegaTests : Igranje
 	public void ObavestenjeONovojVerziji()
 	{
 		// The game list on the stand-in server names a newer version of this game.
-		System.Net.Sockets.TcpListener slobodan = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-		slobodan.Start();
-		string adresa = "http://127.0.0.1:" + ((System.Net.IPEndPoint)slobodan.LocalEndpoint).Port + "/";
-		slobodan.Stop();
+		string adresa = "http://127.0.0.1:" + SlobodanPort() + "/";
 		using System.Net.HttpListener server = new System.Net.HttpListener();
 		server.Prefixes.Add(adresa);
 		server.Start();

@@ -4,13 +4,6 @@ using Xunit;
 /// <summary>Levels, the level info screen, dress-up and decor, driven as a user does in the main rooms.</summary>
 public class NivoiTests : Igranje
 {
-	void UDnevnuSobu(params string[] komande)
-	{
-		Pokreni("wait 4");
-		PonovoPokreni("wait 5");
-		Komande(komande);
-	}
-
 	[Fact]
 	public void PoeniDizuNivoDajuKoineIPokazujuNagrade()
 	{

@@ -7,12 +7,6 @@ public class SlikeTests : Igranje
 {
 	string Slika(int n) { return Path.GetFullPath(podaci) + "/MyTalkingPanda/Photo0" + n + ".png"; }
 
-	void UDnevnuSobu()
-	{
-		Pokreni("wait 4");
-		PonovoPokreni("wait 5");
-	}
-
 	[Fact]
 	public void ScreenshotSkrivaHUDPiseSlikuIOtvaraShare()
 	{
