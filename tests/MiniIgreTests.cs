@@ -5,15 +5,6 @@ using Xunit;
 /// <summary>Mini games: the music room, the list (built-in and downloaded), the mini-game scenes with their pause and end screens.</summary>
 public class MiniIgreTests : Igranje
 {
-	/// <summary>A start (the first of a data folder goes to the intro), then one into the main rooms, with the stand-in server when one is given.</summary>
-	void UGlavnuSobu(string server = null)
-	{
-		Pokreni("wait 4");
-		Igra.Zavrsi();
-		Igra.Pokreni(podaci, server);
-		Komande("wait 5");
-	}
-
 	/// <summary>Catch the Puppy played as a player does: when the falling puppy is over a tile of the other colour, a tap flips the floor.</summary>
 	void Hvataj(float sekunde)
 	{
@@ -33,7 +24,7 @@ public class MiniIgreTests : Igranje
 	[Fact]
 	public void SviranjeZiceIAkordiSvirajuKoiniRastu()
 	{
-		UGlavnuSobu();
+		UDnevnuSobu();
 		Komande("tap MiniGamesDugme", "wait 1", "tap Igra9", "wait 1", "press Nota1", "move Nota2");
 		Assert.True(Objekat("Note0").GetComponent<AudioSource>().isPlaying);
 		Assert.True(Objekat("Note1").GetComponent<AudioSource>().isPlaying);
@@ -57,9 +48,10 @@ public class MiniIgreTests : Igranje
 		Komande("tap Igra8", "wait 1");
 		Assert.True(Objekat("2ToTiredDialog").activeInHierarchy);
 		Assert.Equal(1, Engine.Scena);
-		using (StandinServer server = new StandinServer(SlobodanPort()))
+		using (StandinServer s = new StandinServer(SlobodanPort()))
 		{
-			UGlavnuSobu(server.Adresa);
+			server = s.Adresa;
+			UDnevnuSobu();
 			Komande("tap MiniGamesDugme", "wait 1");
 		}
 		Assert.False(Objekat("sliderHolderOrig").activeInHierarchy);
@@ -69,7 +61,7 @@ public class MiniIgreTests : Igranje
 	[Fact]
 	public void SvakaIgraSeUcitavaIzlazKrozPauzuKrajIsplacujeDupleKoine()
 	{
-		UGlavnuSobu();
+		UDnevnuSobu();
 		Skripta<Komunikacija>().KupioInApp("DoubleCoins");
 		Komande("tap MiniGamesDugme", "wait 1");
 		int[] igre = { 1, 2, 3, 4, 5, 6, 7, 8, 10, 11 };
@@ -100,7 +92,7 @@ public class MiniIgreTests : Igranje
 	[Fact]
 	public void CatchThePuppyPauzaOziljavanjeVideomIKoini()
 	{
-		UGlavnuSobu();
+		UDnevnuSobu();
 		int koini = PlayerPrefs.GetInt("brojKoina");
 		Komande("tap MiniGamesDugme", "wait 1", "tap Igra11", "wait 3");
 		Assert.Equal(Color.blue, Skripta<MainController>().color2DownObjects[0].GetComponent<ColorFieldPainting>().color);
@@ -136,7 +128,7 @@ public class MiniIgreTests : Igranje
 	[Fact]
 	public void ZmijaPauzaOziljavanjeIKrajSaRekordom()
 	{
-		UGlavnuSobu();
+		UDnevnuSobu();
 		int koini = PlayerPrefs.GetInt("brojKoina");
 		Komande("tap MiniGamesDugme", "wait 1", "tap Igra8", "wait 2");
 		// The snake game itself is not in the project: its calls to the screens are made as it would.
@@ -164,7 +156,7 @@ public class MiniIgreTests : Igranje
 	[Fact]
 	public void RedHandsIMajmuniPocetakPauzaIKraj()
 	{
-		UGlavnuSobu();
+		UDnevnuSobu();
 		int koini = PlayerPrefs.GetInt("brojKoina");
 		Komande("tap MiniGamesDugme", "wait 1", "tap Igra10", "wait 2");
 		Assert.True(Objekat("PocetniEkran").activeSelf);
