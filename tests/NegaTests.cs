@@ -148,7 +148,9 @@ public class NegaTests : Igranje
 	[Fact]
 	public void IzlazPamtiVremeIZakazujePodsetnike()
 	{
-		UDnevnuSobu("key escape", "wait 0.5");
+		// The ad after a level-up sends the game to the background and back, so leaving later still schedules reminders.
+		UDnevnuSobu("key L", "wait 10", "tap 2LevelUpEkran", "wait 1", "key escape", "wait 0.5");
+		Assert.Contains("[device] Reklame(LevelUp)", Izlaz);
 		Assert.True(Objekat("23QuitDialog").activeSelf);
 		Komande("tap YesDugme");
 		Assert.True(Igra.Zavrseno);

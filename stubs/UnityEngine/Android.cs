@@ -2,8 +2,8 @@
 // stand for the device and its store, ad and sign-in services. Each call to the activity is printed as
 // `[device] Method(args)`; it answers, as the device's UnitySendMessage does, only what the scripts wait for:
 // a rewarded video is available and watched to the end; installed-app and download checks answer "none
-// installed"; a page or app that a call opens (RazneFunkcije) sends the game to the background and back, as the
-// user's return does. Every purchase stays unpaid: no call here ever answers KupioInApp.
+// installed"; a page or app that a call opens (RazneFunkcije, the interstitial of Reklame) sends the game to the
+// background and back, as the user's return does. Every purchase stays unpaid: no call here ever answers KupioInApp.
 using System;
 using System.Collections.Generic;
 
@@ -46,6 +46,7 @@ namespace UnityEngine
 						Engine.PosaljiPoruku("Komunikacija", "PodesavamAkoNemaInstalirane", app);
 					Engine.PosaljiPoruku("Komunikacija", "PodesiIkoniceNakonProvere", "");
 					break;
+				case "Reklame":
 				case "RazneFunkcije":
 					Engine.IzlazakIPovratak();
 					break;
