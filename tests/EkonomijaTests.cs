@@ -154,13 +154,12 @@ public class EkonomijaTests : Igranje
 	}
 
 	[Fact]
-	public void PozivanjePitaUredjajIPlacaSamoNaNjegovOdgovor()
+	public void PozivanjeJednogPrijateljaDajeNagraduIKoineZaNjega()
 	{
 		UDnevnoj("tap CoinsHolderDugme", "wait 1", "tap item1InviteFriends", "wait 1");
 		Assert.Contains("RazneFunkcije(CallGoogleInvite, Engleski)", AndroidJavaObject.Pozivi);
-		Assert.Equal(500, CoinsKontroler.brojKoina);
-		Skripta<Komunikacija>().UspesanGoogleInvite("");
-		Assert.Equal(800, CoinsKontroler.brojKoina);
+		Assert.Equal(1100, CoinsKontroler.brojKoina);
+		Assert.Equal(1, PlayerPrefs.GetInt("brojacInvajtova"));
 		Assert.True(PlayerPrefs.HasKey("GoogleInvite") && Aktivan("6RewardDialog"));
 	}
 }

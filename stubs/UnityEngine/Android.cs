@@ -3,7 +3,8 @@
 // `[device] Method(args)`; it answers, as the device's UnitySendMessage does, only what the scripts wait for:
 // a rewarded video is available and watched to the end; installed-app and download checks answer "none
 // installed"; a page or app that a call opens (RazneFunkcije, the interstitial of Reklame) sends the game to the
-// background and back, as the user's return does. Every purchase stays unpaid: no call here ever answers KupioInApp.
+// background and back, as the user's return does; an invite is sent to one friend. Every purchase stays unpaid: no
+// call here ever answers KupioInApp.
 using System;
 using System.Collections.Generic;
 
@@ -49,6 +50,9 @@ namespace UnityEngine
 				case "Reklame":
 				case "RazneFunkcije":
 					Engine.IzlazakIPovratak();
+					if (arg != "CallGoogleInvite") break;
+					Engine.PosaljiPoruku("Komunikacija", "Invajtovao", "prijatelj1");
+					Engine.PosaljiPoruku("Komunikacija", "UspesanGoogleInvite", "1");
 					break;
 				case "ProveriDownload":
 					proveraDownloada++;
