@@ -15,8 +15,9 @@ public static class Igra
 {
 	public static bool Zavrseno { get { return UnityEngine.Application.Zavrseno; } }
 
-	/// <summary>Starts the game as a new process would: fresh objects and statics, prefs read from the data folder.</summary>
-	public static void Pokreni(string podaci = null, string server = null)
+	/// <summary>Starts the game as a new process would: fresh objects and statics, prefs read from the data folder;
+	/// `zvukUtisan`: the device's sound is turned down.</summary>
+	public static void Pokreni(string podaci = null, string server = null, bool zvukUtisan = false)
 	{
 		Staticki.Vrati();
 		Engine.Resetuj();
@@ -30,6 +31,7 @@ public static class Igra
 		if (!string.IsNullOrEmpty(server))
 			foreach (string host in Scene.Hostovi) WWW.Preusmerenja[host] = server;
 		UnityEngine.Application.internetReachability = string.IsNullOrEmpty(server) ? NetworkReachability.NotReachable : NetworkReachability.ReachableViaLocalAreaNetwork;
+		AndroidJavaObject.PokreceIgru = zvukUtisan;
 		SceneManager.Imena.Clear();
 		foreach (KeyValuePair<int, string> s in Scene.Imena) SceneManager.Imena[s.Value] = s.Key;
 		Engine.GraditeljScene = Scene.Izgradi;

@@ -23,11 +23,13 @@ public abstract class Igranje : IDisposable
 	protected string Izlaz { get { return izlaz.ToString(); } }
 	/// <summary>The stand-in server's address that the starts point the scripts' hosts at (none: offline).</summary>
 	protected string server;
+	/// <summary>The device's sound is turned down (the start command's DEVICE_SOUND_DOWN).</summary>
+	protected bool zvukUtisan;
 
 	/// <summary>A start of the game from the start command, then the typed commands.</summary>
 	protected void Pokreni(params string[] komande)
 	{
-		Igra.Pokreni(podaci, server);
+		Igra.Pokreni(podaci, server, zvukUtisan);
 		Komande(komande);
 	}
 

@@ -217,16 +217,13 @@ public class NegaTests : Igranje
 	[Fact]
 	public void ObavestenjeOJaciniZvukaKadaGaUredjajTrazi()
 	{
+		zvukUtisan = true;
 		UDnevnuSobu();
-		Igra.Zavrsi();
-		Pokreni();
-		// The device's host starts the game asking for the volume notice.
-		GameObject.Find("Komunikacija").SendMessage("UpaliIgru", "pali");
-		Komande("wait 2");
 		Assert.True(Objekat("8VolumeDialog").activeSelf);
 		Komande("tap OkDugme");
 		Assert.False(Objekat("8VolumeDialog").activeSelf);
-		Assert.True(PlayerPrefs.HasKey("PrikazaoVolumeDijalog"));
+		PonovoPokreni("wait 5");
+		Assert.False(Objekat("8VolumeDialog").activeSelf);
 	}
 
 	[Fact]

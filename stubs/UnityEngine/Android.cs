@@ -3,8 +3,9 @@
 // `[device] Method(args)`; it answers, as the device's UnitySendMessage does, only what the scripts wait for:
 // a rewarded video is available and watched to the end; installed-app and download checks answer "none
 // installed"; a page or app that a call opens (RazneFunkcije, the interstitial of Reklame) sends the game to the
-// background and back, as the user's return does; an invite is sent to one friend. Every purchase stays unpaid: no
-// call here ever answers KupioInApp.
+// background and back, as the user's return does; an invite is sent to one friend. On a device whose sound is turned
+// down (Player's setting) the host activity starts the game itself, asking for the volume notice. Every purchase
+// stays unpaid: no call here ever answers KupioInApp.
 using System;
 using System.Collections.Generic;
 
@@ -15,6 +16,9 @@ namespace UnityEngine
 		/// <summary>Every call to the activity, in order (the host and tests read it).</summary>
 		public static readonly List<string> Pozivi = new List<string>();
 		static int proveraDownloada;
+		/// <summary>Set by Player at each start on a device whose sound is turned down: at the game's first call the host
+		/// activity starts the game (PodesiJezik, then UpaliIgru("pali") for the volume notice); cleared once done.</summary>
+		public static bool PokreceIgru;
 		protected readonly string klasa;
 
 		public AndroidJavaObject(string className, params object[] args) { klasa = className; }
@@ -32,6 +36,12 @@ namespace UnityEngine
 			Pozivi.Add(poziv);
 			Console.WriteLine("[device] " + poziv);
 			string arg = args.Length > 0 ? Convert.ToString(args[0]) : "";
+			if (PokreceIgru)
+			{
+				PokreceIgru = false;
+				Engine.PosaljiPoruku("Komunikacija", "PodesiJezik", "Engleski");
+				Engine.PosaljiPoruku("Komunikacija", "UpaliIgru", "pali");
+			}
 			switch (metoda)
 			{
 				case "ProveraVideoReklama":
