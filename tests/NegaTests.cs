@@ -229,27 +229,11 @@ public class NegaTests : Igranje
 	[Fact]
 	public void ObavestenjeONovojVerziji()
 	{
-		// The game list on the stand-in server names a newer version of this game.
-		string adresa = "http://127.0.0.1:" + SlobodanPort() + "/";
-		using System.Net.HttpListener server = new System.Net.HttpListener();
-		server.Prefixes.Add(adresa);
-		server.Start();
-		System.Threading.Tasks.Task.Run(() =>
-		{
-			while (server.IsListening)
-				try
-				{
-					System.Net.HttpListenerContext k = server.GetContext();
-					byte[] json = System.Text.Encoding.UTF8.GetBytes("[{\"gamename\":\"\",\"versionAndroid\":\"3\",\"iconlink\":\"\",\"type\":\"\",\"key\":\"\",\"link\":\"\"}]");
-					k.Response.OutputStream.Write(json, 0, json.Length);
-					k.Response.Close();
-				}
-				catch (Exception) { return; }
-		});
 		UDnevnuSobu();
-		Igra.Zavrsi();
-		Igra.Pokreni(podaci, adresa);
-		Komande("wait 5");
+		// The stand-in server's game list names a newer version of this game.
+		using StandinServer s = new StandinServer(SlobodanPort(), 3);
+		server = s.Adresa;
+		PonovoPokreni("wait 5");
 		Assert.True(Objekat("24UpdateDialog").activeSelf);
 		Komande("tap DugmeUpdateGame", "wait 1.5");
 		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);

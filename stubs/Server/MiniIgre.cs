@@ -1,4 +1,5 @@
-// The mini-games feed of the stand-in server: the JSON list that jsonTest reads and one icon per game.
+// The mini-games feed of the stand-in server: the JSON list that jsonTest reads (naming the version the server was
+// started with) and one icon per game.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -10,13 +11,13 @@ public sealed partial class StandinServer
 	static readonly string[] Imena = { "Iks Oks", "Jelly Smash", "Catch the Bone", "Jumping", "Spikes", "Flappy", "Charlie vs Cat", "Snake", "Music Room", "Red Hands", "Catch the Puppy",
 		"Companion App 1", "Companion App 2", "Companion App 3", "Companion App 4" };
 
-	partial void DodajMiniIgre()
+	partial void DodajMiniIgre(int verzija)
 	{
 		StringBuilder json = new StringBuilder("[");
 		for (int i = 0; i < Imena.Length; i++)
 		{
 			bool mini = i < 11;
-			json.Append(i == 0 ? "" : ",").Append("{\"gamename\":\"\",\"versionAndroid\":\"1\",\"iconlink\":\"https://minigames.example/icons/" + i + ".png\"")
+			json.Append(i == 0 ? "" : ",").Append("{\"gamename\":\"\",\"versionAndroid\":\"" + verzija + "\",\"iconlink\":\"https://minigames.example/icons/" + i + ".png\"")
 				.Append(",\"type\":\"" + (mini ? "mini" : "store") + "\",\"key\":\"" + (mini ? (i + 1).ToString() : "") + "\",\"link\":\"" + (mini ? "" : "com.example.game" + i) + "\"");
 			for (int j = 0; j < 26; j++) json.Append(",\"jez" + j + "\":\"" + Imena[i] + "\"");
 			json.Append("}");

@@ -1,6 +1,6 @@
 // Stand-in server for the hosts that the scripts name (the newsletter and the mini-games feed), not those
-// services: it listens on 127.0.0.1 only. Start: `dotnet run --project stubs/Server -- PORT`, then start the
-// game with STANDIN_SERVER=http://127.0.0.1:PORT.
+// services: it listens on 127.0.0.1 only. Start: `dotnet run --project stubs/Server -- PORT [VERSION]` (VERSION: the
+// game version that the mini-games feed names, default 1), then start the game with STANDIN_SERVER=http://127.0.0.1:PORT.
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -15,12 +15,12 @@ public sealed partial class StandinServer : IDisposable
 	public string Adresa { get; private set; }
 
 	partial void DodajNewsletter();
-	partial void DodajMiniIgre();
+	partial void DodajMiniIgre(int verzija);
 
-	public StandinServer(int port)
+	public StandinServer(int port, int verzija = 1)
 	{
 		DodajNewsletter();
-		DodajMiniIgre();
+		DodajMiniIgre(verzija);
 		Adresa = "http://127.0.0.1:" + port;
 		slusalac.Prefixes.Add(Adresa + "/");
 		slusalac.Start();
@@ -48,7 +48,7 @@ public sealed partial class StandinServer : IDisposable
 	public static void Main(string[] args)
 	{
 		int port = args.Length > 0 ? int.Parse(args[0]) : 8765;
-		using (StandinServer s = new StandinServer(port))
+		using (StandinServer s = new StandinServer(port, args.Length > 1 ? int.Parse(args[1]) : 1))
 		{
 			Console.WriteLine("Stand-in server on " + s.Adresa + " (Ctrl+C stops it)");
 			Thread.Sleep(Timeout.Infinite);
