@@ -148,7 +148,9 @@ public class NegaTests : Igranje
 	[Fact]
 	public void IzlazPamtiVremeIZakazujePodsetnike()
 	{
-		UDnevnuSobu("key escape", "wait 0.5");
+		// The ad after a level-up sends the game to the background and back, so leaving later still schedules reminders.
+		UDnevnuSobu("key L", "wait 10", "tap 2LevelUpEkran", "wait 1", "key escape", "wait 0.5");
+		Assert.Contains("[device] Reklame(LevelUp)", Izlaz);
 		Assert.True(Objekat("23QuitDialog").activeSelf);
 		Komande("tap YesDugme");
 		Assert.True(Igra.Zavrseno);
@@ -215,42 +217,23 @@ public class NegaTests : Igranje
 	[Fact]
 	public void ObavestenjeOJaciniZvukaKadaGaUredjajTrazi()
 	{
+		zvukUtisan = true;
 		UDnevnuSobu();
-		Igra.Zavrsi();
-		Pokreni();
-		// The device's host starts the game asking for the volume notice.
-		GameObject.Find("Komunikacija").SendMessage("UpaliIgru", "pali");
-		Komande("wait 2");
 		Assert.True(Objekat("8VolumeDialog").activeSelf);
 		Komande("tap OkDugme");
 		Assert.False(Objekat("8VolumeDialog").activeSelf);
-		Assert.True(PlayerPrefs.HasKey("PrikazaoVolumeDijalog"));
+		PonovoPokreni("wait 5");
+		Assert.False(Objekat("8VolumeDialog").activeSelf);
 	}
 
 	[Fact]
 	public void ObavestenjeONovojVerziji()
 	{
-		// The game list on the stand-in server names a newer version of this game.
-		string adresa = "http://127.0.0.1:" + SlobodanPort() + "/";
-		using System.Net.HttpListener server = new System.Net.HttpListener();
-		server.Prefixes.Add(adresa);
-		server.Start();
-		System.Threading.Tasks.Task.Run(() =>
-		{
-			while (server.IsListening)
-				try
-				{
-					System.Net.HttpListenerContext k = server.GetContext();
-					byte[] json = System.Text.Encoding.UTF8.GetBytes("[{\"gamename\":\"\",\"versionAndroid\":\"3\",\"iconlink\":\"\",\"type\":\"\",\"key\":\"\",\"link\":\"\"}]");
-					k.Response.OutputStream.Write(json, 0, json.Length);
-					k.Response.Close();
-				}
-				catch (Exception) { return; }
-		});
 		UDnevnuSobu();
-		Igra.Zavrsi();
-		Igra.Pokreni(podaci, adresa);
-		Komande("wait 5");
+		// The stand-in server's game list names a newer version of this game.
+		using StandinServer s = new StandinServer(SlobodanPort(), 3);
+		server = s.Adresa;
+		PonovoPokreni("wait 5");
 		Assert.True(Objekat("24UpdateDialog").activeSelf);
 		Komande("tap DugmeUpdateGame", "wait 1.5");
 		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);

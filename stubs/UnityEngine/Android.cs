@@ -2,8 +2,10 @@
 // stand for the device and its store, ad and sign-in services. Each call to the activity is printed as
 // `[device] Method(args)`; it answers, as the device's UnitySendMessage does, only what the scripts wait for:
 // a rewarded video is available and watched to the end; installed-app and download checks answer "none
-// installed"; a page or app that a call opens (RazneFunkcije) sends the game to the background and back, as the
-// user's return does. Every purchase stays unpaid: no call here ever answers KupioInApp.
+// installed"; a page or app that a call opens (RazneFunkcije, the interstitial of Reklame) sends the game to the
+// background and back, as the user's return does; an invite is sent to one friend. On a device whose sound is turned
+// down (Player's setting) the host activity starts the game itself, asking for the volume notice. Every purchase
+// stays unpaid: no call here ever answers KupioInApp.
 using System;
 using System.Collections.Generic;
 
@@ -14,6 +16,9 @@ namespace UnityEngine
 		/// <summary>Every call to the activity, in order (the host and tests read it).</summary>
 		public static readonly List<string> Pozivi = new List<string>();
 		static int proveraDownloada;
+		/// <summary>Set by Player at each start on a device whose sound is turned down: at the game's first call the host
+		/// activity starts the game (PodesiJezik, then UpaliIgru("pali") for the volume notice); cleared once done.</summary>
+		public static bool PokreceIgru;
 		protected readonly string klasa;
 
 		public AndroidJavaObject(string className, params object[] args) { klasa = className; }
@@ -31,6 +36,12 @@ namespace UnityEngine
 			Pozivi.Add(poziv);
 			Console.WriteLine("[device] " + poziv);
 			string arg = args.Length > 0 ? Convert.ToString(args[0]) : "";
+			if (PokreceIgru)
+			{
+				PokreceIgru = false;
+				Engine.PosaljiPoruku("Komunikacija", "PodesiJezik", "Engleski");
+				Engine.PosaljiPoruku("Komunikacija", "UpaliIgru", "pali");
+			}
 			switch (metoda)
 			{
 				case "ProveraVideoReklama":
@@ -46,8 +57,12 @@ namespace UnityEngine
 						Engine.PosaljiPoruku("Komunikacija", "PodesavamAkoNemaInstalirane", app);
 					Engine.PosaljiPoruku("Komunikacija", "PodesiIkoniceNakonProvere", "");
 					break;
+				case "Reklame":
 				case "RazneFunkcije":
 					Engine.IzlazakIPovratak();
+					if (arg != "CallGoogleInvite") break;
+					Engine.PosaljiPoruku("Komunikacija", "Invajtovao", "prijatelj1");
+					Engine.PosaljiPoruku("Komunikacija", "UspesanGoogleInvite", "1");
 					break;
 				case "ProveriDownload":
 					proveraDownloada++;
