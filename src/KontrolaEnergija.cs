@@ -1078,10 +1078,10 @@ public class KontrolaEnergija : MonoBehaviour {
 
         DateTime koliko = VratiVremeNotifikacije(zaKojeVreme);
 
-        //AKO JE IZMEDJU 22 I 9 DODAJ DOWNTIME
+        //AKO JE IZMEDJU 22 I 9 POMERI NA 9 UJUTRU
         if (koliko.Hour > 21) {
-            koliko = koliko.AddHours(9);
             koliko = koliko.AddHours(24 - koliko.Hour);
+            koliko = koliko.AddHours(9);
         }
         else if (koliko.Hour < 9) {
             koliko = koliko.AddHours(9 - koliko.Hour);

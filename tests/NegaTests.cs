@@ -1,4 +1,5 @@
 using System;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -152,8 +153,10 @@ public class NegaTests : Igranje
 		Assert.True(Objekat("23QuitDialog").activeSelf);
 		Komande("tap YesDugme");
 		Assert.True(Igra.Zavrseno);
-		Assert.Contains("[device] NotifikacijaStandardna(", Izlaz);
 		Assert.True((DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("StaroVremeIzlaz")))).TotalSeconds < 5);
+		// The colouring reminder, due 2 h from now, is never set between 22:00 and 9:00 (a run from 20:00 to 22:00 lands it there).
+		int sekunde = int.Parse(Regex.Match(Izlaz, @"\[device\] NotifikacijaStandardna\([^,]*, 103, (\d+)\)").Groups[1].Value);
+		Assert.InRange(DateTime.Now.AddSeconds(sekunde).Hour, 9, 21);
 	}
 
 	[Fact]
