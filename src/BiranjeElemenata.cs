@@ -11,6 +11,7 @@ public abstract class BiranjeElemenata : MonoBehaviour
 	public Camera HudCamera;
 	public KontrolaZvuka kojiZvuk;
 	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+	public PozicijePandePoSobama pozPandePoSobama;
 
 	/// <summary>
 	/// One holder per category tab, in tab order. Its children are the element buttons: child i is
@@ -88,9 +89,6 @@ public abstract class BiranjeElemenata : MonoBehaviour
 			bojeSlajder.Setuj_Vrednosti(paleta, PlayerPrefs.GetInt(KljucBoje(), 0));
 	}
 
-	/// <summary>
-	/// Decor is stored only; PozicijePandePoSobama puts it on the room when the scene loads next.
-	/// </summary>
 	protected virtual void IzabranElement(int element)
 	{
 		PlayerPrefs.SetInt(Kljucevi[kategorija], element);
@@ -98,11 +96,13 @@ public abstract class BiranjeElemenata : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Back in a room, the pet is happy about the new decor.
+	/// The room shows the new decor at once (PozicijePandePoSobama sets the rooms up again, as on its
+	/// Start), and back in it the pet is happy about it.
 	/// </summary>
 	protected virtual void Promenjeno()
 	{
 		KontrolaAnimacija.RadujeSeZbogPromeneDekora = true;
+		pozPandePoSobama.SendMessage("Start");
 	}
 
 	protected virtual void KlikNa2DObjekat(string imeObjekta)

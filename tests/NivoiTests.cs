@@ -75,10 +75,11 @@ public class NivoiTests : Igranje
 	}
 
 	[Fact]
-	public void DekorSobaOstajeZaSledeciPut()
+	public void DekorSeVidiOdmahIOstajeZaSledeciPut()
 	{
-		UDnevnuSobu("tap DecorDugme", "wait 1", "tap ZidDnevna3", "tap xDugmeSoba", "wait 1",
-			"tap KuhinjaSobaDugme", "wait 2", "tap DecorDugme", "wait 1", "tap FriziderKuhinjaTab", "tap FriziderKuhinja2", "tap xDugmeSoba", "wait 1",
+		UDnevnuSobu("tap DecorDugme", "wait 1", "tap ZidDnevna3", "tap xDugmeSoba", "wait 1");
+		Assert.True(Skripta<PozicijePandePoSobama>().dodaciZaZidove[3].activeSelf);
+		Komande("tap KuhinjaSobaDugme", "wait 2", "tap DecorDugme", "wait 1", "tap FriziderKuhinjaTab", "tap FriziderKuhinja2", "tap xDugmeSoba", "wait 1",
 			"tap SpavacaSobaDugme", "wait 2", "tap DecorDugme", "wait 1", "tap LampaTab", "tap Lampa3", "wait 1");
 		PonovoPokreni("wait 5");
 		Assert.True(Skripta<PozicijePandePoSobama>().dodaciZaZidove[3].activeSelf);
