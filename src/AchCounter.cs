@@ -56,7 +56,12 @@ public class AchCounter : MonoBehaviour
 		PlayerPrefs.SetInt("Ach" + id, broj);
 		if (broj >= prag)
 		{
-			Social.ReportProgress(id, 100.0, uspeh => Debug.Log("Achievement " + id + ": " + uspeh));
+			Social.ReportProgress(id, 100.0, ObjavljenoDostignuce);
 		}
+	}
+
+	void ObjavljenoDostignuce(bool uspeh)
+	{
+		Debug.Log("Achievement reported: " + uspeh);
 	}
 }

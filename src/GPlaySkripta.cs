@@ -15,6 +15,11 @@ public class GPlaySkripta : MonoBehaviour
 	private string[] leaderboardi = new string[] { "Smash", "Flappy", "Spikes", "Snake", "WatchOut", "Jump", "Majmuni", "Chicken" };
 
 	/// <summary>
+	/// LogujSe's snimiPosle, kept for the sign-in's answer.
+	/// </summary>
+	private bool snimiPosle;
+
+	/// <summary>
 	/// The cloud copy of save slot `slot`.
 	/// </summary>
 	public static string PutanjaOblaka(int slot)
@@ -24,7 +29,12 @@ public class GPlaySkripta : MonoBehaviour
 
 	public void PublishScore(int type, int score)
 	{
-		Social.ReportScore(score, leaderboardi[type], uspeh => Debug.Log("PublishScore " + leaderboardi[type] + " " + score + ": " + uspeh));
+		Social.ReportScore(score, leaderboardi[type], ObjavljenRezultat);
+	}
+
+	void ObjavljenRezultat(bool uspeh)
+	{
+		Debug.Log("PublishScore: " + uspeh);
 	}
 
 	public void ShowLeaderBoard(int kojaIgrica)
@@ -43,13 +53,19 @@ public class GPlaySkripta : MonoBehaviour
 	/// </summary>
 	public void LogujSe(bool snimiPosle)
 	{
-		Social.localUser.Authenticate(uspeh =>
-		{
-			if (GameObject.Find("0SettingsEkran") != null)
-				GameObject.Find("0SettingsEkran").SendMessage("ProverioGoogle", uspeh ? "prijavljen" : "nije prijavljen");
-			if (snimiPosle)
-				_SaveToCloud();
-		});
+		this.snimiPosle = snimiPosle;
+		Social.localUser.Authenticate(Prijavljen);
+	}
+
+	/// <summary>
+	/// The sign-in's answer: the settings learn it, then the save slots open when Save asked for them.
+	/// </summary>
+	void Prijavljen(bool uspeh)
+	{
+		if (GameObject.Find("0SettingsEkran") != null)
+			GameObject.Find("0SettingsEkran").SendMessage("ProverioGoogle", uspeh ? "prijavljen" : "nije prijavljen");
+		if (snimiPosle)
+			_SaveToCloud();
 	}
 
 	/// <summary>
