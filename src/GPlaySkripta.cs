@@ -15,9 +15,10 @@ public class GPlaySkripta : MonoBehaviour
 	private string[] leaderboardi = new string[] { "Smash", "Flappy", "Spikes", "Snake", "WatchOut", "Jump", "Majmuni", "Chicken" };
 
 	/// <summary>
-	/// LogujSe's snimiPosle, kept for the sign-in's answer.
+	/// LogujSe's snimiPosle, kept for the sign-in's answer; ucitajPosle while the sign-in that Load
+	/// started has not answered.
 	/// </summary>
-	private bool snimiPosle;
+	private bool snimiPosle, ucitajPosle;
 
 	/// <summary>
 	/// The cloud copy of save slot `slot`.
@@ -58,7 +59,8 @@ public class GPlaySkripta : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The sign-in's answer: the settings learn it, then the save slots open when Save asked for them.
+	/// The sign-in's answer: the settings learn it, then the save slots or the saved ones open when
+	/// Save or Load asked for them.
 	/// </summary>
 	void Prijavljen(bool uspeh)
 	{
@@ -66,6 +68,8 @@ public class GPlaySkripta : MonoBehaviour
 			GameObject.Find("0SettingsEkran").SendMessage("ProverioGoogle", uspeh ? "prijavljen" : "nije prijavljen");
 		if (snimiPosle)
 			_SaveToCloud();
+		else if (ucitajPosle)
+			_LoadFromCloud();
 	}
 
 	/// <summary>
@@ -77,11 +81,15 @@ public class GPlaySkripta : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Opens the saved slots. With none saved the settings hide their Load button.
+	/// Opens the saved slots, signing in first when not signed in. With none saved the settings hide
+	/// their Load button.
 	/// </summary>
 	public void _LoadFromCloud()
 	{
-		if (!Social.localUser.authenticated)
+		ucitajPosle = !ucitajPosle && !Social.localUser.authenticated;
+		if (ucitajPosle)
+			LogujSe(false);
+		else if (!Social.localUser.authenticated)
 			JaviProtoku("ProveriNetIliClaud");
 		else if (PlayerPrefs.GetInt("brojSacuvanihProgresa") > 0)
 			JaviProtoku("UpaliLoadGameEkran");

@@ -66,17 +66,16 @@ public class PodesavanjaTests : Igranje
 	}
 
 	[Fact]
-	public void LjubimacSeCuvaUSlotIVracaIzNjega()
+	public void LjubimacSeCuvaUSlotIVracaIzNjegaPosleNovogStarta()
 	{
-		Social.Odjavi();
-		UPodesavanjima("tap LoadDugme");
-		Assert.True(Objekat("15CheckInternetDialog").activeSelf);
-		Komande("tap OKDugme", "tap SaveDugme", "tap EmptyDugme1");
+		UPodesavanjima("tap SaveDugme", "tap EmptyDugme1");
 		Assert.True(Objekat("16SuccessfulSaveDialog").activeSelf);
 		Assert.Equal("500", Skripta<SaveGameEkran>().brojKoina[0].text);
 		Komande("tap OKDugme", "tap xAboutDugme", "tap xSettingsDugme");
 		Skripta<CoinsKontroler>().PovecajBrojKoina(150);
-		Komande("wait 2", "tap SettingsDugme", "tap LoadDugme", "tap Dugme1", "tap YesDugme", "wait 3");
+		Komande("wait 2");
+		// After a restart no one is signed in: Load signs in first, then opens the saved slots.
+		PonovoPokreni("wait 5", "tap SettingsDugme", "tap LoadDugme", "tap Dugme1", "tap YesDugme", "wait 3");
 		Assert.Equal(500, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Contains("brojCoinaTextovi0: 500", Igra.Prikaz());
 	}
