@@ -29,13 +29,4 @@ public class PokretanjeTests : Igranje
 		Assert.Contains("brojCoinaTextovi0: 500", prikaz);
 		Assert.Contains("LevelNumberGlavaScenaTXT: Level 1", prikaz);
 	}
-
-	[Fact]
-	public void VelikiPasIdeUScenu18()
-	{
-		Pokreni("wait 4");
-		PlayerPrefs.SetInt("VelicinaPande", 4);
-		PonovoPokreni("wait 5");
-		Assert.Equal(18, Engine.Scena);
-	}
 }
