@@ -15,6 +15,12 @@ public class GPlaySkripta : MonoBehaviour
 	private string[] leaderboardi = new string[] { "Smash", "Flappy", "Spikes", "Snake", "WatchOut", "Jump", "Majmuni", "Chicken" };
 
 	/// <summary>
+	/// LogujSe's snimiPosle, kept for the sign-in's answer; ucitajPosle while the sign-in that Load
+	/// started has not answered.
+	/// </summary>
+	private bool snimiPosle, ucitajPosle;
+
+	/// <summary>
 	/// The cloud copy of save slot `slot`.
 	/// </summary>
 	public static string PutanjaOblaka(int slot)
@@ -24,7 +30,12 @@ public class GPlaySkripta : MonoBehaviour
 
 	public void PublishScore(int type, int score)
 	{
-		Social.ReportScore(score, leaderboardi[type], uspeh => Debug.Log("PublishScore " + leaderboardi[type] + " " + score + ": " + uspeh));
+		Social.ReportScore(score, leaderboardi[type], ObjavljenRezultat);
+	}
+
+	void ObjavljenRezultat(bool uspeh)
+	{
+		Debug.Log("PublishScore: " + uspeh);
 	}
 
 	public void ShowLeaderBoard(int kojaIgrica)
@@ -43,13 +54,22 @@ public class GPlaySkripta : MonoBehaviour
 	/// </summary>
 	public void LogujSe(bool snimiPosle)
 	{
-		Social.localUser.Authenticate(uspeh =>
-		{
-			if (GameObject.Find("0SettingsEkran") != null)
-				GameObject.Find("0SettingsEkran").SendMessage("ProverioGoogle", uspeh ? "prijavljen" : "nije prijavljen");
-			if (snimiPosle)
-				_SaveToCloud();
-		});
+		this.snimiPosle = snimiPosle;
+		Social.localUser.Authenticate(Prijavljen);
+	}
+
+	/// <summary>
+	/// The sign-in's answer: the settings learn it, then the save slots or the saved ones open when
+	/// Save or Load asked for them.
+	/// </summary>
+	void Prijavljen(bool uspeh)
+	{
+		if (GameObject.Find("0SettingsEkran") != null)
+			GameObject.Find("0SettingsEkran").SendMessage("ProverioGoogle", uspeh ? "prijavljen" : "nije prijavljen");
+		if (snimiPosle)
+			_SaveToCloud();
+		else if (ucitajPosle)
+			_LoadFromCloud();
 	}
 
 	/// <summary>
@@ -61,11 +81,15 @@ public class GPlaySkripta : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Opens the saved slots. With none saved the settings hide their Load button.
+	/// Opens the saved slots, signing in first when not signed in. With none saved the settings hide
+	/// their Load button.
 	/// </summary>
 	public void _LoadFromCloud()
 	{
-		if (!Social.localUser.authenticated)
+		ucitajPosle = !ucitajPosle && !Social.localUser.authenticated;
+		if (ucitajPosle)
+			LogujSe(false);
+		else if (!Social.localUser.authenticated)
 			JaviProtoku("ProveriNetIliClaud");
 		else if (PlayerPrefs.GetInt("brojSacuvanihProgresa") > 0)
 			JaviProtoku("UpaliLoadGameEkran");
