@@ -1078,7 +1078,7 @@ public class KontrolaEnergija : MonoBehaviour {
 
         DateTime koliko = VratiVremeNotifikacije(zaKojeVreme);
 
-        //AKO JE IZMEDJU 22 I 9 POMERI NA 9 UJUTRU
+        //AKO JE IZMEDJU 22 I 9 DODAJ DOWNTIME
         if (koliko.Hour > 21) {
             koliko = koliko.AddHours(24 - koliko.Hour);
             koliko = koliko.AddHours(9);
