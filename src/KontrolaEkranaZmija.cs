@@ -1,17 +1,16 @@
 using UnityEngine;
 
 /// <summary>
-/// Snake screens: 0 revive, 1 end of game. Like kontrolerEkrana, but no screen opens on Start, and a screen
-/// hides all the others, 0 too, so the revive screen does not stay under the end screen.
+/// Snake screens: 0 revive, 1 end of game. A screen hides all the others, 0 too, so the revive screen does
+/// not stay under the end screen.
 /// </summary>
-public class KontrolaEkranaZmija : kontrolerEkrana {
+public class KontrolaEkranaZmija : MonoBehaviour {
+	public GameObject[] ekrani;
 
-	void Start () {
-	}
-
-	public new void UpaliEkran(int arg)
+	public void UpaliEkran(int arg)
 	{
-		UpaliEkran1(arg);
+		UgasiSve();
+		ekrani[arg].SetActive(true);
 	}
 
 	public void UgasiSve()
