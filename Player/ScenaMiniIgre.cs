@@ -59,7 +59,7 @@ public static partial class Scene
 		}
 	}
 
-	/// <summary>Scene 6: the snake's flow; screens 0 revive and 1 end, dialog 0 pause.</summary>
+	/// <summary>Scene 6: the snake on its grid and its flow; screens 0 revive and 1 end, dialog 0 pause.</summary>
 	static void Zmija()
 	{
 		Kamera("HudKamera", false);
@@ -67,6 +67,8 @@ public static partial class Scene
 		KontrolaProtokaKrozEkraneZmija protok = O("KontrolaProtokaKrozEkraneZmija", typeof(KontrolaProtokaKrozEkraneZmija)).GetComponent<KontrolaProtokaKrozEkraneZmija>();
 		protok.loader = loader;
 		protok.ceoHUD = O("ceoHUD");
+		protok.kontroleSve = O("kontroleSve");
+		O("PauzaDugme", protok.kontroleSve);
 		O("KomunikacijaZmija", typeof(KomunikacijaZmija));
 		O("ZvuciSveZmija", typeof(SoundControlChicken));
 		Duzine["SoundControlChicken.sfxSounds"] = 4;
@@ -89,7 +91,8 @@ public static partial class Scene
 		pauza.GetComponent<PauzaEkran>().ceoHUD = protok.ceoHUD;
 		dijalozi.dijaloziSvi = new[] { pauza };
 		foreach (GameObject go in new[] { revive, kraj, pauza }) go.SetActive(false);
-		O("KontrolaMatriceExpert", typeof(KontrolaMatriceExpert));
+		// The snake's head, body part and food are plain objects that it moves on its grid.
+		O("KontrolaMatriceExpert", typeof(KontrolaMatriceExpert)).GetComponent<KontrolaMatriceExpert>().tekstSkora = O("tekstSkora", protok.ceoHUD).AddComponent<TextMesh>();
 	}
 
 	/// <summary>Scene 14: screens 0 backdrop, 1 play, 2 pause, 3 start, 4 end.</summary>

@@ -125,32 +125,58 @@ public class MiniIgreTests : Igranje
 		Assert.DoesNotContain("[device] PustiVideoReklame", Izlaz);
 	}
 
+	/// <summary>The snake played as a player does: a swipe from the head when it has to turn toward the food, never back onto its
+	/// neck (that turn does not count); when the food lies straight behind, across toward the middle first.</summary>
+	void Pojedi()
+	{
+		int poeni = KomunikacijaZmija.trenutanSkor;
+		Vector3 zadnji = Vector3.zero;
+		for (int i = 0; i < 600 && KomunikacijaZmija.trenutanSkor == poeni; i++)
+		{
+			Vector3 glava = Objekat("glava").transform.position, d = Objekat("hrana").transform.position - glava;
+			GameObject vrat = Engine.SviObjekti().FirstOrDefault(o => o.name == "telo(Clone)" && Vector3.Distance(o.transform.position, glava) < 0.6f);
+			Vector3 nazad = vrat == null ? Vector3.zero : (vrat.transform.position - glava).normalized;
+			Vector3[] moguci = { Mathf.Abs(d.x) > 0.1f ? new Vector3(Mathf.Sign(d.x), 0) : nazad, Mathf.Abs(d.y) > 0.1f ? new Vector3(0, Mathf.Sign(d.y)) : nazad,
+				nazad.x != 0 ? new Vector3(0, -Mathf.Sign(glava.y)) : new Vector3(-Mathf.Sign(glava.x), 0) };
+			Vector3 smer = moguci.First(m => m != nazad);
+			if (smer == zadnji) { Komande("wait 0.03"); continue; }
+			zadnji = smer;
+			Vector3 e = Camera.main.WorldToScreenPoint(glava) + 200 * smer;
+			Komande("press glava", "move " + (int)e.x + " " + (int)e.y, "release");
+		}
+	}
+
 	[Fact]
-	public void ZmijaPauzaOziljavanjeIKrajSaRekordom()
+	public void ZmijaJedeUmireOziljavaSePauzaIKrajSaRekordom()
 	{
 		UDnevnuSobu();
 		int koini = PlayerPrefs.GetInt("brojKoina");
 		Komande("tap MiniGamesDugme", "wait 1", "tap Igra8", "wait 2");
-		// The snake game itself is not in the project: its calls to the screens are made as it would.
-		KontrolaProtokaKrozEkraneZmija protok = Skripta<KontrolaProtokaKrozEkraneZmija>();
-		protok.UpaliPauzaDijalog();
+		Pojedi();
+		Assert.Contains("tekstSkora: 10", Igra.Prikaz());
+		Komande("key escape", "wait 1");
+		Vector3 glava = Objekat("glava").transform.position;
 		Komande("wait 1");
-		Assert.False(Objekat("ceoHUD").activeSelf);
-		Komande("tap ResumeDugme1", "wait 1");
-		Assert.False(Objekat("PauzaEkran").activeSelf);
-		Assert.False(KontrolaDijalogaZmija.DijalogPrikazan);
-		KomunikacijaZmija.trenutanSkor = 40;
-		KomunikacijaZmija.brojKoina = 12;
-		protok.UpaliReviveEkran();
-		Komande("wait 1", "tap YesDugme", "wait 1");
+		Assert.True(Objekat("PauzaEkran").activeSelf);
+		Assert.Equal(glava, Objekat("glava").transform.position);
+		Komande("tap ResumeDugme1", "wait 0.5");
+		Assert.NotEqual(glava, Objekat("glava").transform.position);
+		// Straight on into the edge.
+		Komande("wait 3");
+		Assert.True(Objekat("ReviveEkran").activeSelf);
+		Komande("tap YesDugme", "wait 1");
 		Assert.False(Objekat("ReviveEkran").activeSelf);
-		Assert.True(Objekat("ceoHUD").activeSelf);
-		protok.UpaliReviveEkran();
-		Komande("wait 1", "tap NoDugme", "wait 1");
-		Assert.Contains("brojOsvojenihCoina: 12", Igra.Prikaz());
-		Assert.Contains("highscorePoena: 40", Igra.Prikaz());
-		Assert.Equal(40, PlayerPrefs.GetInt("highscoreZmija"));
-		Assert.Equal(koini + 12, PlayerPrefs.GetInt("brojKoina"));
+		Pojedi();
+		Komande("tap PauzaDugme", "wait 1");
+		Assert.True(Objekat("PauzaEkran").activeSelf);
+		Komande("key escape", "wait 3", "tap NoDugme", "wait 1");
+		Assert.Contains("brojOsvojenihPoena: 20", Igra.Prikaz());
+		Assert.Contains("brojOsvojenihCoina: 2", Igra.Prikaz());
+		Assert.Contains("highscorePoena: 20", Igra.Prikaz());
+		Komande("tap QuitDugme", "wait 4");
+		Assert.Equal(1, Engine.Scena);
+		Assert.Equal(koini + 2, PlayerPrefs.GetInt("brojKoina"));
+		Assert.Equal(20, PlayerPrefs.GetInt("highscoreZmija"));
 	}
 
 	[Fact]
