@@ -70,7 +70,7 @@ public class MiniIgreTests : Igranje
 		{
 			Komande("tap Igra" + igre[i], "wait 2");
 			Assert.Equal(sceneIgara[i], Engine.Scena);
-			// The pause button is in each game's own controller (not in the project): the pause screen is opened as it would.
+			// The pause button is in each game's own controller (only the snake's is in the project; its own test pauses it): the pause screen is opened as it would.
 			Objekat("PauzaEkran").SetActive(true);
 			Komande(igre[i] == 8 ? "tap QuitDugme" : "tap ExitDugme", "wait 3");
 			Assert.Equal(1, Engine.Scena);
