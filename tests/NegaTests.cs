@@ -150,6 +150,11 @@ public class NegaTests : Igranje
 	{
 		UDnevnuSobu("key escape", "wait 0.5");
 		Assert.True(Objekat("23QuitDialog").activeSelf);
+		// No closes it; the next Escape opens it again.
+		Komande("tap NoDugme");
+		Assert.False(Objekat("23QuitDialog").activeSelf);
+		Komande("key escape", "wait 0.5");
+		Assert.True(Objekat("23QuitDialog").activeSelf);
 		Komande("tap YesDugme");
 		Assert.True(Igra.Zavrseno);
 		Assert.Contains("[device] NotifikacijaStandardna(", Izlaz);

@@ -372,14 +372,16 @@ namespace UnityEngine
 					meta.SendMessage("OnParticleCollision", go, SendMessageOptions.DontRequireReceiver);
 		}
 
+		/// <summary>Each script that is on when the pass begins; one switched on during the pass waits for the next frame, as in Unity.</summary>
 		static void Svima(string metoda)
 		{
+			List<MonoBehaviour> ukljuceni = new List<MonoBehaviour>();
 			foreach (GameObject go in objekti.ToArray())
-			{
-				if (!go.activeInHierarchy) continue;
-				foreach (Component c in go.komponente.ToArray())
-					if (c is MonoBehaviour mb && mb.enabled && mb.startovan && !mb.destroyed && go.activeInHierarchy) Pozovi(c, metoda);
-			}
+				if (go.activeInHierarchy)
+					foreach (Component c in go.komponente)
+						if (c is MonoBehaviour mb && mb.enabled && mb.startovan && !mb.destroyed) ukljuceni.Add(mb);
+			foreach (MonoBehaviour mb in ukljuceni)
+				if (mb.isActiveAndEnabled && !mb.destroyed) Pozovi(mb, metoda);
 		}
 
 		/// <summary>Sends OnApplicationPause / OnApplicationQuit to every script, as the host does when the app leaves.</summary>
