@@ -11,7 +11,7 @@ public static partial class Scene
 		KontrolaAnimacija ljubimac = g.ljubimac;
 		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
 		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
-		Deca(g.sobe2D[0], "GolickanjePercetomDugme");
+		Deca(g.sobe2D[0], "GolickanjePercetomDugme", "FunnyHeadPunchDugme", "Lajanje");
 		dnevna.perceZaGolickanje = O("PerceZaGolickanje", g.sobe2D[0]);
 
 		// The kitchen's food carousel: one group per category, its foods named as KuhinjaSoba reads them,

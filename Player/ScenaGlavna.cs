@@ -67,12 +67,14 @@ public static partial class Scene
 	static void Glavna(int indeks)
 	{
 		Kamera("Main Camera", true);
-		Kamera("HudKamera", false);
+		// The HUD and its camera sit off to the side at x=100, where the living room's strokes are measured.
+		Kamera("HudKamera", false).transform.position = new Vector3(100, 0, -10);
 
 		GameObject sve3D = O("Sve3D");
 		sve3D.kameraZaDodir = "Main Camera";
 		GameObject hud = O("HUD");
 		hud.kameraZaDodir = "HudKamera";
+		hud.transform.position = new Vector3(100, 0, 0);
 
 		KontrolaEkrana3D ekrani3D = O("KontrolaEkrana3D", typeof(KontrolaEkrana3D)).GetComponent<KontrolaEkrana3D>();
 		ekrani3D.sve3D = sve3D;

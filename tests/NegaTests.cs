@@ -43,6 +43,14 @@ public class NegaTests : Igranje
 		Assert.False(DnevnaSoba.mazisGa);
 		Komande("tap GolickanjePercetomDugme");
 		Assert.True(Objekat("PerceZaGolickanje").activeSelf);
+		// Strokes with the feather over the pet tickle it; the head punch and bark buttons play theirs.
+		Animator a = Skripta<KontrolaAnimacija>().avatarAnimatorKuce;
+		Komande("press PerceZaGolickanje", "move 300 500", "wait 0.1", "move 400 500", "wait 0.1", "move 300 500", "wait 0.1");
+		Assert.Equal(70, a.GetInteger("BrojAnimacije"));
+		Komande("release", "wait 3", "tap FunnyHeadPunchDugme");
+		Assert.Equal(69, a.GetInteger("BrojAnimacije"));
+		Komande("wait 3", "tap Lajanje");
+		Assert.Equal(8, a.GetInteger("BrojAnimacije"));
 		Komande("press MedaNaPodu", "wait 0.5");
 		Assert.False(Objekat("MedaNaPodu").activeSelf);
 	}
