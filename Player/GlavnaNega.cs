@@ -32,7 +32,8 @@ public static partial class Scene
 		Deca(g.dijalozi[18], "HealthDugme", "xDugmeHealth");
 		Deca(g.sobe3D[3], "LampaCol");
 
-		// The bathroom's shower and sink lead to the shower and tooth-brushing scenes.
+		// The bathroom's door that drags, and its shower and sink that lead to the shower and tooth-brushing scenes.
+		g.sobe2D[2].GetComponent<KupatiloSoba>().vrata = O("Vrata", g.sobe3D[2]).transform;
 		Deca(g.sobe3D[2], "TusKabinaKolider", "UmivaoniciKolider");
 		g.protok.loaderZaKupanje = LoaderScene("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
 		g.protok.loaderZaPranjeZuba = LoaderScene("loaderZaPranjeZuba", g.protok.gameObject, 13);

@@ -119,6 +119,8 @@ public class NegaTests : Igranje
 		Assert.Equal(50, Skripta<KontrolaEnergija>().VratiEnergijuKupatilo());
 		Assert.Equal(poeni + 30, PlayerPrefs.GetInt("TrenutniPoeni"));
 		Assert.False(KontrolaEnergija.mozeDaPiski);
+		Komande("press Vrata", "move 700 640");
+		Assert.True(Objekat("Vrata").transform.position.x > 2);
 	}
 
 	[Fact]
