@@ -43,7 +43,7 @@ public static class Igra
 		if (!Zavrseno)
 		{
 			Engine.Aplikaciji("OnApplicationPause", true);
-			Engine.Aplikaciji("OnApplicationQuit", null);
+			Engine.Zatvori();
 		}
 		PlayerPrefs.Save();
 	}

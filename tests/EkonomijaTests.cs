@@ -41,12 +41,14 @@ public class EkonomijaTests : Igranje
 		Komande("tap Hrana0", "wait 2");
 		Assert.Equal(400, CoinsKontroler.brojKoina);
 		Assert.Equal("Hrana0(Clone)", Objekat("HolderKorpa").transform.GetChild(0).name);
-		Komande("tap Hrana3", "wait 1");
+		// The potion bought just before leaving the game is there at the next start.
+		PonovoPokreni("wait 5");
+		Assert.Equal(new[] { 1, 0, 1, 0 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4));
+		Komande("tap KuhinjaSobaDugme", "wait 1", "tap PotionsDugme", "wait 1", "tap Hrana3", "wait 1");
 		Assert.True(Aktivan("3NotEnoughCoinsDialog"));
 		Assert.Equal(400, CoinsKontroler.brojKoina);
 		Komande("tap GoDugme", "wait 1");
 		Assert.True(Aktivan("6ShopZaCoinsEkran"));
-		Assert.Equal(new[] { 1, 0, 1, 0 }, PlayerPrefsX.GetIntArray("kolicinaNamirnicaPotions", 0, 4));
 	}
 
 	[Fact]

@@ -249,7 +249,7 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Console.WriteLine("[device] Quit");
-			Engine.Aplikaciji("OnApplicationQuit", null);
+			Engine.Zatvori();
 			PlayerPrefs.Save();
 			Zavrseno = true;
 		}

@@ -384,6 +384,14 @@ namespace UnityEngine
 				if (mb.isActiveAndEnabled && !mb.destroyed) Pozovi(mb, metoda);
 		}
 
+		/// <summary>The app quits: OnApplicationQuit to every script, then each script that is on gets OnDisable, as in Unity.</summary>
+		public static void Zatvori()
+		{
+			Aplikaciji("OnApplicationQuit", null);
+			foreach (GameObject go in objekti.ToArray())
+				if (go.transform.parent == null && go.activeInHierarchy) PromenaAktivnosti(go, false);
+		}
+
 		/// <summary>Sends OnApplicationPause / OnApplicationQuit to every script, as the host does when the app leaves.</summary>
 		public static void Aplikaciji(string metoda, object vrednost)
 		{
