@@ -170,6 +170,7 @@ public static partial class Scene
 		for (int i = 0; i < opis.Length; i++)
 		{
 			niz[i] = opis[i].skripta == null ? O(opis[i].ime, roditelj) : O(opis[i].ime, roditelj, opis[i].skripta);
+			niz[i].pozadinaZaDodir = roditelj.kameraZaDodir;
 			niz[i].SetActive(false);
 		}
 		return niz;

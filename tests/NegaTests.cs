@@ -176,7 +176,10 @@ public class NegaTests : Igranje
 	{
 		UDnevnuSobu();
 		PonovoPokreni("wait 5");
-		PonovoPokreni("wait 5", "tap HappyDugme", "tap YesDugme");
+		// A tap on the canvas behind the open dialog does nothing.
+		PonovoPokreni("wait 5", "tap Platno", "wait 1");
+		Assert.Equal(1, Engine.Scena);
+		Komande("tap HappyDugme", "tap YesDugme");
 		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);
 		Assert.Equal(5, PlayerPrefs.GetInt("Sesija"));
 		PonovoPokreni("wait 5");

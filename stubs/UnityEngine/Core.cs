@@ -127,6 +127,11 @@ namespace UnityEngine
 			if (meta == null || !meta.activeInHierarchy) return false;
 			string kamera = Input.MetaKamera;
 			for (Transform t = meta.transform; kamera == null && t != null; t = t.parent) kamera = t.gameObject.kameraZaDodir;
+			// An open dialog or full screen (the last made in front) takes its camera's ray aimed under it, as its backdrop does.
+			GameObject pozadina = null;
+			foreach (GameObject go in Engine.SviObjekti())
+				if (ray.kamera != null && go.pozadinaZaDodir == ray.kamera.name && go.activeInHierarchy) pozadina = go;
+			if (pozadina != null && !meta.transform.IsChildOf(pozadina.transform)) { meta = pozadina; kamera = null; }
 			if (kamera != null && ray.kamera != null && ray.kamera.name != kamera) return false;
 			hit.transform = meta.transform;
 			hit.collider = meta.GetComponent<Collider>();

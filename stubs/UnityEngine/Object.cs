@@ -130,6 +130,8 @@ namespace UnityEngine
 		internal int scena;
 		/// <summary>Host setting: the camera whose ray hits this object and its children in a tap that names none.</summary>
 		public string kameraZaDodir;
+		/// <summary>Host setting: the camera on which this dialog or full screen has a backdrop; while it is open, that camera's rays aimed at what lies under it hit it.</summary>
+		public string pozadinaZaDodir;
 		Transform tr;
 
 		public string tag = "Untagged";
