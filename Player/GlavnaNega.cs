@@ -11,7 +11,7 @@ public static partial class Scene
 		KontrolaAnimacija ljubimac = g.ljubimac;
 		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
 		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
-		Deca(g.sobe2D[0], "GolickanjePercetomDugme");
+		Deca(g.sobe2D[0], "GolickanjePercetomDugme", "FunnyHeadPunchDugme", "Lajanje");
 		dnevna.perceZaGolickanje = O("PerceZaGolickanje", g.sobe2D[0]);
 
 		// The kitchen's food carousel: one group per category, its foods named as KuhinjaSoba reads them,
@@ -32,7 +32,8 @@ public static partial class Scene
 		Deca(g.dijalozi[18], "HealthDugme", "xDugmeHealth");
 		Deca(g.sobe3D[3], "LampaCol");
 
-		// The bathroom's shower and sink lead to the shower and tooth-brushing scenes.
+		// The bathroom's door that drags, and its shower and sink that lead to the shower and tooth-brushing scenes.
+		g.sobe2D[2].GetComponent<KupatiloSoba>().vrata = O("Vrata", g.sobe3D[2]).transform;
 		Deca(g.sobe3D[2], "TusKabinaKolider", "UmivaoniciKolider");
 		g.protok.loaderZaKupanje = LoaderScene("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
 		g.protok.loaderZaPranjeZuba = LoaderScene("loaderZaPranjeZuba", g.protok.gameObject, 13);

@@ -44,6 +44,14 @@ public class NegaTests : Igranje
 		Assert.False(DnevnaSoba.mazisGa);
 		Komande("tap GolickanjePercetomDugme");
 		Assert.True(Objekat("PerceZaGolickanje").activeSelf);
+		// Strokes with the feather over the pet tickle it; the head punch and bark buttons play theirs.
+		Animator a = Skripta<KontrolaAnimacija>().avatarAnimatorKuce;
+		Komande("press PerceZaGolickanje", "move 300 500", "wait 0.1", "move 400 500", "wait 0.1", "move 300 500", "wait 0.1");
+		Assert.Equal(70, a.GetInteger("BrojAnimacije"));
+		Komande("release", "wait 3", "tap FunnyHeadPunchDugme");
+		Assert.Equal(69, a.GetInteger("BrojAnimacije"));
+		Komande("wait 3", "tap Lajanje");
+		Assert.Equal(8, a.GetInteger("BrojAnimacije"));
 		Komande("press MedaNaPodu", "wait 0.5");
 		Assert.False(Objekat("MedaNaPodu").activeSelf);
 	}
@@ -112,6 +120,8 @@ public class NegaTests : Igranje
 		Assert.Equal(50, Skripta<KontrolaEnergija>().VratiEnergijuKupatilo());
 		Assert.Equal(poeni + 30, PlayerPrefs.GetInt("TrenutniPoeni"));
 		Assert.False(KontrolaEnergija.mozeDaPiski);
+		Komande("press Vrata", "move 700 640");
+		Assert.True(Objekat("Vrata").transform.position.x > 2);
 	}
 
 	[Fact]
@@ -153,6 +163,11 @@ public class NegaTests : Igranje
 		UDnevnuSobu("key L", "wait 10", "tap 2LevelUpEkran", "wait 1", "key escape", "wait 0.5");
 		Assert.Contains("[device] Reklame(LevelUp)", Izlaz);
 		Assert.True(Objekat("23QuitDialog").activeSelf);
+		// No closes it; the next Escape opens it again.
+		Komande("tap NoDugme");
+		Assert.False(Objekat("23QuitDialog").activeSelf);
+		Komande("key escape", "wait 0.5");
+		Assert.True(Objekat("23QuitDialog").activeSelf);
 		Komande("tap YesDugme");
 		Assert.True(Igra.Zavrseno);
 		Assert.True((DateTime.Now - DateTime.FromBinary(long.Parse(PlayerPrefs.GetString("StaroVremeIzlaz")))).TotalSeconds < 5);
@@ -166,7 +181,10 @@ public class NegaTests : Igranje
 	{
 		UDnevnuSobu();
 		PonovoPokreni("wait 5");
-		PonovoPokreni("wait 5", "tap HappyDugme", "tap YesDugme");
+		// A tap on the canvas behind the open dialog does nothing.
+		PonovoPokreni("wait 5", "tap Platno", "wait 1");
+		Assert.Equal(1, Engine.Scena);
+		Komande("tap HappyDugme", "tap YesDugme");
 		Assert.Contains("[device] RazneFunkcije(RateUS", Izlaz);
 		Assert.Equal(5, PlayerPrefs.GetInt("Sesija"));
 		PonovoPokreni("wait 5");
