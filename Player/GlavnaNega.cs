@@ -11,8 +11,29 @@ public static partial class Scene
 		KontrolaAnimacija ljubimac = g.ljubimac;
 		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
 		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
+		ljubimac.dnevnaSoba = g.sobe2D[0]; ljubimac.kuhinjaSoba = g.sobe2D[1]; ljubimac.kupatiloSoba = g.sobe2D[2]; ljubimac.spavacaSoba = g.sobe2D[3];
+		// The pet's states whose behaviours report the end of the clip: catching the teddy, the jump for it, the
+		// feather and head punch before their loops, chewing and swallowing, and the two play states. These don't go
+		// back to idle on their own; the long falls (2, 3) do, after 10 s, once their shadow is back.
+		Animator pas = ljubimac.avatarAnimatorKuce;
+		Stanje(pas, "BrojAnimacije", 42, new SkriptaZaStanjeKadaUhvatiIgracku());
+		Stanje(pas, "BrojAnimacije", 65, new SkriptaZaSkokNaTopPoziciji());
+		Stanje(pas, "BrojAnimacije", 70, new SkriptaZaStanjeGolicanjePercetom());
+		Stanje(pas, "BrojAnimacije", 69, new SkriptaZaStanjeFuunyHeadPunch());
+		Stanje(pas, "BrojAnimacije", 38, new SkriptaZaStanjeZvakanja());
+		Stanje(pas, "BrojAnimacije", 60, new SkriptaZaStanjeGutanja());
+		Stanje(pas, "BrojAnimacije", 61, new SkriptaZaStanjeGutanja());
+		Stanje(pas, "BrojAnimacije", 52, new SkriptaZaStanjaIgranja(), "52.Igranje1_c");
+		Stanje(pas, "BrojAnimacije", 53, new SkriptaZaStanjaIgranja(), "53.Igranje2_c");
+		foreach (int i in new[] { 42, 65, 70, 69, 38, 60, 61, 52, 53 }) ljubimac.niz_animacija[i].vraca_se_u_idle = false;
+		Stanje(pas, "BrojAnimacije", 2, new SkriptaZaStanjeExtendedUdaracUGlavu(), "2.UdaracUGlavuExt1_c");
+		Stanje(pas, "BrojAnimacije", 3, new SkriptaZaStanjeExtendedUdaracUGlavu(), "3.UdaracUGlavuExt2_c");
+		ljubimac.niz_animacija[2].duzina_animacije = ljubimac.niz_animacija[3].duzina_animacije = 15;
 		Deca(g.sobe2D[0], "GolickanjePercetomDugme", "FunnyHeadPunchDugme", "Lajanje");
 		dnevna.perceZaGolickanje = O("PerceZaGolickanje", g.sobe2D[0]);
+		// The teddy lies on the floor beside the pet, out of its reach until it is carried to the chest.
+		dnevna.MedaNaPodu = O("MedaNaPodu", g.sobe2D[0]);
+		dnevna.MedaNaPodu.transform.localPosition = new Vector3(1.5f, -3f, 0);
 
 		// The kitchen's food carousel: one group per category, its foods named as KuhinjaSoba reads them,
 		// the potions last; the arrows page the groups.
@@ -65,6 +86,11 @@ public static partial class Scene
 			zubi.energije = O("KontrolaEnergijaTut", typeof(KontrolaEnergijaTut)).GetComponent<KontrolaEnergijaTut>();
 			zubi.energije.kontrolaProtoka = O("KontrolaProtokaKrozEkraneTut", tut, typeof(KontrolaProtokaKrozEkraneTut)).GetComponent<KontrolaProtokaKrozEkraneTut>();
 			Deca(hud, "Cetkica");
+			// The brushing's animations and, as this scene's KontrolaAnimacija, the idle and the animations between brushings,
+			// on one animator.
+			zubi.animacijePranjeZuba = O("KontrolaAnimacijaPranjeZuba", typeof(KontrolaAnimacijaPranjeZubaTut)).GetComponent<KontrolaAnimacijaPranjeZubaTut>();
+			KontrolaAnimacijaPranjeZuba animacija = O("KontrolaAnimacija", typeof(KontrolaAnimacijaPranjeZuba)).GetComponent<KontrolaAnimacijaPranjeZuba>();
+			animacija.animatorPasPranjeZuba = zubi.animacijePranjeZuba.animatorPasPranjeZuba = PasPranjeZuba(animacija.gameObject);
 			Deca(O("Usta"), "UstaKolDoleDesno", "UstaKolDoleLevo", "UstaKolDoleSredina", "UstaKolGoreLevo", "UstaKolGoreDesno", "UstaKolGoreSredina");
 		}
 		else if (indeks == 10 || indeks == 21)
@@ -72,6 +98,12 @@ public static partial class Scene
 			TusiranjeSoba tus = O("TusiranjeSoba", typeof(TusiranjeSoba)).GetComponent<TusiranjeSoba>();
 			tus.velikoKuceTusiranje = indeks == 21;
 			tus.LoaderZaSobuKupatilo = LoaderScene("LoaderZaSobuKupatilo", tus.gameObject, PozicijePandePoSobama.indeksGlavneSceneMali);
+			// The pet's animator: the mood idles ask for an extended idle after two loops; the extended idles and the
+			// reactions go back to idle at their end.
+			tus.animacije = O("KontrolaAnimacijaTusiranje", typeof(KontrolaAnimacijaTusiranje)).GetComponent<KontrolaAnimacijaTusiranje>();
+			Animator pas = tus.animacije.animatorPasTusiranje = O("PasTusiranje", typeof(AnimatorBinder)).AddComponent<Animator>();
+			foreach (int i in new[] { 0, 20, 21, 23, 34 }) Stanje(pas, "BrojAnimacije", i, new SkriptaZaStanjaTusiranja { isThisStandardIdleAnim = true });
+			foreach (int i in new[] { 1, 18, 22, 24, 25, 28, 33, 72 }) Stanje(pas, "BrojAnimacije", i, new SkriptaZaStanjaTusiranja { vracaSeUidle = true });
 			Deca(hud, "CloseDuggme");
 			GameObject kupatilo = O("Kupatilo");
 			kupatilo.kameraZaDodir = "Main Camera";
@@ -92,5 +124,14 @@ public static partial class Scene
 			O("CoinsKontroler", hud, typeof(CoinsKontroler));
 			Duzine["CoinsKontroler.brojCoinaTextovi"] = 1;
 		}
+	}
+
+	/// <summary>The pet's animator of tooth brushing (here and in the tutorial), under the object that plays it: its
+	/// reactions go back to idle at their end.</summary>
+	static Animator PasPranjeZuba(GameObject roditelj)
+	{
+		Animator pas = O("PasPranjeZuba", roditelj).AddComponent<Animator>();
+		for (int i = 2; i <= 8; i++) Stanje(pas, "IntSwitch", i, new SkriptaZaStanjaScenaPranjaZuba());
+		return pas;
 	}
 }

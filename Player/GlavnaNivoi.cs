@@ -14,6 +14,10 @@ public static partial class Scene
 		// The level-up screens for growing (17) and for levels past the table (12) are left the same way.
 		g.ekrani[12].AddComponent<LevelUpEkran>();
 		g.ekrani[17].AddComponent<LevelUpEkran>();
+		// The growing pet on the grow screen: its two states hand over to each other until LevelKontroler ends them (2).
+		Animator raste = g.level.avatarAnimatorRaste = O("avatarAnimatorRaste", g.ekrani[17]).AddComponent<Animator>();
+		Stanje(raste, "AnimaRaste", 0, new SkriptaZaStanjeRasteMaliKarakter(), "RasteMaliKarakterB");
+		Stanje(raste, "AnimaRaste", 1, new SkriptaZaStanjeRasteMaliKarakter(), "RasteMaliKarakterA");
 		// Each text of LevelKontroler on the screen that shows it; the HUD's level on the level button.
 		PostaviNivoe(g.level, g.zajednicko.transform.Find("LevelDugme").gameObject, "LevelNumberGlavaScenaTXT", "LevelNumberGlavaScenaTXTSenka");
 		PostaviNivoe(g.level, g.ekrani[2], "LevelUpEkranTekst1", "LevelUpEkranTekst2", "LevelUpEkranTekst3", "NovacTekst", "NovacTekstSenka",

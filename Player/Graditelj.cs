@@ -46,6 +46,13 @@ public static class Graditelj
 		return l;
 	}
 
+	/// <summary>A state of the animator that carries a state behaviour, as the controller asset attaches it: it runs
+	/// while the integer parameter has the value; `ime` is the name the behaviour tests.</summary>
+	public static void Stanje(Animator a, string parametar, int vrednost, StateMachineBehaviour ponasanje, string ime = null, float duzina = 3f)
+	{
+		a.Stanja.Add(new AnimatorStanje { ime = ime, parametar = parametar, vrednost = vrednost, duzina = duzina, ponasanja = new[] { ponasanje } });
+	}
+
 	/// <summary>A camera object; the main one is tagged MainCamera.</summary>
 	public static Camera Kamera(string ime, bool glavna)
 	{

@@ -87,6 +87,7 @@ public static partial class Scene
 		for (int i = 0; i < 78; i++)
 			ljubimac.niz_animacija[i] = new KontrolaAnimacija.Animacija { ime_animacije = "Animacija" + i, brojka_animacije = i, duzina_animacije = 3,
 				blokirajKlik = i != 0 && i != 34 && i != 48 && (i < 18 || i > 28) };
+		ljubimac.avatarAnimatorKuce = O("avatarAnimatorKuce", ljubimac.gameObject).AddComponent<Animator>();
 		ekrani3D.sobe3D = new GameObject[Sobe.Length];
 		KontrolaEkranaHUD ekraniHUD = O("KontrolaEkranaHUD", typeof(KontrolaEkranaHUD)).GetComponent<KontrolaEkranaHUD>();
 		ekraniHUD.sobe2D = new GameObject[Sobe.Length];

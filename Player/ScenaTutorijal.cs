@@ -83,6 +83,8 @@ public static partial class Scene
 
 		// Tooth brushing: the brush, its tip, the six mouth zones and the close button.
 		KontrolaPranjaZubaTut2 pranje = sobe[4].AddComponent<KontrolaPranjaZubaTut2>();
+		pranje.animacijePranjeZuba = O("KontrolaAnimacijaPranjeZuba", sobe[4], typeof(KontrolaAnimacijaPranjeZubaTut)).GetComponent<KontrolaAnimacijaPranjeZubaTut>();
+		pranje.animacijePranjeZuba.animatorPasPranjeZuba = PasPranjeZuba(pranje.animacijePranjeZuba.gameObject);
 		GameObject cetkica = O("Cetkica", sobe[4]);
 		pranje.CetkicaCelaTransform = cetkica.transform;
 		pranje.vrhCetkice = O("vrhCetkice", cetkica, typeof(KolizijaSaStrokomNaZubima)).transform;

@@ -50,10 +50,15 @@ public class NegaTests : Igranje
 		Assert.Equal(70, a.GetInteger("BrojAnimacije"));
 		Komande("release", "wait 3", "tap FunnyHeadPunchDugme");
 		Assert.Equal(69, a.GetInteger("BrojAnimacije"));
-		Komande("wait 3", "tap Lajanje");
+		Komande("wait 3");
+		Assert.Equal(76, a.GetInteger("BrojAnimacije"));
+		Komande("tap Lajanje");
 		Assert.Equal(8, a.GetInteger("BrojAnimacije"));
-		Komande("press MedaNaPodu", "wait 0.5");
+		// The teddy carried to the chest is caught; once the catch has played it is back on the floor.
+		Komande("wait 3", "press MedaNaPodu", "move pozicijaGrudi", "release", "wait 0.5");
 		Assert.False(Objekat("MedaNaPodu").activeSelf);
+		Komande("wait 5");
+		Assert.True(Objekat("MedaNaPodu").activeSelf);
 	}
 
 	[Fact]
@@ -68,6 +73,9 @@ public class NegaTests : Igranje
 		Assert.Equal(poeni + 10, PlayerPrefs.GetInt("TrenutniPoeni"));
 		Komande("wait 1");
 		Assert.True(Objekat("HranaDrinks1").activeSelf);
+		// Chewing ends in swallowing, and swallowing in one of its reactions.
+		Komande("wait 5");
+		Assert.InRange(Skripta<KontrolaAnimacija>().avatarAnimatorKuce.GetInteger("BrojAnimacije"), 56, 58);
 	}
 
 	[Fact]

@@ -292,16 +292,17 @@ namespace UnityEngine
 	}
 
 	/// <summary>A state of the animator's controller that carries state behaviours: it runs while the integer
-	/// parameter has the value (the scene table gives these, as the controller asset does).</summary>
+	/// parameter has the value (the scene table gives these, as the controller asset does); `ime` is its name.</summary>
 	public class AnimatorStanje
 	{
+		public string ime;
 		public string parametar;
 		public int vrednost;
 		public float duzina = 1f;
 		public StateMachineBehaviour[] ponasanja;
 	}
 
-	/// <summary>Animator: keeps its parameters and the state last played; steps the states that carry behaviours.</summary>
+	/// <summary>Animator: keeps its parameters and the state last played; steps the states that carry behaviours and says when it enters or leaves one.</summary>
 	public class Animator : Behaviour
 	{
 		readonly Dictionary<string, object> parametri = new Dictionary<string, object>();
@@ -338,13 +339,17 @@ namespace UnityEngine
 			AnimatorStanje novo = Stanja.Find(s => GetInteger(s.parametar) == s.vrednost);
 			if (novo == tekuce)
 			{
-				if (novo != null) foreach (StateMachineBehaviour b in novo.ponasanja) b.OnStateUpdate(this, new AnimatorStateInfo { length = novo.duzina }, 0);
+				if (novo != null) foreach (StateMachineBehaviour b in novo.ponasanja) b.OnStateUpdate(this, Info(novo), 0);
 				return;
 			}
-			if (tekuce != null) foreach (StateMachineBehaviour b in tekuce.ponasanja) b.OnStateExit(this, new AnimatorStateInfo { length = tekuce.duzina }, 0);
+			AnimatorStanje s = novo ?? tekuce;
+			Console.WriteLine("[animator] " + name + ": " + (novo?.ime ?? s.parametar + " " + GetInteger(s.parametar)));
+			if (tekuce != null) foreach (StateMachineBehaviour b in tekuce.ponasanja) b.OnStateExit(this, Info(tekuce), 0);
 			tekuce = novo;
-			if (novo != null) foreach (StateMachineBehaviour b in novo.ponasanja) b.OnStateEnter(this, new AnimatorStateInfo { length = novo.duzina }, 0);
+			if (novo != null) foreach (StateMachineBehaviour b in novo.ponasanja) b.OnStateEnter(this, Info(novo), 0);
 		}
+
+		static AnimatorStateInfo Info(AnimatorStanje s) { return new AnimatorStateInfo { stanje = s.ime, length = s.duzina }; }
 	}
 
 	public class RuntimeAnimatorController : Object { }
