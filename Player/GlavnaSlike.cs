@@ -35,7 +35,7 @@ public static partial class Scene
 		KontrolaAnimacija ka = g.ljubimac;
 		ka.niz_animacija[9].brojka_animacije = 9;
 		ka.niz_animacija[9].vraca_se_u_idle = false;
-		ka.avatarAnimatorKuce.Stanja.Add(new AnimatorStanje { parametar = "BrojAnimacije", vrednost = 9, duzina = 3f, ponasanja = new StateMachineBehaviour[] { new SkriptaZAStanjeTakeASelfie() } });
+		Stanje(ka.avatarAnimatorKuce, "BrojAnimacije", 9, new SkriptaZAStanjeTakeASelfie());
 
 		// Room 12: the camera backdrop's buttons, and the pet that one finger drags and two pinch and twist.
 		SlikanjeSaKameru kamera = g.sobe2D[12].GetComponent<SlikanjeSaKameru>();
