@@ -58,6 +58,8 @@ public static partial class Scene
 
 		// The full game (15) and the special offer (18): the outfits they cycle on the pet.
 		Deca(g.ekrani[15], "xDugmeBuyFullGame", "BuyFullGameDugme");
+		// The living room's decor screen opens the full-game screen, which comes back to it.
+		Deca(g.sobe2D[4], "FullGameDugme");
 		Deca(g.ekrani[18], "xDugmeBuyFullGame", "BuySpecialDugme");
 		foreach (string klasa in new[] { "BuyFullGameEkran.", "SpecialOfferDijalog." })
 			foreach (string niz in new[] { "OutFit", "Naocare", "Kape", "Kostimi", "BradeBrkovi" }) Duzine[klasa + niz] = 2;

@@ -9,13 +9,26 @@ public static partial class Scene
 		DnevnaSoba dnevna = g.sobe2D[0].GetComponent<DnevnaSoba>();
 		dnevna.tutorijalDnevnaSoba = O("tutorijalDnevnaSoba", g.sobe2D[0], typeof(TutorijalDnevnaSoba));
 		KontrolaAnimacija ljubimac = g.ljubimac;
-		// The pet's colliders, hit from the main camera, and the living room's toy buttons.
-		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol");
+		// The pet's colliders, hit from the main camera, and the living room's toy buttons. The tail sits on the pet's right
+		// side, where the rooms read it; the propeller cap is the pet's sixth hat; the pistol of the head punch shows when it plays.
+		Deca(ljubimac.gameObject, "StomakKol", "GlavaKol", "UvoLevoKol", "UvoDesnoKol", "NogaLevaKol", "NogaDesnaKol");
+		Transform rep = O("RepKol", ljubimac.gameObject).transform;
+		rep.localPosition = new Vector3(0.5f, -1f, 0);
+		dnevna.KuceRep = g.sobe2D[2].GetComponent<KupatiloSoba>().KuceRep = rep;
+		PodesiAvataraKadRaste avatar = ljubimac.GetComponent<PodesiAvataraKadRaste>();
+		avatar.kapeObjekti = new GameObject[18];
+		for (int i = 0; i < 18; i++) avatar.kapeObjekti[i] = O(i == 5 ? "Kapa_5_Propeler" : "kapeObjekti" + i, ljubimac.gameObject);
+		ljubimac.PropelerKapaAnim = O("Propeler", avatar.kapeObjekti[5]).AddComponent<Animator>();
+		ljubimac.pistolj = O("Pistolj_sa_kontrolama", ljubimac.gameObject, typeof(BoxCollider));
+		ljubimac.pistolj.SetActive(false);
 		ljubimac.dnevnaSoba = g.sobe2D[0]; ljubimac.kuhinjaSoba = g.sobe2D[1]; ljubimac.kupatiloSoba = g.sobe2D[2]; ljubimac.spavacaSoba = g.sobe2D[3];
 		// The pet's states whose behaviours report the end of the clip: catching the teddy, the jump for it, the
 		// feather and head punch before their loops, chewing and swallowing, and the two play states. These don't go
 		// back to idle on their own; the long falls (2, 3) do, after 10 s, once their shadow is back.
 		Animator pas = ljubimac.avatarAnimatorKuce;
+		// The rooms move the pet's head and play what they want on its own animator.
+		dnevna.avatarAnim = g.sobe2D[1].GetComponent<KuhinjaSoba>().avatarAnim = g.sobe2D[2].GetComponent<KupatiloSoba>().avatarAnim = pas;
+		g.sobe2D[3].GetComponent<SpavacaSoba>().avatarAnim = g.sobe2D[9].GetComponent<SviranjeSoba>().AvatarAnim = pas;
 		Stanje(pas, "BrojAnimacije", 42, new SkriptaZaStanjeKadaUhvatiIgracku());
 		Stanje(pas, "BrojAnimacije", 65, new SkriptaZaSkokNaTopPoziciji());
 		Stanje(pas, "BrojAnimacije", 70, new SkriptaZaStanjeGolicanjePercetom());
@@ -25,11 +38,16 @@ public static partial class Scene
 		Stanje(pas, "BrojAnimacije", 61, new SkriptaZaStanjeGutanja());
 		Stanje(pas, "BrojAnimacije", 52, new SkriptaZaStanjaIgranja(), "52.Igranje1_c");
 		Stanje(pas, "BrojAnimacije", 53, new SkriptaZaStanjaIgranja(), "53.Igranje2_c");
-		foreach (int i in new[] { 42, 65, 70, 69, 38, 60, 61, 52, 53 }) ljubimac.niz_animacija[i].vraca_se_u_idle = false;
+		// The feather's and head punch's loops (75, 76) go on until the feather stops or the pistol fires.
+		foreach (int i in new[] { 42, 65, 70, 69, 38, 60, 61, 52, 53, 75, 76 }) ljubimac.niz_animacija[i].vraca_se_u_idle = false;
 		Stanje(pas, "BrojAnimacije", 2, new SkriptaZaStanjeExtendedUdaracUGlavu(), "2.UdaracUGlavuExt1_c");
 		Stanje(pas, "BrojAnimacije", 3, new SkriptaZaStanjeExtendedUdaracUGlavu(), "3.UdaracUGlavuExt2_c");
 		ljubimac.niz_animacija[2].duzina_animacije = ljubimac.niz_animacija[3].duzina_animacije = 15;
 		Deca(g.sobe2D[0], "GolickanjePercetomDugme", "FunnyHeadPunchDugme", "Lajanje");
+		// The games consoles that the decor chooses from stand in the living room; a tap opens the mini games.
+		PozicijePandePoSobama pozicije = Object.FindObjectOfType<PozicijePandePoSobama>();
+		pozicije.konzoleGamesDnevna = new GameObject[4];
+		for (int i = 0; i < 4; i++) pozicije.konzoleGamesDnevna[i] = O("GameKonzola" + i, g.sobe3D[0]);
 		dnevna.perceZaGolickanje = O("PerceZaGolickanje", g.sobe2D[0]);
 		// The teddy lies on the floor beside the pet, out of its reach until it is carried to the chest.
 		dnevna.MedaNaPodu = O("MedaNaPodu", g.sobe2D[0]);
@@ -55,7 +73,8 @@ public static partial class Scene
 
 		// The bathroom's door that drags, and its shower and sink that lead to the shower and tooth-brushing scenes.
 		g.sobe2D[2].GetComponent<KupatiloSoba>().vrata = O("Vrata", g.sobe3D[2]).transform;
-		Deca(g.sobe3D[2], "TusKabinaKolider", "UmivaoniciKolider");
+		Deca(g.sobe3D[2], "TusKabinaKolider", "UmivaoniciKolider", "BoxColiderWcSolje", "XMasSolja");
+		Deca(g.sobe2D[2], "TusAnimParrent");
 		g.protok.loaderZaKupanje = LoaderScene("loaderZaKupanje", g.protok.gameObject, PozicijePandePoSobama.indeksTusiranjeSceneMali);
 		g.protok.loaderZaPranjeZuba = LoaderScene("loaderZaPranjeZuba", g.protok.gameObject, 13);
 
@@ -102,6 +121,8 @@ public static partial class Scene
 			// reactions go back to idle at their end.
 			tus.animacije = O("KontrolaAnimacijaTusiranje", typeof(KontrolaAnimacijaTusiranje)).GetComponent<KontrolaAnimacijaTusiranje>();
 			Animator pas = tus.animacije.animatorPasTusiranje = O("PasTusiranje", typeof(AnimatorBinder)).AddComponent<Animator>();
+			pas.gameObject.kameraZaDodir = "Main Camera";
+			Deca(pas.gameObject, "LevoUvoColider", "DesnoUvoColider", "StomakColider", "GlavaColider");
 			foreach (int i in new[] { 0, 20, 21, 23, 34 }) Stanje(pas, "BrojAnimacije", i, new SkriptaZaStanjaTusiranja { isThisStandardIdleAnim = true });
 			foreach (int i in new[] { 1, 18, 22, 24, 25, 28, 33, 72 }) Stanje(pas, "BrojAnimacije", i, new SkriptaZaStanjaTusiranja { vracaSeUidle = true });
 			Deca(hud, "CloseDuggme");

@@ -18,6 +18,7 @@ public static partial class Scene
 		pas.kameraZaDodir = "Main Camera";
 		Deca(pas, "StomakKol", "GlavaKol");
 		KontrolaAnimacijaTut animacije = pas.GetComponent<KontrolaAnimacijaTut>();
+		animacije.avatarAnimator = O("avatarAnimator", pas).AddComponent<Animator>();
 		animacije.trideSve = sve3D;
 		animacije.niz_animacija = new KontrolaAnimacijaTut.Animacija[21];
 		for (int i = 0; i < 21; i++) animacije.niz_animacija[i] = new KontrolaAnimacijaTut.Animacija { brojka_animacije = i, duzina_animacije = 3f };
@@ -71,6 +72,7 @@ public static partial class Scene
 		// Kitchen: the food to drag to the mouth.
 		KuhinjaSobaTut kuhinja = sobe[1].GetComponent<KuhinjaSobaTut>();
 		kuhinja.buubleKuhinja = protok.SpeechBubbles[2];
+		kuhinja.avatarAnim = animacije.avatarAnimator;
 		kuhinja.pozicijaUsta = O("Usta", sobe[1]).transform;
 		kuhinja.pozicijaUsta.gameObject.kameraZaDodir = "HudKamera";
 		O("Hrana1", sobe[1]).transform.position = new Vector3(0, -3, 0);
@@ -89,6 +91,7 @@ public static partial class Scene
 		pranje.CetkicaCelaTransform = cetkica.transform;
 		pranje.vrhCetkice = O("vrhCetkice", cetkica, typeof(KolizijaSaStrokomNaZubima)).transform;
 		foreach (string zona in new[] { "DoleLevo", "DoleSredina", "DoleDesno", "GoreLevo", "GoreSredina", "GoreDesno" }) O("UstaKol" + zona, sobe[4]);
+		Deca(sobe[4], "DesnoOkoKoliderZaKlik", "LevoOkoKoliderZaKlik", "GlavaKoliderZaKlik");
 		pranje.closeDugme = O("CloseDugme", sobe[4]);
 		pranje.RukaTut2 = O("RukaTut2", sobe[4]);
 		pranje.RukaTut2.SetActive(false);

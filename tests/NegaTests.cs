@@ -52,6 +52,9 @@ public class NegaTests : Igranje
 		Assert.Equal(69, a.GetInteger("BrojAnimacije"));
 		Komande("wait 3");
 		Assert.Equal(76, a.GetInteger("BrojAnimacije"));
+		// The loop goes on until the pistol fires.
+		Komande("wait 3", "tap Pistolj_sa_kontrolama");
+		Assert.Equal(77, a.GetInteger("BrojAnimacije"));
 		Komande("tap Lajanje");
 		Assert.Equal(8, a.GetInteger("BrojAnimacije"));
 		// The teddy carried to the chest is caught; once the catch has played it is back on the floor.
@@ -67,7 +70,9 @@ public class NegaTests : Igranje
 		UDnevnuSobu("tap KuhinjaSobaDugme", "wait 1");
 		KontrolaEnergija e = Skripta<KontrolaEnergija>();
 		int glad = e.VratiEnergijuKuhinja(), wc = e.VratiEnergijuKupatilo(), zubi = e.VratiEnergijuCistoceZuba(), cisto = e.VratiEnergijuCistoce(), poeni = PlayerPrefs.GetInt("TrenutniPoeni");
-		Komande("press HranaDrinks1", "move pozicijaUsta", "release", "wait 0.5");
+		Komande("press HranaDrinks1", "move pozicijaUsta");
+		Assert.Equal(37, Skripta<KontrolaAnimacija>().avatarAnimatorKuce.GetInteger("BrojAnimacije"));
+		Komande("release", "wait 0.5");
 		Assert.Equal(glad + 10, e.VratiEnergijuKuhinja());
 		Assert.Equal((wc - 2, zubi - 3, cisto - 1), (e.VratiEnergijuKupatilo(), e.VratiEnergijuCistoceZuba(), e.VratiEnergijuCistoce()));
 		Assert.Equal(poeni + 10, PlayerPrefs.GetInt("TrenutniPoeni"));
@@ -86,10 +91,21 @@ public class NegaTests : Igranje
 			KasnijiStart(() => { PlayerPrefs.SetInt("EnergijaKuhinja", 50); PlayerPrefs.SetInt(kljuc, kljuc == "EnergijaKuhinja" ? 100 : kljuc == "EnergijaKupatilo" ? 5 : 2); },
 				"tap KuhinjaSobaDugme", "wait 1");
 			int glad = Skripta<KontrolaEnergija>().VratiEnergijuKuhinja();
-			Komande("press HranaDrinks1", "move pozicijaUsta", "release");
+			Komande("press HranaDrinks1", "move pozicijaUsta");
+			if (kljuc == "EnergijaKuhinja") Assert.Equal(39, Skripta<KontrolaAnimacija>().avatarAnimatorKuce.GetInteger("BrojAnimacije"));
+			Komande("release");
 			Assert.Equal(glad, Skripta<KontrolaEnergija>().VratiEnergijuKuhinja());
 			Assert.True(Objekat("HranaDrinks1").activeSelf);
 		}
+	}
+
+	[Fact]
+	public void KapeKojePokrivajuUsiNeDajuDaSeUsiDiraju()
+	{
+		UDnevnuSobu("tap UvoDesnoKol", "wait 0.5");
+		Assert.Equal(2, Skripta<KontrolaAnimacija>().avatarAnimatorKuce.GetInteger("BrojAnimacijeLayerUsi"));
+		KasnijiStart(() => PlayerPrefs.SetInt("kojeKape", 7), "tap UvoLevoKol", "wait 0.5");
+		Assert.Equal(0, Skripta<KontrolaAnimacija>().avatarAnimatorKuce.GetInteger("BrojAnimacijeLayerUsi"));
 	}
 
 	[Fact]

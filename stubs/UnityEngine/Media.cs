@@ -309,7 +309,9 @@ namespace UnityEngine
 		public readonly List<AnimatorStanje> Stanja = new List<AnimatorStanje>();
 		AnimatorStanje tekuce;
 		public string Stanje { get; private set; } = "";
-		public float speed = 1f;
+		float brzina = 1f;
+		/// <summary>The playback speed; a change is printed, as a change of state is.</summary>
+		public float speed { get { return brzina; } set { if (value != brzina) Console.WriteLine("[animator] " + name + ": speed " + value); brzina = value; } }
 		public bool applyRootMotion;
 		public RuntimeAnimatorController runtimeAnimatorController;
 
