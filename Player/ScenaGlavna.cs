@@ -146,10 +146,11 @@ public static partial class Scene
 		Duzine["CoinsKontroler.brojCoinaTextovi"] = 1;
 		Duzine["KontrolaZvuka.Zvuci"] = 97;
 		// What the rooms and the pet can show, one object per choice of the decor and dress-up screens.
-		foreach (var (polje, n) in new[] { ("konzoleGamesDnevna", 4), ("konzoleVezbanjeDnevna", 4), ("dodaciZaZidove", 10), ("frizideri", 4), ("prozori", 4),
+		// (The games consoles and the pet's hats are set by pet care, where the rooms reach them.)
+		foreach (var (polje, n) in new[] { ("konzoleVezbanjeDnevna", 4), ("dodaciZaZidove", 10), ("frizideri", 4), ("prozori", 4),
 			("bojeOgledala", 4), ("Lampe", 4), ("Kreveti", 4), ("naocareObjekti", 14), ("kapeObjekti", 18), ("odelaObjekti", 13) })
 			Duzine["PozicijePandePoSobamaTut." + polje] = n;
-		foreach (var (polje, n) in new[] { ("naocareObjekti", 14), ("kapeObjekti", 18), ("odelaObjekti", 13), ("Outfiti", 22), ("bradeBrkoviObjekti", 15) })
+		foreach (var (polje, n) in new[] { ("naocareObjekti", 14), ("odelaObjekti", 13), ("Outfiti", 22), ("bradeBrkoviObjekti", 15) })
 			Duzine["PodesiAvataraKadRaste." + polje] = n;
 		foreach (string ikonice in new[] { "IkoniceLevelUp1", "IkoniceLevelUp2", "IkoniceLevelUp3", "IkoniceInfo1", "IkoniceInfo2", "IkoniceInfo3", "IkoniceLevelUpRaste1", "IkoniceLevelUpRaste2", "IkoniceLevelUpRaste3" })
 			Duzine["LevelKontroler." + ikonice] = 19;
