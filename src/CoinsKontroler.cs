@@ -90,7 +90,7 @@ public class CoinsKontroler : MonoBehaviour
                 brojCoinaTextovi[i].text = trenutnoPrikazanBroj.ToString();
             }
 
-            // Saves the shown value, so quitting mid-animation stores the partial balance.
+            // Saves the shown value; a pause mid-animation saves the target instead.
             PlayerPrefs.SetInt("brojKoina", trenutnoPrikazanBroj);
 
 
@@ -127,14 +127,18 @@ public class CoinsKontroler : MonoBehaviour
 
 
     /// <summary>
-    /// On resume, reloads the saved shown value and snaps the display, dropping any pending
-    /// animation. pauza becomes true only after Start.
+    /// On pause mid-animation, stores the target balance. On resume, reloads the saved balance and
+    /// snaps the display, dropping any pending animation. pauza becomes true only after Start.
     /// </summary>
     private void OnApplicationPause(bool paused)
     {
+        if (pauza && paused && trenutnoPrikazanBroj != brojKoina)
+        {
+            PlayerPrefs.SetInt("brojKoina", brojKoina);
+        }
         if (pauza && !paused)
         {
-            brojKoina = PlayerPrefs.GetInt("brojKoina", 10000);
+            brojKoina = PlayerPrefs.GetInt("brojKoina", 1000);
             trenutnoPrikazanBroj = brojKoina;
             for (int i = 0; i < brojCoinaTextovi.Length; i++)
             {

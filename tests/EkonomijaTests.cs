@@ -31,6 +31,10 @@ public class EkonomijaTests : Igranje
 		Komande("tap xDugme", "wait 1");
 		Assert.Equal(200, Koini);
 		Assert.Contains("brojCoinaTextovi0: 200", Igra.Prikaz());
+		// Leaving the game while the number still counts keeps the new balance.
+		Komande("tap PotionsDugme", "wait 1", "tap Hrana0");
+		PonovoPokreni("wait 5");
+		Assert.Equal(100, Koini);
 	}
 
 	[Fact]
