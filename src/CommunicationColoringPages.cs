@@ -82,8 +82,8 @@ public class CommunicationColoringPages : MonoBehaviour {
 		if (GameObject.Find("DialogsControl") != null)
 			GameObject.Find ("DialogsControl").SendMessage ("TurnOffAllDialogs");
 
-		// A missing coin key reads as 0.
-		int brojCoina = PlayerPrefs.GetInt ("brojKoina");
+		// A missing coin key reads as 1000, as in CoinsKontroler.
+		int brojCoina = PlayerPrefs.GetInt ("brojKoina", 1000);
 		PlayerPrefs.SetInt ("brojKoina", brojCoina + Komunikacija.dobitakVideo);
 
 		// The coin display is refreshed before switching screens, so the new screen shows the new
