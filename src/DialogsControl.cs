@@ -38,6 +38,7 @@ public class DialogsControl : MonoBehaviour {
 		}
 		// arg must be a valid index; scroll rects stay off until TurnOffAllDialogs runs.
 		dialogs [arg].SetActive (true);	//turns on selected dialog
+		lastOpened = arg;
 
 		if (com != null)
 			com.TurnOffBanner ();
@@ -51,7 +52,7 @@ public class DialogsControl : MonoBehaviour {
 		for (int i = 0; i < dialogs.Length; i++) {//turns off all dialogs
 			dialogs [i].SetActive (false);
 		}
-		// lastOpened is never assigned here, so this always reopens dialog 0.
+		// lastOpened is set by EnableDialog, so this reopens the dialog shown last.
 		dialogs [lastOpened].SetActive (true);
 		if (com != null)
 			com.TurnOffBanner ();
