@@ -1701,7 +1701,7 @@ public class DnevnaSoba : MonoBehaviour
 
     /// <summary>
     /// Runs after StartSelfieCam hides the HUD camera. Any exception while opening the device is
-    /// only logged.
+    /// logged and ends the coroutine.
     /// </summary>
     IEnumerator StartCamera()
     {
@@ -1737,12 +1737,13 @@ public class DnevnaSoba : MonoBehaviour
         catch (System.Exception e)
         {
             Debug.Log(e.ToString());
+            KameraLoader.SetActive(false);
+            yield break;
         }
 
         // Waits until the camera reports a real frame size; before the first frame arrives a
         // WebCamTexture commonly reports a tiny placeholder size, so ratios computed earlier would
-        // be wrong. If the try block above failed before assigning TeksturaKamera, this line
-        // throws.
+        // be wrong.
         while (TeksturaKamera.height < 50)
         {
             Debug.Log("****************7777777********************");
