@@ -284,7 +284,7 @@ public class EmailSubscription : MonoBehaviour
 
 		
 	Dictionary<string,string> headers = form.headers;
-	WWW w = new WWW("http://newsletter.example/subscribe",form.data, headers  );
+	WWW w = new WWW("https://newsletter.example/subscribe",form.data, headers  );
 		
 		yield return w;
 		if (w.error != null)
