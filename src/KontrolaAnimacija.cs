@@ -645,6 +645,7 @@ public class KontrolaAnimacija : MonoBehaviour
 		// Cancels the pending extended petting loop before returning to idle 0 and stopping every
 		// sound.
 		CancelInvoke("PustiMazenjeEx1");
+		StopCoroutine("MazenjeExtended1");
 		PustiAnimacijuBre(0);
 		pustiZvuk.ZaustaviSveZvuke();
 	}
