@@ -12,7 +12,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 	public Transform AvatarDete;
 	private Vector3 PozicijaPrviTouch, PozicijaDrugiTouch, PocetnaPozicijaAvatara;
 	private float PocetnoRastojanje, pocetnaDuzina, pocetnaVisina;
-	private float PocetnaRotacija, PocetniUgao;
+	private float PocetnaRotacija, PocetniUgao, PocetnaRotacijaY, PocetnaRotacijaZ;
 	private bool poceoPomeranje;
 	public Animator avatarAnimator;
 
@@ -93,6 +93,8 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 					PocetnoRastojanje = Vector3.Distance(PozicijaPrviTouch, PozicijaDrugiTouch);
 					PocetniScale = AvatarDete.localScale.x;
 					PocetnaRotacija = Avatar.rotation.eulerAngles.x;
+					PocetnaRotacijaY = Avatar.rotation.eulerAngles.y;
+					PocetnaRotacijaZ = Avatar.rotation.eulerAngles.z;
 
 					JedanDole = false;
 					DvaDole = true;
@@ -111,6 +113,10 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 			rez = string.Empty;
 		}
 		else if(Input.touchCount==1){
+			if(DvaDole){
+				PozicijaPrviTouch = Camera.main.ScreenToWorldPoint(new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 2.012333f));
+				PocetnaPozicijaAvatara = Avatar.position;
+			}
 			JedanDole=true;
 			DvaDole=false;
 		}
@@ -132,7 +138,7 @@ public class KontrolaModelaSlikanje : MonoBehaviour {
 			float UgaoTouch =  Mathf.Atan2(trenutnaVisina , trenutnaDuzina) * 180 / Mathf.PI;
 			// Only X rotation changes; a 30 degree twist of the finger line adds 30 degrees to the
 			// start rotation.
-			Avatar.rotation = Quaternion.Euler( PocetnaRotacija + (UgaoTouch - PocetniUgao),Avatar.rotation.eulerAngles.y, Avatar.rotation.eulerAngles.z);
+			Avatar.rotation = Quaternion.Euler( PocetnaRotacija + (UgaoTouch - PocetniUgao),PocetnaRotacijaY, PocetnaRotacijaZ);
 		}
 		
 	}
