@@ -61,8 +61,8 @@ public class KupatiloSobaTut : MonoBehaviour
 		spustiZavesu= false;
 		podigniZavesu= false;
 		RenderSettings.ambientLight = Color.white;
-		// pocPozZavesa is captured in Start, which runs after the first OnEnable, so on the first
-		// enable this resets the curtain to a zero vector rather than its scene position.
+		// pocPozZavesa is captured in Awake, which runs before the first OnEnable, so this resets
+		// the curtain to its scene position.
 		zavesa.position = pocPozZavesa;
 		krajnjaPozZavesa = new Vector3(6.9f, 0, 0);
 		
@@ -98,6 +98,10 @@ public class KupatiloSobaTut : MonoBehaviour
 		}
 		zavesa.position = pocPozZavesa;
 		
+	}
+	void Awake()
+	{
+		pocPozZavesa = zavesa.position;
 	}
 	void Start()
 	{
