@@ -192,7 +192,7 @@ public class LevelInfoMap : MonoBehaviour
         // Indices 0 and 1 unlock nothing, so the panel is closed with no buttons.
         if (levelIndex < 2)
         {
-            ElementsHolder.transform.GetChild(0).GetComponent<Animator>().enabled = false;
+            ElementsHolder.transform.GetChild(0).GetComponent<Animator>().enabled = true;
             HideElements();
             // sredjuje da nema dugmica ako je nulti slucaj
             buttonsHolder.gameObject.SetActive(false);
