@@ -1240,6 +1240,10 @@ public class LevelKontroler : MonoBehaviour
 		// The upper bound 1.03 lets the smoothed value pass 1 so the check below fires; with a cap
 		// of exactly 1 the Lerp would only approach 1 and a level-up would never start.
 		pomlevel = Mathf.Clamp(pomlevel, 0f, 1.03f);
+		if(pomlevel >= 1f)
+		{
+			pomlevel = 1.03f;
+		}
 		
 		// Each frame the displayed ratio moves 5% of the remaining gap toward the target. From 0
 		// toward 1.03 it passes 1 after about 68 frames, because 0.95^n must drop below about

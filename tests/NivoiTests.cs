@@ -17,6 +17,15 @@ public class NivoiTests : Igranje
 	}
 
 	[Fact]
+	public void PoeniTacnoNaPraguDizuNivo()
+	{
+		Pokreni("wait 4");
+		PlayerPrefs.SetInt("TrenutniLevel", 4);
+		PonovoPokreni("wait 5", "key L", "wait 6");
+		Assert.Equal(5, PlayerPrefs.GetInt("TrenutniLevel"));
+	}
+
+	[Fact]
 	public void NivoIznadTabeleDaje250KoinaINapitak()
 	{
 		Pokreni("wait 4");
