@@ -41,7 +41,7 @@ public class LoaderGlavna : MonoBehaviour
         {
         	sceneForLoad = PozicijePandePoSobama.vratiIndeksZaUcitavanjeScene_Glavna();
         }
-        else if(sceneForLoad == PozicijePandePoSobama.indeksTusiranjeSceneMali || sceneForLoad == PozicijePandePoSobama.indeksTusiranjeSceneMali)
+        else if(sceneForLoad == PozicijePandePoSobama.indeksTusiranjeSceneMali || sceneForLoad == PozicijePandePoSobama.indeksTusiranjeSceneVeliki)
         {
         	sceneForLoad = PozicijePandePoSobama.vratiIndeksZaUcitavanjeScene_Tusiranje();
         }

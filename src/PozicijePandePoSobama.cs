@@ -10,9 +10,9 @@ public class PozicijePandePoSobama : PozicijePandePoSobamaTut
 	public static int indeksGlavneSceneMali = 1;
 	public static int indeksGlavneSceneVeliki = 18;
 	public static int indeksTusiranjeSceneMali = 10;
+	public static int indeksTusiranjeSceneVeliki = 21;
 	public static int indeksMedjusceneRast = 19;
 	public static int indeksMedjusceneSmanjivanje = 20;
-	private const int indeksTusiranjeSceneVeliki = 21;
 
 	// The placement is measured in the scenes. These are plain values: model, anchors and camera at
 	// the room's origin, unturned, unscaled, with a 60 degree field of view.
