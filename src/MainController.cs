@@ -382,7 +382,7 @@ public class MainController : MonoBehaviour {
 
 	void CheckTime ()
 	{
-		if (levels [s_activeLevel].type == TypeOfLevel.TimedLevel) {
+		if (!s_isEndlessLevel && levels [s_activeLevel].type == TypeOfLevel.TimedLevel) {
 			if (s_secondsLeft >= 0.0f) {
 				timeElapsedText.text = s_secondsLeft.ToString ("F1");
 			} else {
