@@ -743,6 +743,7 @@ public class PaintControlLogic : MonoBehaviour {
 
 		while (queue.Count > 0) {
 			Point point = queue.Dequeue();
+			if (CheckColor1 (originalColors [point.x + point.y * width], tol0)) continue;
 			for (var x1 = point.x; x1 < width; x1++) {		
 				if (mask [x1 + point.y * width] > 0) break;
 				// A pixel whose average of r, g and b is at most tol0 counts as line art and stops
