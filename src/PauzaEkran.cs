@@ -141,6 +141,7 @@ public class PauzaEkran : MonoBehaviour {
 
 			// Cleared before the reload so the restarted scene skips its start screen.
 			KontrolaProtokaKrozEkraneZmija.upaliPocetni = false;
+			Time.timeScale = 1f;
 			Application.LoadLevel (Application.loadedLevel);
 			
 		}
