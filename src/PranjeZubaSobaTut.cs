@@ -68,13 +68,14 @@ public class PranjeZubaSobaTut : MonoBehaviour
 				}
 				else
 				{
-					// Escape restores buttons and sets the flag but, unlike CloseDugme, does not
-					// switch screens.
+					// Escape restores buttons, sets the flag and, like CloseDugme, switches
+					// screens.
 					for (int i = 0; i < DugmiciUgasiti.Length; i++)
 					{
 						DugmiciUgasiti[i].SetActive(true);
 					}
 					PalimKupatiloPoslePranjaZuba = true;
+					kontrolaProtokaKrozEkrane.UpaliSobuKupatilo();
 				}
 				
 			}
