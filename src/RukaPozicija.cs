@@ -14,15 +14,15 @@ public class RukaPozicija : MonoBehaviour {
 			GetComponent<Animator>().SetFloat("Pozicija",transform.position.x);
 
 
-		// Leaving the range −6.2 to 4.65 shifts the hand by 34.1 to the other side.
+		// Leaving the range −6.2 to 4.65 shifts the hand by 10.85 to the other side.
 		if(transform.position.x > 4.65f)
 		{
-			transform.Translate(-34.1f,0,0);
+			transform.Translate(-10.85f,0,0);
 	
 		}
 		else if(transform.position.x < -6.2f)
 		{
-			transform.Translate(34.1f,0,0);
+			transform.Translate(10.85f,0,0);
 
 		}
 
