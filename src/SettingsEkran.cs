@@ -410,8 +410,8 @@ public class SettingsEkran : MonoBehaviour {
 
 	public void ImaSaveove(bool ima)
 	{
-		loadDugme.SetActive(false);
-		loadDugmeIco.SetActive (false);
+		loadDugme.SetActive(ima);
+		loadDugmeIco.SetActive (ima);
 	}
 
 	private void ProveriGoogle()
