@@ -25,6 +25,8 @@ public class ShareSlikeEkran : MonoBehaviour {
     public GameObject slika2;
 
     private int trenutnoPrikazan;
+    private Texture2D texGlavni;
+    private Texture2D texGlavni2;
     public GameObject StrelicaLevo;
     public GameObject StrelicaDesno;
     private string pom = string.Empty;
@@ -150,11 +152,17 @@ public class ShareSlikeEkran : MonoBehaviour {
         if (primarni)
         {
             slika.transform.localScale = new Vector3(6f * ScreenShotKontroler.odnosShareSlika, 6f, 0.1f);
+            if (texGlavni != null)
+                Destroy(texGlavni);
+            texGlavni = tex;
             matGlavni.mainTexture = tex;
         }
         else
         {
             slika2.transform.localScale = new Vector3(6f * ScreenShotKontroler.odnosShareSlika, 6f, 0.1f);
+            if (texGlavni2 != null)
+                Destroy(texGlavni2);
+            texGlavni2 = tex;
             matGlavni2.mainTexture = tex;
         }
 
