@@ -936,6 +936,7 @@ public class ShopZaCoinsEkranMIniGames : MonoBehaviour
 			// not the user finishes it. The stored key hides the button for good on the next
 			// layout.
 			PlayerPrefs.SetString ("LikeCompany", "ss");
+			PodesiDugmice ();
 			
 			
 			
@@ -965,6 +966,7 @@ public class ShopZaCoinsEkranMIniGames : MonoBehaviour
 			
 			
 			PlayerPrefs.SetString ("LikeGame", "ss");
+			PodesiDugmice ();
 			
 			
 			
@@ -995,6 +997,7 @@ public class ShopZaCoinsEkranMIniGames : MonoBehaviour
 			
 			
 			PlayerPrefs.SetString ("FollowOnTwitter", "ss");
+			PodesiDugmice ();
 			
 			
 			
@@ -1028,6 +1031,7 @@ public class ShopZaCoinsEkranMIniGames : MonoBehaviour
 			
 			
 			PlayerPrefs.SetString ("Tweet", "ss");
+			PodesiDugmice ();
 			
 			
 			
@@ -1059,6 +1063,7 @@ public class ShopZaCoinsEkranMIniGames : MonoBehaviour
 			
 			
 			PlayerPrefs.SetString ("Share", "ss");
+			PodesiDugmice ();
 			
 			
 			
@@ -1091,6 +1096,7 @@ public class ShopZaCoinsEkranMIniGames : MonoBehaviour
 			
 			
 			PlayerPrefs.SetString ("vk", "ss");
+			PodesiDugmice ();
 			
 			
 			
@@ -1120,6 +1126,7 @@ public class ShopZaCoinsEkranMIniGames : MonoBehaviour
 			
 			
 			PlayerPrefs.SetString ("youtube", "ss");
+			PodesiDugmice ();
 			
 			
 			
