@@ -607,6 +607,10 @@ public class Slajder_i_Kliker : MonoBehaviour
 						}
 					}
 				}
+				else
+				{
+					prosao_kroz_petlju = true;
+				}
 			}
 			
 			else
