@@ -104,7 +104,7 @@ public class SliderClickerNoSnap : MonoBehaviour
 		levo_kraj = _levo_kraj;
 		desno_kraj = _desno_kraj;
 		
-		objekat_koji_se_pomera.localPosition = new Vector3(desno_kraj, objekat_koji_se_pomera.localPosition.y, objekat_koji_se_pomera.localPosition.z);
+		objekat_koji_se_pomera.localPosition = new Vector3(objekat_koji_se_pomera.localPosition.x, desno_kraj, objekat_koji_se_pomera.localPosition.z);
 		trenutna_pozicija_objekta_koji_se_pomera = new Vector3(objekat_koji_se_pomera.localPosition.x, objekat_koji_se_pomera.localPosition.y, objekat_koji_se_pomera.localPosition.z);
 		pocetna_pozicija_objekta_koji_se_pomera = new Vector3(objekat_koji_se_pomera.localPosition.x, objekat_koji_se_pomera.localPosition.y, objekat_koji_se_pomera.localPosition.z);
 		krajnja_pozicija_objekta_koji_se_pomera = new Vector3(objekat_koji_se_pomera.localPosition.x, objekat_koji_se_pomera.localPosition.y, objekat_koji_se_pomera.localPosition.z);
@@ -329,7 +329,7 @@ public class SliderClickerNoSnap : MonoBehaviour
 					{
 						krajnja_pozicija_objekta_koji_se_pomera.y = desno_kraj;
 					}
-					else if(Mathf.Abs(objekat_koji_se_pomera.localPosition.y - krajnja_pozicija_objekta_koji_se_pomera.y) > 0.1f)
+					if(Mathf.Abs(objekat_koji_se_pomera.localPosition.y - krajnja_pozicija_objekta_koji_se_pomera.y) > 0.1f)
 					{
 						brzina_kretanja = 0.15f;
 					}
