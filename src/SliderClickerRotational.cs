@@ -251,7 +251,7 @@ public class SliderClickerRotational : MonoBehaviour
                                 pocetna_pozicija_misa = HudCamera.ScreenToWorldPoint(Input.mousePosition);
                                 trenutna_pozicija_misa = pocetna_pozicija_misa;
 
-                                startRotation = radToDegrees * Mathf.Atan2(pocetna_pozicija_misa.y - centerPoint.y, pocetna_pozicija_misa.x);
+                                startRotation = radToDegrees * Mathf.Atan2(pocetna_pozicija_misa.y - centerPoint.y, pocetna_pozicija_misa.x - centerPoint.x);
 
                                 razlika_po_x = 0f;
                                 razlika_po_y = 0f;
@@ -273,7 +273,7 @@ public class SliderClickerRotational : MonoBehaviour
                                 bool_prst_gore = false;
                                 pocetna_pozicija_misa = HudCamera.ScreenToWorldPoint(Input.mousePosition);
                                 trenutna_pozicija_misa = pocetna_pozicija_misa;
-                                startRotation = radToDegrees * Mathf.Atan2(pocetna_pozicija_misa.y - centerPoint.y, pocetna_pozicija_misa.x);
+                                startRotation = radToDegrees * Mathf.Atan2(pocetna_pozicija_misa.y - centerPoint.y, pocetna_pozicija_misa.x - centerPoint.x);
 
                                 razlika_po_x = 0f;
                                 razlika_po_y = 0f;
@@ -353,8 +353,8 @@ public class SliderClickerRotational : MonoBehaviour
 
             if (!potencijalni_klik)
             {
-                // The start angle was taken without subtracting centerPoint.x, so the first drag
-                // frame can give a jump in angle.
+                // The start angle is measured around the same centerPoint, so each frame's angle
+                // difference follows the pointer.
                 float tempAngleCheck = radToDegrees * Mathf.Atan2(trenutna_pozicija_misa.y - centerPoint.y, trenutna_pozicija_misa.x - centerPoint.x);
   
                 razlikaUglova = tempAngleCheck - startRotation;
