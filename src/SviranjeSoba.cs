@@ -234,6 +234,10 @@ public class SviranjeSoba : MonoBehaviour
 				AnimacijaDugmeta (rez, 1);
 				
 			}//end touch.phase.moved
+			else if(Input.GetTouch(i).phase == TouchPhase.Ended || Input.GetTouch(i).phase == TouchPhase.Canceled)
+			{
+				AnimacijaDugmeta (rez, 1);
+			}
 		}//end for input.tuchcount i
 
 
