@@ -188,7 +188,7 @@ public class XMLWatchOut : MonoBehaviour
 
 			// The first attribute of each node holds a uniform scale; for example "0.8" gives
 			// localScale (0.8, 0.8, 0.8).
-			trenutnaD=float.Parse(svIvori.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			trenutnaD=float.Parse(svIvori.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
 			vecTransf.x=trenutnaD;
 
