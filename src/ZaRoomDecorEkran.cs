@@ -197,7 +197,7 @@ public class ZaRoomDecorEkran : MonoBehaviour
 
 		// Plays the click sound for any object whose name contains "Button". It needs soundCtrl,
 		// which is only set if a "Sounds" object existed when the screen was enabled.
-		if (boxName.Contains("Button")) {
+		if (boxName.Contains("Button") && soundCtrl != null) {
 			soundCtrl.PustiZvuk (0);
 		}
 
