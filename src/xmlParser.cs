@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// Fills the interface TextMeshes from the XML file for the chosen language and sets each one's
@@ -102,7 +103,7 @@ public class xmlParser : MonoBehaviour
         for (int i = 0; i < brojkeZaTekstove.Length; i++)
         {
             Tekstovi[i].text = elems.ChildNodes[brojkeZaTekstove[i]].InnerText;
-            place = float.Parse(elems.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            place = float.Parse(elems.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
             velicina.x = place;
             velicina.y = place;
             velicina.z = place;
@@ -158,7 +159,7 @@ public class xmlParser : MonoBehaviour
         doc.XmlResolver = null;
         doc.LoadXml(aset.ToString());
         XmlNode elems = doc.FirstChild;
-        place = float.Parse(elems.ChildNodes[brojkeZaTekstove[arg]].Attributes[0].Value.ToString());
+        place = float.Parse(elems.ChildNodes[brojkeZaTekstove[arg]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
         // This line reads child arg directly, not through the index map.
         string pom = elems.ChildNodes[arg].InnerText;
         Debug.Log("Tekst je " + pom);
