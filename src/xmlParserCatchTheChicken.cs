@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 public class xmlParserCatchTheChicken : MonoBehaviour {
@@ -79,9 +80,9 @@ public class xmlParserCatchTheChicken : MonoBehaviour {
 
 		for (int i = 0; i < brojkeZaTekstove.Length; i++) {
 			Tekstovi [i].text = firstNode.ChildNodes [brojkeZaTekstove[i]].InnerText;
-			// The first attribute of each node holds its uniform scale, parsed with the current
-			// culture, so a comma-decimal locale can misread "0.8".
-			globalScale = float.Parse (firstNode.ChildNodes [brojkeZaTekstove[i]].Attributes [0].Value.ToString ());
+			// The first attribute of each node holds its uniform scale, parsed with the invariant
+			// culture so that "0.8" reads the same in every locale.
+			globalScale = float.Parse (firstNode.ChildNodes [brojkeZaTekstove[i]].Attributes [0].Value.ToString (), CultureInfo.InvariantCulture);
 			skala.x = globalScale;
 			skala.y = globalScale;
 			skala.z = globalScale;
