@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System.Xml;
+using System.Globalization;
 
 public class xmlParserMajmuni : MonoBehaviour {
     public Font ObicanFont;
@@ -86,7 +87,7 @@ public class xmlParserMajmuni : MonoBehaviour {
 		{
 			Tekstovi[i].text = root.ChildNodes[brojkeZaTekstove[i]].InnerText;
 			// The first attribute is parsed as a uniform scale, so "0.8" gives (0.8, 0.8, 0.8).
-			brojkaPomocna =  float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			brojkaPomocna =  float.Parse(root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 			pomVektor.x = brojkaPomocna;
 			pomVektor.y = brojkaPomocna;
 			pomVektor.z = brojkaPomocna;
