@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Text;
+using System.Globalization;
 
 using ArabicSupport; // ovo je za Arapske
 
@@ -162,8 +163,8 @@ public class xmlParserPrvaScena : MonoBehaviour
 			{
 				Tekstovi[i].text=root.ChildNodes[brojkeZaTekstove[i]].InnerText;
 				// The first attribute of each node holds a uniform scale factor, and float.Parse
-				// reads it with the current culture's decimal separator.
-				jacinaZaTekst=float.Parse( root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+				// reads it with the invariant culture's decimal separator.
+				jacinaZaTekst=float.Parse( root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 				scaleObjekta.x=jacinaZaTekst;
 				scaleObjekta.y=jacinaZaTekst;
 				scaleObjekta.z=jacinaZaTekst;
