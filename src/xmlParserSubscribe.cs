@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Xml;
 using System.Text;
+using System.Globalization;
 
 using ArabicSupport; // ovo je za Arapske
 using UnityEngine.UI;
@@ -151,8 +152,8 @@ public class xmlParserSubscribe : MonoBehaviour
 			{
 				Tekstovi[i].text=root.ChildNodes[brojkeZaTekstove[i]].InnerText;
 				// The first attribute of each node is a uniform scale factor, parsed with the
-				// current culture.
-				jacinaZaTekst=float.Parse( root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+				// invariant culture.
+				jacinaZaTekst=float.Parse( root.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 				scaleObjekta.x=jacinaZaTekst;
 				scaleObjekta.y=jacinaZaTekst;
 				scaleObjekta.z=jacinaZaTekst;
