@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 
 public class xmlParserTut : MonoBehaviour {
 
@@ -68,7 +69,7 @@ public class xmlParserTut : MonoBehaviour {
 			Tekstovi [i].text = nodovi.ChildNodes [brojkeZaTekstove [i]].InnerText;
 			// The first attribute of each node is parsed as a uniform scale, for example "0.8"
 			// gives localScale (0.8, 0.8, 0.8).
-			scalePom = float.Parse(nodovi.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString ());
+			scalePom = float.Parse(nodovi.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), CultureInfo.InvariantCulture);
 			vec.x = scalePom;
 			vec.y = scalePom;
 			vec.z = scalePom;
