@@ -93,6 +93,7 @@ public class ScreensControl : MonoBehaviour {
 		if (screens [arg] != null) {
 			screens [arg].SetActive (true);
 		}
+		lastOpened = arg;
 	}
 
 	//Aktivacija poslenjeg otvorenog screena
