@@ -520,6 +520,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             // The key is written at once so the button stays hidden after a restart, and the coins
             // are added without waiting for the like to be confirmed.
             PlayerPrefs.SetString("LikeCompany", "ss");
+            PodesiDugmice();
             int novaKolicinaMoneyLike = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyLike + 200));
         }
@@ -531,6 +532,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             facelike = true;
             PlayerPrefs.SetString("LikeGame", "ss");
+            PodesiDugmice();
             int novaKolicinaMoneyLikeGame = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyLikeGame + 200));
         }
@@ -542,6 +544,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             followTwitter = true;
             PlayerPrefs.SetString("FollowOnTwitter", "ss");
+            PodesiDugmice();
             int novaKolicinaMoneyFollowOnTwitter = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyFollowOnTwitter + 150));
         }
@@ -553,6 +556,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             twitshare = true;
             PlayerPrefs.SetString("Tweet", "ss");
+            PodesiDugmice();
             int novaKolicinaMoneyTweet = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyTweet + 200));
         }
@@ -564,6 +568,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             share = true;
             PlayerPrefs.SetString("Share", "ss");
+            PodesiDugmice();
             int novaKolicinaMoneyShare = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyShare + 200));
         }
@@ -575,6 +580,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             followonvk = true;
             PlayerPrefs.SetString("vk", "ss");
+            PodesiDugmice();
             int novaKolicinaMoneyVK = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyVK + 150));
         }
@@ -586,6 +592,7 @@ public class ShopZaCoinsEkran : MonoBehaviour
             }
             youtube = true;
             PlayerPrefs.SetString("youtube", "ss");
+            PodesiDugmice();
             int novaKolicinaMoneyYoutube = PlayerPrefs.GetInt("brojKoina");
 			PlayerPrefs.SetInt("brojKoina", (novaKolicinaMoneyYoutube + 150));
         }
