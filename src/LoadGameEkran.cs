@@ -24,7 +24,7 @@ public class LoadGameEkran : MonoBehaviour
 
     private bool blokirajSlajder;
 
-    private int pommmm;
+    private int kojiSlot;
     public GameObject LoadDijalog;
 
     void OnEnable()
@@ -202,19 +202,19 @@ public class LoadGameEkran : MonoBehaviour
     /// </summary>
     void UcitajProgress(int arg)
     {
-        pommmm = arg;
+        kojiSlot = arg;
         LoadDijalog.SetActive(true);
     }
 
     /// <summary>
-    /// Sends the slot stored by the last button tap. If none was tapped, pommmm is still 0. The
+    /// Sends the slot stored by the last button tap. If none was tapped, kojiSlot is still 0. The
     /// message is dropped if no "SaveGame" object exists.
     /// </summary>
     public void UcitajProgress()
     {
         if (GameObject.Find("SaveGame") != null)
         {
-            GameObject.Find("SaveGame").SendMessage("Load", pommmm);
+            GameObject.Find("SaveGame").SendMessage("Load", kojiSlot);
         }
     }
 
