@@ -30,7 +30,7 @@ public class CoinsKontroler : MonoBehaviour
     public void PovecajBrojKoina(int broj)
     {
         Debug.Log("Povecavam broj koina");
-        brojKoina = (brojKoina += broj);
+        brojKoina += broj;
         // Flushes only what Update has saved so far, not the new total.
         PlayerPrefs.Save();
     }
@@ -41,7 +41,7 @@ public class CoinsKontroler : MonoBehaviour
 
     public void SmanjiBrojKoina(int broj)
     {
-        brojKoina = (brojKoina -= broj);
+        brojKoina -= broj;
 
     }
     /// <summary>
