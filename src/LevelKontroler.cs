@@ -1264,14 +1264,12 @@ public class LevelKontroler : MonoBehaviour
 			{
 				StartCoroutine("TajmerZaZeleno");
 			}
-			float tempZa1 = (OdnosTemp);
-			progressFillImage.fillAmount = tempZa1;
+			progressFillImage.fillAmount = OdnosTemp;
 		}
 		else
 		{
 			mozeAnimacija = true;
-			float tempZa2 = (OdnosTemp);
-			progressFillImage.fillAmount = tempZa2;
+			progressFillImage.fillAmount = OdnosTemp;
 		}
 		
 		
