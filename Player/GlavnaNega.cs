@@ -22,13 +22,13 @@ public static partial class Scene
 		ljubimac.pistolj = O("Pistolj_sa_kontrolama", ljubimac.gameObject, typeof(BoxCollider));
 		ljubimac.pistolj.SetActive(false);
 		ljubimac.dnevnaSoba = g.sobe2D[0]; ljubimac.kuhinjaSoba = g.sobe2D[1]; ljubimac.kupatiloSoba = g.sobe2D[2]; ljubimac.spavacaSoba = g.sobe2D[3];
-		// The pet's states whose behaviours report the end of the clip: catching the teddy, the jump for it, the
-		// feather and head punch before their loops, chewing and swallowing, and the two play states. These don't go
-		// back to idle on their own; the long falls (2, 3) do, after 10 s, once their shadow is back.
 		Animator pas = ljubimac.avatarAnimatorKuce;
 		// The rooms move the pet's head and play what they want on its own animator.
 		dnevna.avatarAnim = g.sobe2D[1].GetComponent<KuhinjaSoba>().avatarAnim = g.sobe2D[2].GetComponent<KupatiloSoba>().avatarAnim = pas;
 		g.sobe2D[3].GetComponent<SpavacaSoba>().avatarAnim = g.sobe2D[9].GetComponent<SviranjeSoba>().AvatarAnim = pas;
+		// The pet's states whose behaviours report the end of the clip: catching the teddy, the jump for it, the
+		// feather and head punch before their loops, chewing and swallowing, and the two play states. These don't go
+		// back to idle on their own; the long falls (2, 3) do, after 10 s, once their shadow is back.
 		Stanje(pas, "BrojAnimacije", 42, new SkriptaZaStanjeKadaUhvatiIgracku());
 		Stanje(pas, "BrojAnimacije", 65, new SkriptaZaSkokNaTopPoziciji());
 		Stanje(pas, "BrojAnimacije", 70, new SkriptaZaStanjeGolicanjePercetom());
