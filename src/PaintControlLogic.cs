@@ -250,8 +250,7 @@ public class PaintControlLogic : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Writes back the colours stored in colorsForRefreshLines at each line position; that list
-	/// must be at least as long as BlackLineList.
+	/// Writes back the colours that Save stored in colorsForRefreshLines at each line position.
 	/// </summary>
 	public void RefreshBlackLine(){
 		hitTex = paintPlane.GetComponent<MeshRenderer> ().material.mainTexture as Texture2D;
@@ -1246,6 +1245,12 @@ public class PaintControlLogic : MonoBehaviour {
 	PlayerData loaded_data = new PlayerData ();
 	void Save(){
 		loaded_data.SaveInLIst ();
+		// Keeps the colour now under each loaded line position, for RefreshBlackLine.
+		Color32[] bojeLinija = (paintPlane.GetComponent<MeshRenderer> ().material.mainTexture as Texture2D).GetPixels32 ();
+		colorsForRefreshLines.Clear ();
+		foreach (Vector2 pos in BlackLineList) {
+			colorsForRefreshLines.Add (bojeLinija [(int)pos.x + (int)pos.y * imageSize]);
+		}
 		UnityEngine.Debug.Log ("Ucitan Fajl");
 	}
 
